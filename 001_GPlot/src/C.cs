@@ -1,0 +1,7 @@
+class C:I
+{
+    /// <summary>
+    /// Does nothing here; subclasses may override.
+    /// </summary>
+    public virtual void F() { }
+}

@@ -1,0 +1,14 @@
+namespace GPlot
+{
+    /// <summary>
+    /// Empty base with only a default constructor.
+    /// </summary>
+    public class GraphFormBase
+    {
+        #region Constructor
+        public GraphFormBase()
+        {
+        }
+        #endregion
+    }
+}

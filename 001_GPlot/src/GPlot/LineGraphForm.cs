@@ -1,0 +1,574 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using System.Text.RegularExpressions;
+using System.IO;
+using GPlot;
+
+namespace GPlot 
+{ 
+    public class LineGraphForm : GraphForm
+    {
+        /***VARIABLES***/
+        private InputDataLine inputData = null;     //Class "InputDataLine" sends the required data to "GraphDetails" of "GraphForm
+
+        //Controls***
+        private ToolStripMenuItem graphSelectvariablesTsItem;
+        protected LineInputParmsForm lipnForm;
+        protected ToolStripMenuItem graphLinePatternsTsItem;
+
+        public LineGraphForm(GraphDetails.GraphTypeParameter _graphParam, List<string> listPath, string speciesNameType, 
+            GraphDetails.GraphTypeComputation _typeComputation, Dictionary<string, float> _mtcrloParms) :
+            base(_graphParam, listPath[0], speciesNameType, _typeComputation, _mtcrloParms)
+        {
+            InitializeComponent();
+            AddComponentsToLanguageManager();
+
+            this.inputData = new InputDataLine();
+            this.lipnForm = null;
+            if (_typeComputation == GPlot.GraphDetails.GraphTypeComputation.NoAverage)
+            {
+                InitializeGraph(listPath[0], speciesNameType);
+            }
+            if (_typeComputation == GPlot.GraphDetails.GraphTypeComputation.Average)
+            {
+                InitializeGraph(listPath, speciesNameType);
+            }
+
+            if (this.GraphDetails != null)
+            {
+                if (DataLoadStatus == 1)
+                {
+                    InitializePrint();
+                }
+            }
+        }// End LineGraphForm Constructor
+
+        //*********
+        public LineGraphForm(string fileName) : base(fileName)
+        {
+            InitializeComponent();
+            AddComponentsToLanguageManager();
+
+            graphSelectvariablesTsItem.Visible = false;
+
+            if (Languages.getInitLng() == "Français")
+            {
+                manageErrorBarsToolStripMenuItem.Text = "Gérer les barres d'erreur...";
+                aapd.Text = "Afficher les barres d'erreur";
+            }
+
+            this.inputData = new InputDataLine();
+        }// End LineGraphForm Constructor
+
+        //**********
+        protected override void GraphForm_Paint(System.Object sender, System.Windows.Forms.PaintEventArgs e)
+        {
+            LineGraph graph = null;
+            Control control = null;
+
+            if (this.GraphDetails == null)
+            {
+            }
+            else
+            {
+                // Only the control that raised Paint is drawn on, and the graph fills its whole
+                // client area.
+                control = sender as Control;
+
+                if (control != null)
+                {
+                    Rectangle rect = control.ClientRectangle;
+
+                    // A new LineGraph is built on each paint and disposed straight after, so no
+                    // drawing state survives between repaints.
+                    graph = new LineGraph(this);
+                    graph.DrawGraphic(e.Graphics, rect, this.GraphDetails);
+
+                    if (graph != null) graph.Dispose();
+                }// End if
+            }// End if
+
+        }// End GraphForm_Paint
+
+        //**********
+        protected void OpenParmsDlg2(string filePath)
+        {
+            InputDataLine inputData = null;
+            try
+            {
+                inputData = new InputDataLine();
+
+                // Return values -1 and -2 mean the file could not be read. In that case the
+                // current data and graph are left exactly as they were.
+                int flag = GraphDataFile.ReadDataFile(ref graphParameter, filePath, inputData, "Not use", this.mtcrloParms);
+
+                if ( (flag == -2)||(flag == -1) ) 
+                {
+                }
+                else
+                {
+                    this.inputData = inputData;
+                    // The new GraphDetails replaces the old one only after a successful read. The
+                    // left margin must then be recomputed for the new labels.
+                    this.GraphDetails = inputData.GetSimpleGraphData(typeComputation);
+                    this.GraphDetails.AllocateLeftMarg();
+                }
+            }// End try
+            catch (Exception ex)
+            {
+                AppGlobals.ShowErrorMessage(this, ex.Message);
+            }
+        }// End OpenParmsDlg2
+	
+        //*********
+        protected override void AddComponentsToLanguageManager()
+        {
+            Languages.AddComponent(this.graphSelectvariablesTsItem);
+            Languages.AddComponent(this.graphLinePatternsTsItem);
+            base.AddComponentsToLanguageManager();
+        }// End AddComponentsToLanguageManager
+
+        //****
+        public override unsafe int OpenParmsDlg(int* _errBarsIntrvls, GraphDetails.GraphTypeParameter __unnamed001)
+        {
+            // This is compared with Back2Flag. A dialog closed with no Plot_ID and Back2Flag true
+            // means "go back", which returns 0. Any other close without a Plot_ID returns -1.
+            const bool stay = true;
+            int returnVal;
+            List<string> PlotNums = null;
+            string Plot_ID = null;
+            string thirdStrat = null;
+            string title;
+            List<string> speciesList = null;
+
+            PlotNums = new List<string>();
+            lipnForm = new LineInputParmsForm(inputData, typeComputation);
+            this.lipnForm.ShowDialog();
+
+            // A null Plot_ID means the user left the dialog without choosing plots.
+            if (lipnForm.Plot_ID != null)
+            {
+                thirdStrat = this.lipnForm.ThirdStrat;
+                Plot_ID = this.lipnForm.Plot_ID;
+                PlotNums = this.lipnForm.PlotNums;
+                speciesList = this.lipnForm.SpeciesList;
+
+                // The Get...GraphData calls build a new GraphDetails and so lose the window title.
+                // It is saved here and restored afterwards.
+                title = this.GraphDetails.Details.TitleOfForm; // Stored in order to be re-used ofter GetGraphData instruction
+                // The parameter decides the path. Stratified graphs without categories skip the
+                // species list, and every other type passes it in.
+                if (__unnamed001 == GPlot.GraphDetails.GraphTypeParameter.stratGraphNOcateg)
+                {
+                    this.GraphDetails = inputData.GetStratNoCategGraphData(thirdStrat, Plot_ID, PlotNums, this.typeComputation);
+                }
+                else
+                {
+                    this.GraphDetails = this.inputData.GetGraphData(thirdStrat, Plot_ID, PlotNums, speciesList, this.typeComputation);
+                }
+                this.GraphDetails.AllocateLeftMarg();
+                this.GraphDetails.YrsIntrvls = lipnForm.YrsIntrvl;
+                this.GraphDetails.Details.TitleOfForm = title;
+            }// End if
+            else
+            {
+                if (this.lipnForm.Back2Flag == stay)
+                {
+                    if (lipnForm != null) lipnForm.Dispose();
+                    this.lipnForm = null;
+                    return 0;
+                }
+                return -1;
+            }
+            // This is reached only after new data was built. Each early return above leaves
+            // GraphType untouched.
+            this.GraphDetails.Details.GraphType = GPlot.GraphDetails.GraphTypeType.Line;
+            return 1;
+        }// End OpenParmsDlg
+
+        //**********
+        //Initialize menus according to graph type
+        public override void RefreshMenus()
+        {
+            GraphItemDetails items;
+            ToolStripMenuItem LocalMenuItem;
+
+            AddColorMenuItemForVariables();
+
+            if (this.graphDetails != null)
+            {
+                // The loop starts at 1, so item 0 never gets a line-style menu entry.
+                for (int y = 1; y < this.graphDetails.Details.Items.Length; y++)
+                {
+                    items = this.graphDetails.Details.Items[y];
+                    // The Tag carries the GraphItemDetails so that OnSelectLineStyle can find
+                    // which series to restyle.
+                    LocalMenuItem = new ToolStripMenuItem(items.LabelName, null, OnSelectLineStyle);
+                    LocalMenuItem.Tag = items;
+                }
+            }
+            return;
+        }// End RefreshMenus
+
+        //**********
+        //**********
+        public override void PrintPage(System.Object sender, PrintPageEventArgs e)
+        {
+            LineGraph graph = null;
+            Rectangle printableArea = e.MarginBounds;
+            Rectangle rec = AdjustRectangleForPrinting(printableArea);
+
+            graph = new LineGraph(this);
+            graph.DrawGraphic(e.Graphics, rec, this.GraphDetails);
+
+            if (graph != null) graph.Dispose();
+
+        }// End PrintPage
+
+        //**********
+        public void OnSelectLineStyle(object sender, EventArgs args)
+        {
+            LineStyleForm frm = null;
+            GraphItemDetails _items;
+
+            frm = new LineStyleForm();
+
+            // The sender must be a ToolStripMenuItem whose Tag holds a GraphItemDetails, as set up
+            // in RefreshMenus.
+            _items = (GraphItemDetails)((ToolStripMenuItem)sender).Tag;
+            frm.LineStyle = _items.LineStyle;
+
+            if (frm.ShowDialog(this) == DialogResult.OK)
+            {
+                // The style is written back only when the user confirms with OK, but the form
+                // repaints either way.
+                _items.LineStyle = frm.LineStyle;
+            }
+            this.Refresh();
+        }// End OnSelectLineStyle
+
+        //**********
+        public string NeoFileMergerStratifiedLineGraph(List<string> FileList)
+        {
+            Regex r = new Regex(@"\S+");
+            var collections = new List<MatchCollection>();
+            string path = null;
+            StreamReader sr = null;
+
+            foreach (string p in FileList)//[1]
+            {
+                path = p;
+                // The reader is closed only if ReadLine succeeds. An empty file gives a null line,
+                // and Matches then throws.
+                sr = new StreamReader(path);
+                // Only the first line, the header, of each file is read. It is split into tokens
+                // on whitespace.
+                collections.Add(r.Matches(sr.ReadLine()));
+
+                sr.Close();
+            }
+
+            var ListHeaders = new List<List<string>>();
+
+            MatchCollection col;
+            List<string> part;
+            foreach (MatchCollection c in collections)//[2]
+            {
+                col = c;
+                part = new List<string>();
+
+                foreach (Match column in col)
+                {
+                    part.Add(column.Value);
+                }// End foreach
+
+                ListHeaders.Add(part);
+            }// End foreach
+
+            List<string> newheaders;
+
+            // The merged header is the union of all file headers in order of first appearance. For
+            // example, [A B] and [B C] give [A B C].
+            newheaders = CreateNewHeaders(ListHeaders);
+
+            string flName2 = "undefined";
+            // Stratified and simple merges are identical. Both produce one temporary file whose
+            // path is returned.
+            flName2 = CreateTemporaryFile(FileList, newheaders, ListHeaders);
+
+            return flName2;
+        }// End NeoFileMergerStratifiedLineGraph
+
+        public string NeoFileMergerSimpleLineGraph(List<string> FileList)
+        {
+            Regex r = new Regex(@"\S+");
+            var collections = new List<MatchCollection>();
+            string path = null;
+            StreamReader sr = null;
+
+            foreach (string p in FileList)//[1]
+            {
+                path = p;
+                sr = new StreamReader(path);
+                collections.Add(r.Matches(sr.ReadLine()));
+
+                sr.Close();
+            }
+
+            var ListHeaders = new List<List<string>>();
+            
+            MatchCollection col;
+            List<string> part;
+            foreach (MatchCollection c in collections)//[2]
+            {
+                col = c;
+                part = new List<string>();
+                
+                foreach (Match column in col)
+                {
+                    part.Add(column.Value);
+                }// End foreach
+                
+                ListHeaders.Add(part);
+            }// End foreach
+            
+            List<string> newheaders;
+            
+            newheaders = CreateNewHeaders(ListHeaders);
+
+            string flName2 = "undefined";
+            flName2 = CreateTemporaryFile(FileList, newheaders, ListHeaders);
+
+            return flName2;
+        }// End NeoFileMergerSimpleLineGraph
+
+        //*******
+        public bool CompareStratifiedLineGraphHeaders(List<MatchCollection> COLLECTIONS)
+        {
+            // Only files whose first header token differs from that of the first file are
+            // compared.
+            MatchCollection a = COLLECTIONS[0];
+            string s = a[0].Value;
+            string scal;
+            string gt;
+            bool _result;
+
+            var yearList = new List<string>();
+            var speciesList = new List<string>();
+
+            foreach (Match m in a)
+            {
+                if (m.Value.Contains("$"))
+                {
+                    yearList.Add(m.Value);
+                }
+            }
+
+            foreach (Match m in a)
+            {
+                if (m.Value.Contains("&"))
+                {
+                    speciesList.Add(m.Value);
+                }
+            }
+
+            foreach (MatchCollection c in COLLECTIONS)
+            {
+                if (c[0].Value != s)
+                {
+                    /****** COMPARISON ******/
+                    foreach (Match m in c)
+                    {
+                        if (m.Value.Contains("$"))
+                        {
+                            // The result of Contains is discarded, so this method always returns
+                            // true whatever the headers hold.
+                            yearList.Contains(m.Value);
+                        }
+                    }
+
+                    foreach (Match m in c)
+                    {
+                        if (m.Value.Contains("&"))
+                        {
+                            speciesList.Contains(m.Value);
+                        }
+                    }
+                }
+            }
+
+            _result = true;
+            return _result;
+        }// End CompareStratifiedLineGraphHeaders
+
+        //**********
+        //**********
+        public List<string> CreateNewHeaders(List<List<string>> col)
+        {
+            List<string> newheaders = new List<string>();
+            string str;
+
+            for (int y = 0; y < col.Count; y++)
+            {
+                foreach (string x in col[y])
+                {
+                    str = x;
+                    
+                    // Duplicates are dropped, so a column name shared by several files appears
+                    // only once in the merged header.
+                    if (!(newheaders.Contains(str)))
+                    {
+                        newheaders.Add(str);
+                    }
+                }
+            }
+            
+            return newheaders;
+        }
+
+        //*********
+        public string CreateTemporaryFile(List<string> ListFiles, List<string> newheaders, List<List<string>> col)
+        {
+            Regex r = new Regex(@"\S+");
+            MatchCollection c;
+
+            string flName = ListFiles[0].ToString();
+            // The suffix goes before the last dot. For example, run.txt becomes
+            // run_average_tempfile.txt. The path must contain a dot, or Insert throws on index -1.
+            flName = flName.Insert(flName.LastIndexOf("."), "_average_tempfile");
+
+            // An existing temporary file with the same name is overwritten.
+            StreamWriter writer = new StreamWriter(flName);
+
+            //**********
+            string str2 = "";
+
+            foreach (string str in newheaders)
+            {
+                // Each header is followed by a tab, so every written line ends with a trailing
+                // tab.
+                str2 = str2 + str + "\t";
+            }
+
+            writer.WriteLine(str2);
+
+            //**********
+            StreamReader sr;
+
+            for (int y = 0; y < ListFiles.Count; y++)
+            {
+                //The match header becomes a reference for the rest of the file.
+                sr = new StreamReader(ListFiles[y]);
+                // Each file's own header is skipped. Its column order, kept in col[y], maps merged
+                // columns to source tokens.
+                sr.ReadLine();
+
+                while (!(sr.EndOfStream))
+                {
+                    str2 = "";
+                    c = r.Matches(sr.ReadLine());
+
+                    for (int i2 = 0; i2 < newheaders.Count; i2++)
+                    {
+                        // col[y] must be in the same order as ListFiles, since index y pairs each
+                        // file with its own header.
+                        if (col[y].Contains(newheaders[i2]))
+                        {
+                            // The value is taken by the column's position in this file's header. A
+                            // data row with fewer tokens than its header throws here.
+                            str2 = (str2 + c[(col[y].IndexOf(newheaders[i2]))] + "\t");
+                        }
+                        else
+                        {
+                            // Columns that this file lacks are filled with *** so that every row
+                            // keeps the width of the merged header.
+                            str2 = (str2 + "***" + "\t");
+                        }
+                    }
+                    writer.WriteLine(str2);
+                }
+                sr.Close();
+            }
+
+            writer.Close();//[3]
+
+            return flName;
+        }// End CreateTemporaryFile
+
+        //**********
+        public InputDataLine InputData
+        {
+            get
+            {
+                return inputData;
+            }
+            set
+            {
+                inputData = value;
+            }
+        }// End InputData
+
+        //**********
+        #region 
+        public void InitializeComponent()
+        {
+            Size size2 = new Size(300, 300);
+            this.Size = size2;
+            this.Text = "LineGraphForm";
+
+            System.Windows.Forms.Padding pad1 = new Padding(0);
+            this.Padding = pad1;
+            this.AutoScaleMode = AutoScaleMode.Font;
+
+            //&Select Variables...
+            this.graphSelectvariablesTsItem = new ToolStripMenuItem();
+            this.graphSelectvariablesTsItem.Name = "graphSelectvariablesTsItem";
+            Size size1 = new Size(220, 22);
+            this.graphSelectvariablesTsItem.Size = size1;
+            this.graphSelectvariablesTsItem.Text = "Select &variables...";
+            this.graphSelectvariablesTsItem.Click += new System.EventHandler(selectvariablesTsItem_Click);
+
+            //Add item to menu "Graph"
+            this.graphActionTsItem.DropDownItems.Add(this.graphSelectvariablesTsItem);
+
+            //Initialize item "Show Error Bars"
+            this.aapd = new ToolStripMenuItem();
+            this.aapd.Name = "showErrorBarsToolStripMenuItem";
+            Size size12 = new Size(156, 22);
+            this.aapd.Size = size12;
+            this.aapd.Text = "Show error bars";
+            this.aapd.Visible = true;
+            this.manageErrorBarsToolStripMenuItem.DropDownItems.Add(this.aapd);
+            this.aapd.Click += new System.EventHandler(showErrorBarsToolStripMenuItem_Click);
+
+            //Add patterns
+            this.graphLinePatternsTsItem = new ToolStripMenuItem();
+            this.graphLinePatternsTsItem.Name = "graphLinePatternsTsItem";
+            Size size13 = new Size(87, 20);
+            this.graphLinePatternsTsItem.Size = size13;
+            this.graphLinePatternsTsItem.Text = "&Line patterns";
+
+            this.menuStrip1.Items.Add(this.graphLinePatternsTsItem);
+        }// End InitializeComponent
+
+        //*********
+        protected override void showErrorBarsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ErrorBarsForm ebrForm = null;
+            GraphData gd = this.GraphDetails;
+
+            // The dialog receives the current GraphDetails. The title and the view are refreshed
+            // after it closes, whatever the user chose.
+            ebrForm = new ErrorBarsForm(ref gd);
+            ebrForm.ShowDialog();
+
+            RefreshTitle();
+            this.Refresh();
+        }// End showErrorBarsToolStripMenuItem_Click
+        #endregion
+    } // End Class LineGraphForm
+} // End Namespace GPlot

@@ -1,0 +1,631 @@
+namespace GPlot
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.Windows.Forms;
+
+    public partial class Trees
+    {
+        private List<Tree> treeList;
+        private List<List<List<List<Tree>>>> treeListListListListPlot_IDPlotYear;
+        private List<List<List<List<List<Tree>>>>> treeListListListListListPlot_IDPlotYearSpecies;
+        private List<List<List<Tree>>> treeListListListPlot_IDPlot;
+        private List<List<Tree>> treeListListPlot_ID;
+        private List<List<List<List<int>>>> speciesListListListListPlot_IDPlotYear;
+        private List<List<List<int>>> yearListListListPlot_IDPlot;
+        private List<List<int>> plotListListPlot_ID;
+        private List<string> plot_IDList;
+        private bool SortFlag;
+        private Dictionary<string, Dictionary<int, int>> PlotsInfos;
+
+        public class Tree
+        {
+            public float CrownBase;
+            public float CrownLength;
+            public float CrownWidth;
+            public float CrRatio;
+            public float CrRadius;
+            public float DBH;
+            public float Height;
+            public int Plot;
+            public string Plot_ID;
+            public float PlotArea;
+            public string SpecCode;
+            public int Species;
+            public int TreeID;
+            public int Year;
+            public float X_Pos;
+            public float Y_Pos;
+
+            public Tree()
+            {
+                this.Plot = 0;
+                this.PlotArea = 0.0f;
+                this.Year = 0;
+                this.TreeID = 0;
+                this.Species = 0;
+                this.DBH = 0.0f;
+                this.Height = 0.0f;
+                this.CrownBase = 0.0f;
+                this.CrownLength = 0.0f;
+                this.CrownWidth = 0.0f;
+                this.CrRatio = 0.0f;
+                this.CrRadius = 0.0f;
+                this.X_Pos = 0.0f;
+                this.Y_Pos = 0.0f;
+            }
+        }
+
+        /// <summary>
+        /// PlotsInfos is set only by ReadPlotsInfos here or by Initialize with a dictionary. With
+        /// the parameterless constructor, getPlotsInfos returns null until then.
+        /// </summary>
+        public Trees(string FileName, string PlotsInfoFileName)
+        {
+            
+            this.SortFlag = false;
+            this.plot_IDList = new List<string>();
+            this.treeList = new List<Tree>();
+            this.treeListListListListPlot_IDPlotYear = new List<List<List<List<Tree>>>>();
+            this.treeListListListListListPlot_IDPlotYearSpecies = new List<List<List<List<List<Tree>>>>>();
+            this.Initialize(FileName);
+            this.ReadPlotsInfos(PlotsInfoFileName);
+            
+
+        }
+
+        public Trees()
+        {
+            
+            this.SortFlag = false;
+            this.plot_IDList = new List<string>();
+            this.treeList = new List<Tree>();
+            this.treeListListListListPlot_IDPlotYear = new List<List<List<List<Tree>>>>();
+            this.treeListListListListListPlot_IDPlotYearSpecies = new List<List<List<List<List<Tree>>>>>();
+         
+
+        }
+
+        /// <summary>
+        /// Keeps a reference to the caller's dictionary; the empty dictionary made first is
+        /// replaced at once.
+        /// </summary>
+        public void Initialize(List<Tree> _treeList, Dictionary<string, Dictionary<int, int>> plotsInfos)
+        {
+
+            this.PlotsInfos = new Dictionary<string, Dictionary<int, int>>();
+            this.PlotsInfos = plotsInfos;
+            this.Initialize(_treeList);
+
+        }
+        /// <summary>
+        /// Copies the references into a new list; the Tree objects themselves are shared with the
+        /// caller. SortFlag is not cleared, so lookup tables built by an earlier Sort stay as they
+        /// were.
+        /// </summary>
+        public void Initialize(List<Tree> _treeList)
+        {
+            
+            this.treeList = new List<Tree>();
+            foreach (Tree o in _treeList)
+            {
+                this.treeList.Add(o);
+            }
+            
+            
+        }
+
+        /// <summary>
+        /// Builds every lookup table from scratch on each call. On any exception, including an
+        /// empty tree list at treeList[0], the message is shown, SortFlag stays false and the next
+        /// accessor runs Sort again.
+        /// </summary>
+        public void Sort()
+        {
+            try
+            {
+                this.plot_IDList = new List<string>();
+                this.treeListListPlot_ID = new List<List<Tree>>();
+                this.treeListListListPlot_IDPlot = new List<List<List<Tree>>>();
+                this.treeListListListListPlot_IDPlotYear = new List<List<List<List<Tree>>>>();
+                this.treeListListListListListPlot_IDPlotYearSpecies = new List<List<List<List<List<Tree>>>>>();
+                this.plotListListPlot_ID = new List<List<int>>();
+                this.yearListListListPlot_IDPlot = new List<List<List<int>>>();
+                this.speciesListListListListPlot_IDPlotYear = new List<List<List<List<int>>>>();
+                
+               
+                for (int p = 1; p < this.treeList.Count; p++)
+                {
+                    int q;
+                    // Moves each record to the left past neighbours whose Plot_ID differs, and
+                    // stops at one with the same Plot_ID or at the front. The grouping loop below
+                    // starts a new group whenever Plot_ID changes from one record to the next. So
+                    // a Plot_ID that still appears in two separate runs gets two groups and two
+                    // entries in plot_IDList.
+                    for (q = p; (q != 0) && (this.treeList[q].Plot_ID != this.treeList[q - 1].Plot_ID); q--)
+                    {
+                        Tree list1 = this.treeList[q - 1];
+                        this.treeList[q - 1] = this.treeList[q];
+                        this.treeList[q] = list1;
+                    }
+                }
+                List<Tree> list = new List<Tree>();
+                this.treeListListPlot_ID.Add(list);
+                // Throws when treeList is empty; the catch below handles it.
+                string str = this.treeList[0].Plot_ID;
+                this.plot_IDList.Add(str);
+                
+                
+                foreach (Tree o in this.treeList)
+                {
+                    
+                    if (o.Plot_ID != str)
+                    {
+                        list = new List<Tree>();
+                        this.treeListListPlot_ID.Add(list);
+                        str = o.Plot_ID;
+                        this.plot_IDList.Add(str);
+                    }
+                   
+                    list.Add(o);
+                }
+
+                
+
+                // Adds the last group a second time, so treeListListPlot_ID ends with one more
+                // entry than plot_IDList.
+                this.treeListListPlot_ID.Add(list);
+                
+                foreach (List<Tree> list3 in this.treeListListPlot_ID)
+                {      
+                    for (int num3 = 1; num3 < list3.Count; num3++)
+                    {                        
+                        int num2;
+                        // A stable insertion sort by Plot, done in place on the group's list.
+                        // Records with equal Plot keep their earlier order. treeList itself keeps
+                        // the order set by the loop above.
+                        for (num2 = num3; (num2 != 0) && (list3[num2].Plot < list3[num2 - 1].Plot); num2--)
+                        {
+                            Tree list9 = list3[num2 - 1];
+                            list3[num2 - 1] = list3[num2];
+                            list3[num2] = list9;
+                        }                        
+                    }
+                    List<int> list2 = new List<int>();
+                    List<List<Tree>> list4 = new List<List<Tree>>();
+                    List<List<List<Tree>>> list5 = new List<List<List<Tree>>>();
+                    List<List<int>> list6 = new List<List<int>>();
+                    List<List<List<List<Tree>>>> list7 = new List<List<List<List<Tree>>>>();
+                    List<List<List<int>>> list8 = new List<List<List<int>>>();
+                    List<Tree> list10 = new List<Tree>();
+                    list4.Add(list10);
+                    // list3[0] is always there, because every group gets at least one record
+                    // before it is added.
+                    int num4 = list3[0].Plot;
+                    list2.Add(num4);               
+                    foreach (Tree o in list3)
+                    {                        
+                        if (o.Plot != num4)
+                        {
+                            list10 = new List<Tree>();
+                            list4.Add(list10);
+                            num4 = o.Plot;
+                            list2.Add(num4);
+                        }
+                        list10.Add(o);
+                    }
+                    // The outer index is the position in the group list and the inner index is the
+                    // position in list2. GetPlotList and GetYearList rely on these indexes lining
+                    // up with plot_IDList and plotListListPlot_ID.
+                    this.treeListListListPlot_IDPlot.Add(list4);                    
+                    this.plotListListPlot_ID.Add(list2);
+                    foreach (List<Tree> list12 in list4)
+                    {                        
+                        for (int num5 = 1; num5 < list12.Count; num5++)
+                        {
+                            int num2;
+                            // A stable insertion sort by Year within one plot, so the year groups
+                            // below come out in ascending order.
+                            for (num2 = num5; (num2 != 0) && (list12[num2].Year < list12[num2 - 1].Year); num2--)
+                            {
+                                Tree list13 = list12[num2 - 1];
+                                list12[num2 - 1] = list12[num2];
+                                list12[num2] = list13;
+                            }                           
+                        }
+                        List<int> list11 = new List<int>();
+                        List<List<Tree>> list16 = new List<List<Tree>>();
+                        List<List<List<Tree>>> list14 = new List<List<List<Tree>>>();
+                        List<List<int>> list15 = new List<List<int>>();
+                        List<Tree> list17 = new List<Tree>();
+                        list16.Add(list17);
+                        int num6 = list12[0].Year;
+                        list11.Add(num6);
+                        foreach (Tree o in list12)
+                        {
+                            if (o.Year != num6)
+                            {
+                                list17 = new List<Tree>();
+                                list16.Add(list17);
+                                num6 = o.Year;
+                                list11.Add(num6);
+                            }
+                            list17.Add(o);
+                        }
+                        list5.Add(list16);
+                        list6.Add(list11);
+                        foreach (List<Tree> list18 in list16)
+                        {
+                            for (int num7 = 1; num7 < list18.Count; num7++)
+                            {
+                                int num2;
+                                // A stable insertion sort by Species within one plot-year, so the
+                                // species lists come out in ascending order.
+                                for (num2 = num7; (num2 != 0) && (list18[num2].Species < list18[num2 - 1].Species); num2--)
+                                {
+                                    Tree tree1 = list18[num2 - 1];
+                                    list18[num2 - 1] = list18[num2];
+                                    list18[num2] = tree1;
+                                }
+                            }
+                            List<int> list19 = new List<int>();
+                            List<List<Tree>> list20 = new List<List<Tree>>();
+                            List<Tree> list21 = new List<Tree>();
+                            list20.Add(list21);
+                            int num8 = list18[0].Species;
+                            list19.Add(num8);
+                            foreach (Tree o in list18)
+                            {
+                                if (o.Species != num8)
+                                {
+                                    list21 = new List<Tree>();
+                                    list20.Add(list21);
+                                    num8 = o.Species;
+                                    list19.Add(num8);
+                                }
+                                list21.Add(o);
+                            }
+                            list14.Add(list20);
+                            list15.Add(list19);
+                        }
+                        list7.Add(list14);
+                        list8.Add(list15);
+                    }                
+                    this.treeListListListListPlot_IDPlotYear.Add(list5);
+                    this.yearListListListPlot_IDPlot.Add(list6);
+                    this.treeListListListListListPlot_IDPlotYearSpecies.Add(list7);
+                    this.speciesListListListListPlot_IDPlotYear.Add(list8);
+                }
+
+                
+
+                // Set only when every level was built without an exception.
+                this.SortFlag = true;
+
+                
+                
+               
+            }
+            catch (Exception exception)
+            {
+                Debug.WriteLine(exception.Message);
+                MessageBox.Show(exception.Message);
+            }
+        }
+
+        /// <summary>
+        /// Sort is called only so that SortFlag is set. The filter itself scans treeList in full
+        /// and returns a new list, which is empty when nothing matches.
+        /// </summary>
+        public List<Tree> GetTreeList(string Plot_ID, int Plot, int Year, int Species)
+        {
+            List<Tree> list = null;
+            if (!this.SortFlag)
+            {
+                this.Sort();
+            }
+            list = new List<Tree>();
+            
+            foreach (Tree o in this.treeList)
+            {                    
+                if (((o.Plot_ID == Plot_ID) && (o.Plot == Plot)) && ((o.Year == Year) && (o.Species == Species)))
+                {
+                    list.Add(o);
+                }
+            }
+           return list;
+        }
+
+        public List<Tree> GetTreeList(string Plot_ID, int Plot, int Year)
+        {
+            List<Tree> list = null;
+            if (!this.SortFlag)
+            {
+                this.Sort();
+            }
+            list = new List<Tree>();
+            
+            foreach (Tree o in this.treeList)
+            {                  
+                if (((o.Plot_ID == Plot_ID) && (o.Plot == Plot)) && (o.Year == Year))
+                {
+                    list.Add(o);
+                }
+            }
+            
+            return list;
+        }
+
+        public List<Tree> GetTreeList(string Plot_ID, int Plot)
+        {
+            List<Tree> list = null;
+            if (!this.SortFlag)
+            {
+                this.Sort();
+            }
+            list = new List<Tree>();
+            
+            foreach (Tree o in this.treeList)
+            {                 
+                if ((o.Plot_ID == Plot_ID) && (o.Plot == Plot))
+                {
+                    list.Add(o);
+                }
+
+            }
+            return list;
+        }
+
+        public List<Tree> GetTreeList(string Plot_ID)
+        {
+            List<Tree> list = null;
+            if (!this.SortFlag)
+            {
+                this.Sort();
+            }
+            list = new List<Tree>();
+           
+           
+            foreach (Tree o in this.treeList)
+            {                      
+                if (o.Plot_ID == Plot_ID)
+                {
+                    list.Add(o);
+                }
+
+            }
+           
+            return list;
+        }
+
+        /// <summary>
+        /// Returns the internal list itself, not a copy. Changes made by the caller change this
+        /// object's data.
+        /// </summary>
+        public List<Tree> GetTreeList()
+        {
+            if (!this.SortFlag)
+            {
+                this.Sort();
+            }
+            return this.treeList;
+        }
+
+        /// <summary>
+        /// Does not call Sort, so Sort must already have run. If any key is not found, IndexOf
+        /// gives -1 and the indexer throws ArgumentOutOfRangeException.
+        /// </summary>
+        public List<int> GetSpeciesList(string Plot_ID, int Plot, int Year)
+        {
+            List<int> list = this.speciesListListListListPlot_IDPlotYear[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)][this.yearListListListPlot_IDPlot[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)].IndexOf(Year)];
+            return list;
+        }
+
+        /// <summary>
+        /// Does not call Sort; the same -1 index rule as GetSpeciesList applies.
+        /// </summary>
+        public List<int> GetYearList(string Plot_ID, int Plot)
+        {
+            List<int> list = this.yearListListListPlot_IDPlot[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)];
+            return list;
+        }
+
+        public List<int> GetPlotList(string Plot_ID)
+        {
+            if (!this.SortFlag)
+            {
+                this.Sort();
+            }
+            // An unknown Plot_ID gives IndexOf -1, which throws ArgumentOutOfRangeException.
+            List<int> list = this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)];
+            return list;
+        }
+
+        public List<string> GetPlot_IDList()
+        {
+            if (!this.SortFlag)
+            {
+                this.Sort();
+            }
+            List<string> list = this.plot_IDList;
+            return list;
+        }
+
+        /// <summary>
+        /// Prints one comma-separated line per matching record to the debug output. This goes
+        /// through GetTreeList, which can trigger Sort.
+        /// </summary>
+        public void Print(string Plot_ID, int Plot, int Year, int Species)
+        {
+            Tree tree = null;
+            Debug.WriteLine("Print()");
+            using (List<Tree>.Enumerator enumerator = this.GetTreeList(Plot_ID, Plot, Year, Species).GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    tree = enumerator.Current;
+                    string[] textArray1 = new string[] { tree.Plot_ID, ", ", tree.Plot.ToString(), ", ", tree.Year.ToString(), ",  ", tree.TreeID.ToString(), ",  ", tree.Species.ToString(), ", ", tree.DBH.ToString(), ",  ", tree.Height.ToString(), ",  ", tree.CrownBase.ToString(), ",  ", tree.CrownLength.ToString(), ",  ", tree.CrownWidth.ToString(), ",  ", tree.CrRatio.ToString(), ",  ", tree.CrRadius.ToString(), ",  ", tree.X_Pos.ToString(), ",  ", tree.Y_Pos.ToString() };
+                    Debug.WriteLine(string.Concat(textArray1));
+                }
+            }
+        }
+
+        public void Print(string Plot_ID, int Plot, int Year)
+        {
+            Tree tree = null;
+            Debug.WriteLine("Print()");
+            using (List<Tree>.Enumerator enumerator = this.GetTreeList(Plot_ID, Plot, Year).GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    tree = enumerator.Current;
+                    string[] textArray1 = new string[] { tree.Plot_ID, ", ", tree.Plot.ToString(), ", ", tree.Year.ToString(), ",  ", tree.TreeID.ToString(), ",  ", tree.Species.ToString(), ", ", tree.DBH.ToString(), ",  ", tree.Height.ToString(), ",  ", tree.CrownBase.ToString(), ",  ", tree.CrownLength.ToString(), ",  ", tree.CrownWidth.ToString(), ",  ", tree.CrRatio.ToString(), ",  ", tree.CrRadius.ToString(), ",  ", tree.X_Pos.ToString(), ",  ", tree.Y_Pos.ToString() };
+                    Debug.WriteLine(string.Concat(textArray1));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Prints treeList in its current order without calling Sort.
+        /// </summary>
+        public void Print()
+        {
+            Tree tree = null;
+            Debug.WriteLine("Print()");
+            using (List<Tree>.Enumerator enumerator = this.treeList.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    tree = enumerator.Current;
+                    string[] textArray1 = new string[] { tree.Plot_ID, ", ", tree.Plot.ToString(), ", ", tree.Year.ToString(), ",  ", tree.TreeID.ToString(), ",  ", tree.Species.ToString(), ", ", tree.DBH.ToString(), ",  ", tree.Height.ToString(), ",  ", tree.CrownBase.ToString(), ",  ", tree.CrownLength.ToString(), ",  ", tree.CrownWidth.ToString(), ",  ", tree.CrRatio.ToString(), ",  ", tree.CrRadius.ToString(), ",  ", tree.X_Pos.ToString(), ",  ", tree.Y_Pos.ToString() };
+                    Debug.WriteLine(string.Concat(textArray1));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Bounds p and r are inclusive, so call it with 0 and Count - 1. It sorts in place and
+        /// recurses once for each side of the pivot.
+        /// </summary>
+        public void quickSortTrees(List<Tree> trListPlot_ID, int p, int r)
+        {
+            if (p < r)
+            {
+                int num = this.treesPartition(trListPlot_ID, p, r);
+                this.quickSortTrees(trListPlot_ID, p, num - 1);
+                this.quickSortTrees(trListPlot_ID, num + 1, r);
+            }
+        }
+
+        /// <summary>
+        /// Lomuto partition with the last element as pivot. Elements whose Plot is greater than or
+        /// equal to the pivot's Plot move to the front. For Plots [1, 3, 2] the pivot is 2, 3 moves
+        /// first, and the pivot lands at index 1, giving [3, 2, 1], so the result is in descending
+        /// order.
+        /// </summary>
+        public int treesPartition(List<Tree> trListPlot_ID, int p, int r)
+        {
+            Tree tree = null;
+            Tree tree2 = null;
+            tree = trListPlot_ID[r];
+            int num = p - 1;
+            for (int i = p; i < r; i++)
+            {
+                if (tree.Plot <= trListPlot_ID[i].Plot)
+                {
+                    num++;
+                    tree2 = trListPlot_ID[num];
+                    trListPlot_ID[num] = trListPlot_ID[i];
+                    trListPlot_ID[i] = tree2;
+                }
+            }
+            trListPlot_ID[r] = trListPlot_ID[num + 1];
+            trListPlot_ID[num + 1] = tree;
+            return (num + 1);
+        }
+
+        /// <summary>
+        /// Throws ArgumentOutOfRangeException when no trees match, because list[0] is read for the
+        /// plot area.
+        /// </summary>
+        public SVSTrees GetSVSTrees(string Plot_ID, int Plot, int Year, string initPathSVS)
+        {
+            SVSTrees.Tree tree;
+            Tree tree2;
+            SVSTrees trees = null;
+            List<Tree> list = null;
+            tree2 = null;
+            tree = null;
+            
+            trees = new SVSTrees();
+            list = this.GetTreeList(Plot_ID, Plot, Year);
+            trees.PLOTORIGINx = 0.0f;
+            trees.PLOTORIGINy = 0.0f;
+            // Treats the plot as a square whose side is the square root of the area. For example,
+            // a PlotArea of 400 gives a 20 by 20 plot.
+            trees.PLOTSIZEheight = (float)Math.Sqrt((double)list[0].PlotArea);
+            trees.PLOTSIZEwidth = (float)Math.Sqrt((double)list[0].PlotArea);
+            trees.UNITS = "METRIC";
+            trees.FORMAT = 2;
+            trees.TREEFORM = initPathSVS;
+            
+            using (List<Tree>.Enumerator enumerator = list.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    tree2 = enumerator.Current;
+                    tree = new SVSTrees.Tree();
+                    // Species is reused as the species code, the plant class and the crown class.
+                    tree.SpecCode = tree2.Species;
+                    tree.PlantID = tree2.TreeID;
+                    tree.PlantClass = tree2.Species;
+                    tree.CrownClass = tree2.Species;
+                    tree.Status = 1;
+                    tree.DBH = tree2.DBH;
+                    tree.Height = tree2.Height;
+                    tree.LeanAngle = 0.0f;
+                    tree.FellingAngle = 0.0f;
+                    tree.SmallEndDia = 0.0f;
+                    // One radius and one ratio go into all four crown directions, so every crown
+                    // is symmetric.
+                    tree.CrownRadius1 = tree2.CrRadius;
+                    tree.CrownRatio1 = tree2.CrRatio;
+                    tree.CrownRadius2 = tree2.CrRadius;
+                    tree.CrownRatio2 = tree2.CrRatio;
+                    tree.CrownRadius3 = tree2.CrRadius;
+                    tree.CrownRatio3 = tree2.CrRatio;
+                    tree.CrownRadius4 = tree2.CrRadius;
+                    tree.CrownRatio4 = tree2.CrRatio;
+                    // Each record stands for exactly one tree.
+                    tree.ExpansionFactor = 1f;
+                    tree.MarkingStatus = 0;
+                    tree.X = tree2.X_Pos;
+                    tree.Y = tree2.Y_Pos;
+                    tree.Elev = 0.0f;
+                    trees.AddTree(tree);
+                }
+            }
+            return trees;
+        }
+
+        public Dictionary<string, Dictionary<int, int>> getPlotsInfos()
+        {
+            return this.PlotsInfos;
+        }
+
+        /// <summary>
+        /// Counts every record in treeList, before any filtering.
+        /// </summary>
+        public int TreeNumber
+        {
+            get
+            {
+                int count = this.treeList.Count;
+                return count;
+            }
+        }
+
+       
+    }
+}

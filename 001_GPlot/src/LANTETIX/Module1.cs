@@ -1,0 +1,6 @@
+namespace LANTETIX
+{
+    internal partial class Module1
+    {
+    }
+}
