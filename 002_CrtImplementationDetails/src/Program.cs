@@ -5,9 +5,8 @@ internal static class FormTranslations
 {
     internal static void Translate_AboutForm(Form form)
     {
-        // Each string follows the interface language, since its Value is read again every time it
-        // is used.
-        new LanguageString("Northwind Research Agency", "Agence de recherche Northwind");
-        new LanguageString("Programmers: ", "Programmeurs: ");
+        // Each label takes the text of the interface language when the form is built.
+        form.Controls["aboutAgencylbl"].Text = new LanguageString("Northwind Research Agency", "Agence de recherche Northwind").Value;
+        form.Controls["aboutProgrammerslbl"].Text = new LanguageString("Programmers: ", "Programmeurs: ").Value;
     }
 }
