@@ -395,8 +395,10 @@ namespace Histogram
 				i.stratifications = its[0].stratifications;
 				i.categories = its[0].categories;
 				i.time = its[0].time;
-				List<float>values = new List<float>();
-				List<float> squarevalues = new List<float>();
+				// Summed in double: in float, equal values such as 0.1 and 0.1 leave a trace of
+				// variance and a false standard deviation.
+				List<double>values = new List<double>();
+				List<double> squarevalues = new List<double>();
 				// Slots are sized from the first item's intervals and filled by position, so every
 				// item in the group must have the same intervals in the same order.
 				foreach(var intervalle in its[0].intervals.Keys)
@@ -411,7 +413,7 @@ namespace Histogram
 					{
 						var val = its1.intervals[intervalle];
 						values[j] += val;
-						squarevalues[j] = (float)Math.Pow(val, 2) + squarevalues[j];
+						squarevalues[j] = Math.Pow(val, 2) + squarevalues[j];
 						j++;
 					}
 				}
@@ -425,11 +427,10 @@ namespace Histogram
 				int l = 0;
 				foreach (var intervalle in its[0].intervals.Keys)
 				{
-					i.intervals.Add(intervalle, values[l]);
+					i.intervals.Add(intervalle, (float)values[l]);
 					var val = squarevalues[l];
-					// Float rounding can make the difference slightly negative, in which case Sqrt
-					// yields NaN.
-					i.stdvalues.Add(intervalle, (float)Math.Sqrt(val - Math.Pow(values[l],2)));
+					// Rounding can still make the difference slightly negative, which counts as 0.
+					i.stdvalues.Add(intervalle, (float)Math.Sqrt(Math.Max(0, val - Math.Pow(values[l],2))));
 					l++;
 				}
 				newItems.Add(i);
