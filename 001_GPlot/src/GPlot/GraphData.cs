@@ -197,6 +197,7 @@ namespace GPlot
             for (int i = 0; i < count; i++)
             {
                 graphDetails.Items[i] = new GraphItemDetails();
+                graphDetails.Items[i].TraceColor = GraphItemDetails.DefaultColors[i % GraphItemDetails.DefaultColors.Length];
                 
                 if (i == 0)
                 {

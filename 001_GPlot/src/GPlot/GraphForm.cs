@@ -17,6 +17,13 @@ namespace GPlot {
 
         public static int printPageMargin = 25;
 
+        /// <summary>
+        /// Values of DataLoadStatus.
+        /// </summary>
+        public static class DataLoadStatusType {
+            public const int Ok = 1, Cancelled = 0, Error = -1;
+        }
+
         protected GraphData graphDetails;
         protected int dataLoadStatus;
         protected bool showErrorBars;

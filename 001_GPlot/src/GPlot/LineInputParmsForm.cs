@@ -1,9 +1,4 @@
 using System;
-using Dendroica_Utilities;
-using Config;
-using Graph;
-using HashEuclid;
-using SpecificPlot;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

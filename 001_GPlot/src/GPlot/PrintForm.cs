@@ -12,6 +12,18 @@ namespace GPlot
         public double Y;
         public int Position;
     }
+    /// <summary>
+    /// Position codes of PrintProperties.Position, as PrintForm writes them.
+    /// </summary>
+    public enum PrintPropertyPosition
+    {
+        UpperLeftUser = 1,
+        AlignCenter = 2,
+        UpperLeft = 3,
+        UpperRight = 4,
+        LowerLeft = 5,
+        LowerRight = 6
+    }
     public class PrintForm : System.Windows.Forms.Form
     {
         private System.Windows.Forms.GroupBox printformPosgrp;

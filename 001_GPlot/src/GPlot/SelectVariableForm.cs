@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
-using GraphDetails;
+using static GPlot.GraphDetails;
 using System.IO;
-using GraphDataFile;
+using static GPlot.GraphDataFile;
 using System.Runtime.InteropServices;
 
 namespace GPlot
