@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+
+// The tests call the internal members below.
+[assembly: InternalsVisibleTo("LANTETIX.Tests")]
+
+// The part of the global Module1 that managed code calls. The rest of Module1 is the native library fragment
+// (Module1.cs, Module1.2.cs to Module1.4.cs), which stays outside the build.
+internal partial class Module1
+{
+	internal static double pow(double _X, int _Y)
+	{
+		double num = svp(_X, _Y);
+		return num;
+	}
+
+	/// <summary>
+	/// This is exponentiation by squaring. For 3^5, the exponent bits 101 multiply in 3 and 81,
+	/// giving 243. A negative _Y returns the reciprocal, and _Y 0 gives 1 even when _X is 0.
+	/// </summary>
+	internal static double svp(double _X, int _Y)
+	{
+		uint exponent;
+		if (_Y >= 0)
+		{
+			exponent = (uint)_Y;
+		}
+		else
+		{
+			// For int.MinValue the unchecked negation stays negative, but the cast to uint still
+			// yields its magnitude, 2147483648.
+			exponent = (uint)-_Y;
+		}
+		double value = 1.0;
+		for (;;)
+		{
+			if ((exponent & 1U) != 0U)
+			{
+				value *= _X;
+			}
+			if ((exponent >>= 1) == 0U)
+			{
+				break;
+			}
+			_X *= _X;
+		}
+		double result;
+		if (_Y < 0)
+		{
+			result = 1 / value;
+		}
+		else
+		{
+			result = value;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// The C runtime square root.
+	/// </summary>
+	internal static double sqrt(double _X)
+	{
+		return Math.Sqrt(_X);
+	}
+
+	/// <summary>
+	/// The C runtime remove: deletes the file and returns 0, or -1 when it cannot (a missing file too).
+	/// </summary>
+	internal static unsafe int remove(sbyte* _Filename)
+	{
+		try
+		{
+			string path = new string(_Filename);
+			if (!File.Exists(path))
+			{
+				return -1;
+			}
+			File.Delete(path);
+			return 0;
+		}
+		catch (Exception)
+		{
+			return -1;
+		}
+	}
+}
