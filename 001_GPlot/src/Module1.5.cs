@@ -1,5 +1,7 @@
+using GPlot;
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 // The tests call the internal members below.
@@ -84,5 +86,17 @@ internal partial class Module1
 		{
 			return -1;
 		}
+	}
+
+	/// <summary>
+	/// Converts a non-.txt initialization file (a workbook or a .csv) into a .txt file of the same name in the same folder through
+	/// ExcelFile.CreateTextFile, and returns the path of that text file.
+	/// </summary>
+	internal static unsafe sbyte* toText(string fileName)
+	{
+		string textFile = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + ".txt");
+		ExcelFile excelFile = new ExcelFile(fileName);
+		excelFile.CreateTextFile(textFile);
+		return (sbyte*)Marshal.StringToHGlobalAnsi(textFile).ToPointer();
 	}
 }
