@@ -13,7 +13,7 @@ namespace GPlot
 		public void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Windows.Forms.ComponentResourceManager resources = new System.Windows.Forms.ComponentResourceManager(typeof(GPlotMainForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GPlotMainForm));
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.fileTsItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.newWorkplaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -57,6 +57,7 @@ namespace GPlot
 			this.runToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.windowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.lbLog = new System.Windows.Forms.ListBox();
 			this.projectNameLbl = new System.Windows.Forms.Label();
 			this.projectNameLbl2 = new System.Windows.Forms.Label();
@@ -81,7 +82,8 @@ namespace GPlot
 			this.QGIStoolStripMenuItem,
 			this.extansionToolStripMenuItem,
 			this.windowToolStripMenuItem,
-			this.aboutToolStripMenuItem});
+			this.aboutToolStripMenuItem,
+			this.helpToolStripMenuItem1});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.Name = "menuStrip1";
 			this.menuStrip1.ShowItemToolTips = true;
@@ -413,6 +415,13 @@ namespace GPlot
 			this.aboutToolStripMenuItem.Text = "&About";
 			this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
 			//
+			// helpToolStripMenuItem1
+			//
+			this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
+			this.helpToolStripMenuItem1.Size = new System.Drawing.Size(44, 20);
+			this.helpToolStripMenuItem1.Text = "&Help";
+			this.helpToolStripMenuItem1.Click += new System.EventHandler(this.helpToolStripMenuItem1_Click);
+			//
 			// lbLog
 			//
 			this.lbLog.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -550,6 +559,7 @@ namespace GPlot
 			Languages.AddComponent(this.QGISstartToolStripMenuItem);
 			Languages.AddComponent(this.windowToolStripMenuItem);
 			Languages.AddComponent(this.aboutToolStripMenuItem);
+			Languages.AddComponent(this.helpToolStripMenuItem1);
 			Languages.AddComponent(this.globalOptionsTsItem);
 			Languages.AddComponent(this.StopToolStripMenuItem);
 			Languages.AddComponent(this.projectNameLbl);
@@ -713,6 +723,7 @@ namespace GPlot
 			}
 
 			if (graphForm != null && graphForm.GraphDetails!=null && graphForm.DataLoadStatus==GraphForm.DataLoadStatusType.Ok) {
+				graphForm.Tag = filePath;
 				graphForm.Closed += new EventHandler(graphForm_Close);
 				graphFormList.Add(graphForm);
 				graphForm.Show();				
@@ -819,6 +830,7 @@ namespace GPlot
 				MessageBox.Show(ex.Message);
 				newProjectToolStripMenuItem.Enabled = true;
 				openProjectToolStripMenuItem.Enabled = true;
+				editCurrentProjectToolStripMenuItem.Enabled = true;
 				startToolStripMenuItem.Enabled = true;
 			}
 		}
@@ -835,7 +847,6 @@ namespace GPlot
 				simData.ShowDialog();
 				simDataTempList = simData.listTempFromData;
 
-				projectNameLbl.Text =projectNameLbl.Text + projectName;
 				if(commentForm.Visible == ceLa){
 					UpdateCommentsForm();
 					commentForm.LocalCommentListList = _viewCommmentListList;

@@ -5,9 +5,6 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using SVSSetup_namespace;
-using Histogram_namespace;
-
 namespace GPlot
 {
 	/// <summary>
@@ -36,6 +33,7 @@ namespace GPlot
 		private ToolStripMenuItem startToolStripMenuItem;
 		private ToolStripMenuItem windowToolStripMenuItem;
 		private ToolStripMenuItem aboutToolStripMenuItem;
+		private ToolStripMenuItem helpToolStripMenuItem1;
 		private ToolStripMenuItem globalOptionsTsItem;
 		private ToolStripSeparator toolStripSeparator2;
 		private ToolStripMenuItem simpleGraphGraphTsMenuItem;
@@ -125,6 +123,32 @@ namespace GPlot
 		private ToolStripMenuItem availableProjectToolStripMenuItem;
 
 		#endregion
+
+		public GPlotMainForm(string name)
+		{
+			launchParameter = name;
+			simDataTempList = new List<string>();
+			_commentListListMain = new List<List<Comment>>();
+			_viewCommmentListList = new List<List<Comment>>();
+			listPath = new List<string>();
+			graphFormList = new List<Form>();
+			gplotExtensions_List = new List<string>();
+			ProcessList = new List<Process>();
+			mtcrloParms = new Dictionary<string, float>();
+
+			InitializeComponent();
+			// Workspace and language: the dialogs below take the language when they are built
+			LoadParameters();
+			simData = new SimFileFormData();
+			commentForm = new CommentsForm();
+			extensionsData = new ExtensionsForm();
+			AddComponentsToLanguageManager();
+
+			LoadExtensions();
+			LoadQgisSettings();
+			LoadSvsSettings();
+			infoTrees = new SVSSetup.InfoTrees();
+		}
 
 		protected String WorkplacePath {
 			get {
@@ -632,7 +656,8 @@ namespace GPlot
 			graphFormList.Remove(form);
 			RefreshMenus();
 
-			string tempFile = listPath[0].Insert(listPath[0].LastIndexOf("."), "_average_tempfile");
+			string firstFile = (string)form.Tag;
+			string tempFile = firstFile.Insert(firstFile.LastIndexOf("."), "_average_tempfile");
 			unsafe{
 				IntPtr ipt = Marshal.StringToHGlobalAnsi(tempFile);
 				sbyte* chr = (sbyte*)ipt.ToPointer();
@@ -1000,7 +1025,7 @@ namespace GPlot
 				formQGIS.SelectedFilePathQGISProject=QGISProjectPath;
 				formQGIS.CurrentWorkspace = workspacePath;
 
-				formQGIS.ShowDialog();
+				if (formQGIS.ShowDialog() == DialogResult.OK) {
 				QGISProgPath = formQGIS.SelectedDirPathQGISProg;
 				if(!QGISProgPath.EndsWith("bin"))
 					QGISProgPath = QGISProgPath + "\\bin";
@@ -1012,6 +1037,7 @@ namespace GPlot
 				if(QGISProjectPath != OldQGISProjectPath) {
 					Trace.WriteLine("QGIS project directory: " + QGISProjectPath);
 					SaveQgisSettings();
+				}
 				}
 
 			}catch(Exception ex){
