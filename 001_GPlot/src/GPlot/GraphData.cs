@@ -17,8 +17,8 @@ namespace GPlot
         /// </summary>
         private string[] dataLabels;
         /// <summary>
-        /// Indexed [row, item]; AllocateLeftMarg reads rows from 1 and items from 1, so row 0 and
-        /// column 0 are not scanned there.
+        /// Indexed [row, item]; AllocateLeftMarg reads items from 1, so column 0 is not scanned
+        /// there.
         /// </summary>
         private double[,] dataItems;
 
@@ -360,7 +360,7 @@ namespace GPlot
                 // result is the width of "0", which is 1.
                 maxDataValue = 0;
 
-                for (j = 1; j < l; j++)
+                for (j = 0; j < l; j++)
                 {
                     currDataValue = graphdata[j, i];
                     int cnt;

@@ -67,6 +67,7 @@ namespace GPlot {
             graphParameter = _graphParam;
             typeComputation = _typeComputation;
             mtcrloParms = _mtcrloParms;
+            _dataFilePath = filePath;
 
         }
 
@@ -246,7 +247,7 @@ namespace GPlot {
             printProperties.Position = (int)PrintPropertyPosition.UpperLeft;
         }
         public void QueryPrintSettings(object sender, QueryPageSettingsEventArgs e) {
-            e.PageSettings = pageSettings;
+            e.PageSettings = (PageSettings)pageSettings.Clone();
             if ( !printDoc.PrintController.IsPreview ) {
                 e.PageSettings.Margins.Left -= (int)(double)this.pageSettings.HardMarginX;
                 e.PageSettings.Margins.Right += (int)(double)this.pageSettings.HardMarginX;

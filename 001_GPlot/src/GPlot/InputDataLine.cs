@@ -25,6 +25,11 @@ namespace GPlot
             public double var4 = int.MinValue;
             public double var5 = int.MinValue;
             public double stddev=0;
+            public double stddev1 = 0;
+            public double stddev2 = 0;
+            public double stddev3 = 0;
+            public double stddev4 = 0;
+            public double stddev5 = 0;
             public string varName;
         }
 
@@ -802,13 +807,42 @@ namespace GPlot
         }
 
         /// <summary>
+        /// Mean of one variable over the items that hold it (not int.MinValue), with its population
+        /// standard deviation; int.MinValue and 0 when no item holds it.
+        /// </summary>
+        private static double AverageOf(List<Item> items, Func<Item, double> variable, out double stddev)
+        {
+            double sum = 0, sum2 = 0;
+            int count = 0;
+
+            foreach (Item item in items)
+            {
+                double value = variable(item);
+                if (value != int.MinValue)
+                {
+                    sum = sum + value;
+                    sum2 = sum2 + Math.Pow(value, 2);
+                    count++;
+                }
+            }
+            stddev = 0;
+            if (count == 0)
+                return int.MinValue;
+            sum = sum / count;
+            sum2 = sum2 / count;
+            stddev = Math.Sqrt(Math.Max(0, sum2 - Math.Pow(sum, 2)));
+            return sum;
+        }
+
+        /// <summary>
         /// Collapses itemList to one item per (stratum, Plot_ID, plot, species, year) key, with var
-        /// set to the mean and stddev set to the population standard deviation. Only var is
-        /// averaged, and var1 through var5 keep their int.MinValue defaults in the new items.
+        /// and var1 through var5 set to their means and stddev, stddev1 through stddev5 to their
+        /// population standard deviations.
         /// </summary>
         public void ComputeStratifiedAverage()
         {
             Dictionary<string, List<double>> values = null;
+            Dictionary<string, List<Item>> groups = new Dictionary<string, List<Item>>();
 
             values = new Dictionary<string, List<double>>();
 
@@ -824,6 +858,7 @@ namespace GPlot
                 if (values.ContainsKey(key))
                 {
                     values[key].Add(i.var);
+                    groups[key].Add(i);
                 }
                 else
                 {
@@ -832,6 +867,7 @@ namespace GPlot
                     newitems = new List<double>();
                     newitems.Add(i.var);
                     values.Add(key, newitems);
+                    groups.Add(key, new List<Item> { i });
                 }
             }
 
@@ -871,6 +907,12 @@ namespace GPlot
                 // 1. With a single value the result is 0, though rounding can make the difference
                 // slightly negative and turn it into NaN.
                 newitem.stddev = Math.Sqrt(sumvar2 - Math.Pow(sumvar, 2));
+
+                newitem.var1 = AverageOf(groups[st], x => x.var1, out newitem.stddev1);
+                newitem.var2 = AverageOf(groups[st], x => x.var2, out newitem.stddev2);
+                newitem.var3 = AverageOf(groups[st], x => x.var3, out newitem.stddev3);
+                newitem.var4 = AverageOf(groups[st], x => x.var4, out newitem.stddev4);
+                newitem.var5 = AverageOf(groups[st], x => x.var5, out newitem.stddev5);
 
                 newitemList.Add(newitem);
             }
@@ -917,6 +959,7 @@ namespace GPlot
 
             double avvar1, avvar2, avvar3, avvar4, avvar5;
             double avvar1_2, avvar2_2, avvar3_2, avvar4_2, avvar5_2;
+            int n1, n2, n3, n4, n5;
 
             foreach (int i in values.Keys)
             {
@@ -934,86 +977,104 @@ namespace GPlot
                 avvar4_2 = 0;
                 avvar5_2 = 0;
 
+                n1 = 0;
+                n2 = 0;
+                n3 = 0;
+                n4 = 0;
+                n5 = 0;
+
                 foreach (Item2 item in values[i])
                 {
-                    avvar1 = avvar1 + item.var1;
-                    avvar1_2 = avvar1_2 + Math.Pow(item.var1, 2);
+                    // int.MinValue marks an absent variable, and Item2 fields default to it. Each
+                    // mean is taken over the records of the year that hold the variable.
+                    if (item.var1 != int.MinValue)
+                    {
+                        avvar1 = avvar1 + item.var1;
+                        avvar1_2 = avvar1_2 + Math.Pow(item.var1, 2);
+                        n1++;
+                    }
 
-                    // int.MinValue marks an absent variable, and Item2 fields default to it. var1
-                    // is summed without this check, so it is always treated as present.
                     if (item.var2 != int.MinValue)
                     {
                         avvar2 = avvar2 + item.var2;
                         avvar2_2 = avvar2_2 + Math.Pow(item.var2, 2);
-                    }
-                    else
-                    {
-                        // One missing value (int.MinValue) in any record of the year makes the
-                        // whole year's mean for that variable int.MinValue. Later records of the
-                        // same year then add on top of that sentinel, so it only stays exact when
-                        // the missing record comes last.
-                        avvar2 = int.MinValue;
+                        n2++;
                     }
 
                     if (item.var3 != int.MinValue)
                     {
                         avvar3 = avvar3 + item.var3;
                         avvar3_2 = avvar3_2 + Math.Pow(item.var3, 2);
-                    }
-                    else
-                    {
-                        avvar3 = int.MinValue;
+                        n3++;
                     }
  
                     if (item.var4 != int.MinValue)
                     {
                         avvar4 = avvar4 + item.var4;
                         avvar4_2 = avvar4_2 + Math.Pow(item.var4, 2);
-                    }
-                    else
-                    {
-                        avvar4 = int.MinValue;
+                        n4++;
                     }
  
                     if (item.var5 != int.MinValue)
                     {
                         avvar5 = avvar5 + item.var5;
                         avvar5_2 = avvar5_2 + Math.Pow(item.var5, 2);
-                    }
-                    else
-                    {
-                       avvar5 = int.MinValue;
+                        n5++;
                     }
  
                 }
 
-                 avvar1 = avvar1 / values[i].Count;
-                 avvar1_2 = avvar1_2 / values[i].Count;
-
-                if (avvar2 != int.MinValue)
+                // A variable that no record of the year holds keeps the int.MinValue sentinel.
+                if (n1 > 0)
                 {
-                    avvar2 = avvar2 / values[i].Count;
-                    avvar2_2 = avvar2_2 / values[i].Count;
+                    avvar1 = avvar1 / n1;
+                    avvar1_2 = avvar1_2 / n1;
+                }
+                else
+                {
+                    avvar1 = int.MinValue;
                 }
 
-                if (avvar3 != int.MinValue)
+                if (n2 > 0)
                 {
-                    avvar3 = avvar3 / values[i].Count;
-                    avvar3_2 = avvar3_2 / values[i].Count;
+                    avvar2 = avvar2 / n2;
+                    avvar2_2 = avvar2_2 / n2;
+                }
+                else
+                {
+                    avvar2 = int.MinValue;
+                }
+
+                if (n3 > 0)
+                {
+                    avvar3 = avvar3 / n3;
+                    avvar3_2 = avvar3_2 / n3;
+                }
+                else
+                {
+                    avvar3 = int.MinValue;
                 }
 
 
-                if (avvar4 != int.MinValue)
+                if (n4 > 0)
                 {
-                    avvar4 = avvar4 / values[i].Count;
-                    avvar4_2 = avvar4_2 / values[i].Count;
+                    avvar4 = avvar4 / n4;
+                    avvar4_2 = avvar4_2 / n4;
+                }
+                else
+                {
+                    avvar4 = int.MinValue;
                 }
 
 
-                if (avvar5 != int.MinValue)
+                if (n5 > 0)
                 {
-                    avvar5 = avvar5 / values[i].Count;
-                    avvar5_2 = avvar5_2 / values[i].Count;
+                    avvar5 = avvar5 / n5;
+                    avvar5_2 = avvar5_2 / n5;
+                }
+                else
+                {
+                    avvar5 = int.MinValue;
                 }
 
                item2.year = i;
@@ -1170,9 +1231,8 @@ namespace GPlot
         }
 
         /// <summary>
-        /// Charts var1 through var5 for the chosen stratum and Plot_ID across the listed plots.
-        /// Values are only written for the Average computation type, and for any other type the
-        /// data cells keep their allocation defaults.
+        /// Charts var1 through var5 for the chosen stratum and Plot_ID across the listed plots,
+        /// with their standard deviations when the items were averaged.
         /// </summary>
         public GraphData GetStratNoCategGraphData(string Third, string Second, List<string> First, GraphDetails.GraphTypeComputation TypeComputation)
         {
@@ -1237,12 +1297,14 @@ namespace GPlot
                    YearMin = j.year;
             }
 
+            graphData.YearMin = YearMin;
+            graphData.YearMax = YearMax;
+
             graphData.AllocateDataLabels(i + 1);
 
             graphData.DataLabels[0] = this.TimeVariable;
             graphData.Details.Items[0].LabelName = graphData.DataLabels[0].ToString();
 
-            // The deviations are allocated but never filled here, so every entry stays 0.
             Deviations = new double[YearMax - YearMin + 1, this.varNameList.Count];
 
             for (int j = 1; j <= varNameList.Count; ++j)
@@ -1257,8 +1319,6 @@ namespace GPlot
             for (int j = 0; j <= (YearMax - YearMin); j++)
                 graphData.DataItems[j, 0] = (YearMin + j);
 
-            if (TypeComputation == GraphDetails.GraphTypeComputation.Average)
-            {
                 index = 0;
 
                 while (index < itemlist.Count)
@@ -1274,24 +1334,28 @@ namespace GPlot
                         {
                             case 0:
                                 graphData.DataItems[itemlist[index].year - YearMin, j] = itemlist[index].var1;
+                                Deviations[itemlist[index].year - YearMin, j - 1] = itemlist[index].stddev1;
                                 break;
                             case 1:
                                 graphData.DataItems[itemlist[index].year - YearMin, j] = itemlist[index].var2;
+                                Deviations[itemlist[index].year - YearMin, j - 1] = itemlist[index].stddev2;
                                 break;
                             case 2:
                                 graphData.DataItems[itemlist[index].year - YearMin, j] = itemlist[index].var3;
+                                Deviations[itemlist[index].year - YearMin, j - 1] = itemlist[index].stddev3;
                                 break;
                             case 3:
                                 graphData.DataItems[itemlist[index].year - YearMin, j] = itemlist[index].var4;
+                                Deviations[itemlist[index].year - YearMin, j - 1] = itemlist[index].stddev4;
                                 break;
                             case 4:
                                 graphData.DataItems[itemlist[index].year - YearMin, j] = itemlist[index].var5;
+                                Deviations[itemlist[index].year - YearMin, j - 1] = itemlist[index].stddev5;
                                 break;
                         }
                     }
                     index = index + 1;
                 }
-            }
 
             graphData.Deviations = Deviations;
 
@@ -1416,46 +1480,45 @@ namespace GPlot
                 data_index = data_index + 1;
             }
 
-            for (int j = 0; j < (YearMax - YearMin + 1); j++)
+            for (int k = 0; k < item2List.Count; k++)
             {
+                // The row is the entry's year minus YearMin, as for the data items above.
+                int j = item2List[k].year - YearMin;
                 if (i == 1)
                 {
-                    // This indexes item2List by row position j and assumes exactly one entry per
-                    // year with no gaps, in ascending year order. Otherwise the deviations are
-                    // assigned to the wrong year, or the index runs past the end of the list.
-                    Deviations[j, 0] = item2List[j].stddev1;
+                    Deviations[j, 0] = item2List[k].stddev1;
                 }
                 if (i == 2)
                 {
-                    Deviations[j, 0] = item2List[j].stddev1;
-                    Deviations[j, 1] = item2List[j].stddev2;
+                    Deviations[j, 0] = item2List[k].stddev1;
+                    Deviations[j, 1] = item2List[k].stddev2;
 
                 }
 
                 if (i == 3)
                 {
-                    Deviations[j, 0] = item2List[j].stddev1;
-                    Deviations[j, 1] = item2List[j].stddev2;
-                    Deviations[j, 2] = item2List[j].stddev3;
+                    Deviations[j, 0] = item2List[k].stddev1;
+                    Deviations[j, 1] = item2List[k].stddev2;
+                    Deviations[j, 2] = item2List[k].stddev3;
 
                 }
 
                 if (i == 4)
                 {
-                    Deviations[j, 0] = item2List[j].stddev1;
-                    Deviations[j, 1] = item2List[j].stddev2;
-                    Deviations[j, 2] = item2List[j].stddev3;
-                    Deviations[j, 3] = item2List[j].stddev4;
+                    Deviations[j, 0] = item2List[k].stddev1;
+                    Deviations[j, 1] = item2List[k].stddev2;
+                    Deviations[j, 2] = item2List[k].stddev3;
+                    Deviations[j, 3] = item2List[k].stddev4;
 
                 }
 
                 if (i == 5)
                 {
-                    Deviations[j, 0] = item2List[j].stddev1;
-                    Deviations[j, 1] = item2List[j].stddev2;
-                    Deviations[j, 2] = item2List[j].stddev3;
-                    Deviations[j, 3] = item2List[j].stddev4;
-                    Deviations[j, 4] = item2List[j].stddev5;
+                    Deviations[j, 0] = item2List[k].stddev1;
+                    Deviations[j, 1] = item2List[k].stddev2;
+                    Deviations[j, 2] = item2List[k].stddev3;
+                    Deviations[j, 3] = item2List[k].stddev4;
+                    Deviations[j, 4] = item2List[k].stddev5;
                 }
             }
 

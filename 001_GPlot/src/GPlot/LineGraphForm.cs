@@ -17,6 +17,7 @@ namespace GPlot
 
         //Controls***
         private ToolStripMenuItem graphSelectvariablesTsItem;
+        private ToolStripMenuItem aapd;
         protected LineInputParmsForm lipnForm;
         protected ToolStripMenuItem graphLinePatternsTsItem;
 
@@ -62,6 +63,8 @@ namespace GPlot
             }
 
             this.inputData = new InputDataLine();
+            RefreshTitle();
+            RefreshMenus();
         }// End LineGraphForm Constructor
 
         //**********
@@ -111,11 +114,7 @@ namespace GPlot
                 }
                 else
                 {
-                    this.inputData = inputData;
-                    // The new GraphDetails replaces the old one only after a successful read. The
-                    // left margin must then be recomputed for the new labels.
-                    this.GraphDetails = inputData.GetSimpleGraphData(typeComputation);
-                    this.GraphDetails.AllocateLeftMarg();
+                    SetSimpleGraphData(inputData, this.GraphDetails.Details.TitleOfForm);
                 }
             }// End try
             catch (Exception ex)
@@ -123,6 +122,168 @@ namespace GPlot
                 AppGlobals.ShowErrorMessage(this, ex.Message);
             }
         }// End OpenParmsDlg2
+
+        //**********
+        // Builds the simple graph from the data read (averaged per year for Average) and keeps the
+        // window title.
+        private void SetSimpleGraphData(InputDataLine inputData, string title)
+        {
+            if (typeComputation == GPlot.GraphDetails.GraphTypeComputation.Average)
+            {
+                inputData.ComputeSimpleAverage();
+            }
+            this.inputData = inputData;
+            // The new GraphDetails replaces the old one only after a successful read. The
+            // left margin must then be recomputed for the new labels.
+            this.GraphDetails = inputData.GetSimpleGraphData(typeComputation);
+            this.GraphDetails.AllocateLeftMarg();
+            this.GraphDetails.Details.TitleOfForm = title;
+            this.GraphDetails.Details.GraphType = GPlot.GraphDetails.GraphTypeType.Line;
+        }// End SetSimpleGraphData
+
+        //**********
+        // Averages the data read for Average, then lets the user choose the stratum, plot and
+        // categories (OpenParmsDlg: 1 done, 0 back, -1 cancelled).
+        private unsafe int SetStratifiedGraphData(InputDataLine inputData)
+        {
+            int errBarsIntrvls = 0;
+
+            if (typeComputation == GPlot.GraphDetails.GraphTypeComputation.Average)
+            {
+                inputData.ComputeStratifiedAverage();
+            }
+            this.inputData = inputData;
+            return OpenParmsDlg(&errBarsIntrvls, graphParameter);
+        }// End SetStratifiedGraphData
+
+        //**********
+        public override void InitializeGraph(string filePath, string speciesNameType)
+        {
+            InitializeGraph(filePath, speciesNameType, null);
+        }// End InitializeGraph
+
+        //**********
+        // Several runs: they are merged into one temporary file next to the first one, which is
+        // then read and averaged.
+        public void InitializeGraph(List<string> listPath, string speciesNameType)
+        {
+            string mergedFile;
+            try
+            {
+                if (graphParameter == GPlot.GraphDetails.GraphTypeParameter.tmpgraph)
+                {
+                    mergedFile = NeoFileMergerSimpleLineGraph(listPath);
+                }
+                else
+                {
+                    mergedFile = NeoFileMergerStratifiedLineGraph(listPath);
+                }
+            }// End try
+            catch (Exception ex)
+            {
+                AppGlobals.ShowErrorMessage(this, ex.Message);
+                DataLoadStatus = DataLoadStatusType.Error;
+                return;
+            }
+            InitializeGraph(mergedFile, speciesNameType, listPath);
+        }// End InitializeGraph
+
+        //**********
+        private void InitializeGraph(string filePath, string speciesNameType, List<string> sourceFiles)
+        {
+            InputDataLine inputData = null;
+            int flag;
+            int returnVal;
+            string title;
+
+            try
+            {
+                _dataFilePath = filePath;
+                this.GraphDetails = new GraphData();
+                this.GraphDetails.Details.TitleOfForm = Path.GetFileName(_dataFilePath);
+                title = this.GraphDetails.Details.TitleOfForm;
+
+                // A stratified graph goes back to the variable choice when LineInputParmsForm is
+                // left with Back.
+                do
+                {
+                    inputData = new InputDataLine();
+                    flag = GraphDataFile.ReadDataFile(ref graphParameter, _dataFilePath, inputData, speciesNameType, this.mtcrloParms, sourceFiles);
+                    if (flag == -1)
+                    {
+                        DataLoadStatus = DataLoadStatusType.Error;
+                        return;
+                    }
+                    if (flag == -2)
+                    {
+                        DataLoadStatus = DataLoadStatusType.Cancelled;
+                        return;
+                    }
+
+                    if (graphParameter == GPlot.GraphDetails.GraphTypeParameter.tmpgraph)
+                    {
+                        SetSimpleGraphData(inputData, title);
+                        returnVal = 1;
+                    }
+                    else
+                    {
+                        returnVal = SetStratifiedGraphData(inputData);
+                        if (returnVal == -1)
+                        {
+                            DataLoadStatus = DataLoadStatusType.Cancelled;
+                            return;
+                        }
+                    }
+                } while (returnVal == 0);
+
+                DataLoadStatus = DataLoadStatusType.Ok;
+                RefreshMenus();
+                RefreshTitle();
+            }// End try
+            catch (Exception ex)
+            {
+                AppGlobals.ShowErrorMessage(this, ex.Message);
+                DataLoadStatus = DataLoadStatusType.Error;
+            }
+        }// End InitializeGraph
+
+        //**********
+        // Runs the variable choice again on the same data file; the graph changes only if it
+        // succeeds.
+        private void selectvariablesTsItem_Click(object sender, EventArgs e)
+        {
+            InputDataLine inputData = null;
+            int flag;
+            int returnVal = 0;
+
+            try
+            {
+                if (graphParameter == GPlot.GraphDetails.GraphTypeParameter.tmpgraph)
+                {
+                    OpenParmsDlg2(_dataFilePath);
+                }
+                else
+                {
+                    do
+                    {
+                        inputData = new InputDataLine();
+                        flag = GraphDataFile.ReadDataFile(ref graphParameter, _dataFilePath, inputData, "Not use", this.mtcrloParms);
+                        if ((flag == -2) || (flag == -1))
+                        {
+                            break;
+                        }
+                        returnVal = SetStratifiedGraphData(inputData);
+                    } while (returnVal == 0);
+                }
+            }// End try
+            catch (Exception ex)
+            {
+                AppGlobals.ShowErrorMessage(this, ex.Message);
+            }
+            RefreshMenus();
+            RefreshTitle();
+            this.Refresh();
+        }// End selectvariablesTsItem_Click
 	
         //*********
         protected override void AddComponentsToLanguageManager()
@@ -199,6 +360,13 @@ namespace GPlot
 
             AddColorMenuItemForVariables();
 
+            // The base constructor calls this before InitializeComponent has created the menu.
+            if (graphLinePatternsTsItem == null)
+            {
+                return;
+            }
+            graphLinePatternsTsItem.DropDownItems.Clear();
+
             if (this.graphDetails != null)
             {
                 // The loop starts at 1, so item 0 never gets a line-style menu entry.
@@ -209,6 +377,8 @@ namespace GPlot
                     // which series to restyle.
                     LocalMenuItem = new ToolStripMenuItem(items.LabelName, null, OnSelectLineStyle);
                     LocalMenuItem.Tag = items;
+                    if (items.Selected)
+                        graphLinePatternsTsItem.DropDownItems.Add(LocalMenuItem);
                 }
             }
             return;

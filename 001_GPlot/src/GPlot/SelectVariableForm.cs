@@ -599,7 +599,7 @@ namespace GPlot
                     }
 
                     //To set the ok button enable
-                    if (graphParam != GraphDetails.GraphTypeParameter.tmpgraph && graphicTitleBox.Text.Length > 0 && outputVarCheckListBox.CheckedItems.Count > 0)
+                    if (graphicTitleBox.Text.Length > 0 && (graphParam == GraphDetails.GraphTypeParameter.tmpgraph || outputVarCheckListBox.CheckedItems.Count > 0))
                     {
                         lineBtnOK.Enabled = true;
                     }
