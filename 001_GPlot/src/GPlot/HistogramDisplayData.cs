@@ -52,10 +52,8 @@ namespace GPlot
             KeyValuePair<string, SortedSet<string>> p = data.SelectedCategoryValues;
             Details.TitleOfForm = string.Format(GraphTitle.Value, p.Key);
             possibleTimeValues = new SortedSet<float>(data.SelectedTimeValues);
-            // Every value of the selected category is a possible value, not only the selected
-            // ones. GetHistogramDetails walks this full set, and GetColorForCategoryValue then
-            // returns the default color for an unselected value.
-            possibleCategoryValues = new SortedSet<string>(data.CategoryValues[data.SelectedCategoryValues.Key]);
+            // Only the selected values of the category get tiles in GetHistogramDetails.
+            possibleCategoryValues = new SortedSet<string>(data.SelectedCategoryValues.Value);
             AllocateDataLabels(data.SelectedCategoryValues.Value.Count() + 1);
             DataLabels[0] = data.HistogramType;
             Details.Items[0].LabelName = DataLabels[0];

@@ -268,10 +268,9 @@ namespace GPlot
                     if (datinput[i, (int)colnumy] != 0.0)
                     {
                         MoveTo(position, ybase - 1.0);
-                        // The value and axis length are truncated to int before scaling, so bar
-                        // heights snap to whole pixels. For example, 7.9 over a scale of 10 on a
-                        // 300 px axis gives 7*300/10 = 210.
-                        double barHeight = (int)datinput[i, (int)colnumy] * (int)yaxlen / scaleMax;
+                        // Bar heights snap to whole pixels. For example, 7.9 over a scale of 10 on
+                        // a 300 px axis gives 237.
+                        double barHeight = datinput[i, (int)colnumy] * yaxlen / scaleMax;
                         double barTop = ybase - (int)barHeight;
                         LineTo(g, position, barTop, pen);
                         LineTo(g, position + factor, barTop, pen);
@@ -279,10 +278,9 @@ namespace GPlot
                         if (deviations[i, 1] != 0.0)
                         {
                             flagArray[i, 0] = true;
-                            // Both terms are int, so this is integer division after truncation.
-                            // The results are then clamped to the plot area below.
-                            float lower = (int)(datinput[i, (int)colnumy] - deviations[i, 1]) * (int)yaxlen / (int)scaleMax;
-                            float upper = (int)(datinput[i, (int)colnumy] + deviations[i, 1]) * (int)yaxlen / (int)scaleMax;
+                            // The results are clamped to the plot area below.
+                            float lower = (float)((datinput[i, (int)colnumy] - deviations[i, 1]) * yaxlen / scaleMax);
+                            float upper = (float)((datinput[i, (int)colnumy] + deviations[i, 1]) * yaxlen / scaleMax);
                             lower = (float)(ybase - lower);
                             if (lower > ybase)
                             {

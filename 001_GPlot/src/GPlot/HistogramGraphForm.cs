@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Helper;
 using Histogram;
-using GPlot.GraphDetails;
+using static GPlot.GraphDetails;
 #pragma warning disable 109
 
 namespace GPlot {
@@ -74,6 +74,40 @@ namespace GPlot {
                 throw;
             }
         }
+        /// <summary>
+        /// Average histogram: the files are merged and their equal rows averaged.
+        /// </summary>
+        public HistogramGraphForm(GraphTypeParameter _graphParam, List<string> listPath, string speciesNameType, GraphTypeComputation _typeComputation, Dictionary<string, float> _mtcrloParms)
+            : base(_graphParam, listPath[0], speciesNameType, _typeComputation, _mtcrloParms) {
+            DEFAULT_HISTOGRAM_WIDTH = 620;
+            DEFAULT_HISTOGRAM_HEIGHT = 300;
+            MIN_HISTOGRAM_WIDTH = 500;
+            MIN_HISTOGRAM_HEIGHT = 200;
+            histogramWidth = DEFAULT_HISTOGRAM_WIDTH;
+            histogramHeight = DEFAULT_HISTOGRAM_HEIGHT;
+            isAverage = true;
+            try {
+                InitializeComponent();
+                AddComponentsToLanguageManager();
+                Color color = Color.Black;
+                pencil = new Pen(color);
+
+                InitializeGraph(listPath, speciesNameType);
+
+                if (this.GraphDetails == null) {
+                    return;
+                }
+                if (DataLoadStatus != 1) {
+                    return;
+                }
+
+                this.InitializePrint();
+            }
+            catch {
+                this.Dispose();
+                throw;
+            }
+        }
         public HistogramGraphForm(string fileName)
             : base(fileName) {
             DEFAULT_HISTOGRAM_WIDTH = 620;
@@ -87,6 +121,13 @@ namespace GPlot {
                 AddComponentsToLanguageManager();
                 Color color = Color.Black;
                 pencil = new Pen(color);
+                // The base constructor read the file before the menus and the panel existed.
+                if (this.GraphDetails is HistogramDisplayData) {
+                    RefreshMenus();
+                    RefreshHistogramControl();
+                } else {
+                    AppGlobals.ShowErrorMessage(this, string.Format(FileLoadErrorText.Value, fileName));
+                }
             }
             catch {
                 this.Dispose();
@@ -132,8 +173,8 @@ namespace GPlot {
         #region Public Methods
 
         protected override void AddComponentsToLanguageManager() {
-            this.Languages.AddComponent(this.graphChangebarParametersTsItem);
-            this.Languages.AddComponent(this.changeGraphSizeItem);
+            Languages.AddComponent(this.graphChangebarParametersTsItem);
+            Languages.AddComponent(this.changeGraphSizeItem);
             base.AddComponentsToLanguageManager();
         }
 
@@ -189,10 +230,63 @@ namespace GPlot {
 
         /// <summary>
         /// The bar parameters item starts hidden in InitializeComponent and is shown only here.
+        /// The base constructors call this before InitializeComponent has made it.
         /// </summary>
         public override void RefreshMenus() {
             this.AddColorMenuItemForVariables();
-            this.graphChangebarParametersTsItem.Visible = true;
+            if (this.graphChangebarParametersTsItem != null) {
+                this.graphChangebarParametersTsItem.Visible = true;
+            }
+        }
+
+        public override void InitializeGraph(string filePath, string speciesNameType) {
+            LoadHistogram(new List<string> { filePath });
+        }
+
+        public void InitializeGraph(List<string> listPath, string speciesNameType) {
+            LoadHistogram(listPath);
+        }
+
+        /// <summary>
+        /// Reads the file (for an average, the merge of all files, averaged), lets the user choose
+        /// what to show and draws the tiles. DataLoadStatus tells how it ended.
+        /// </summary>
+        private void LoadHistogram(List<string> listPath) {
+            string path = listPath[0];
+            try {
+                if (isAverage) {
+                    path = NeoFileMergerhistGraph(listPath);
+                }
+                histogramData = GetHistogramData(path);
+                if (histogramData == null) {
+                    DataLoadStatus = DataLoadStatusType.Cancelled;
+                    return;
+                }
+                if (isAverage) {
+                    histogramData.ComputeAverage();
+                }
+
+                HistogramDisplayData data = new HistogramDisplayData(histogramData);
+                data.Details.GraphType = GraphTypeType.Histogram;
+                // The path comes last: RefreshTitle cuts a trailing "_tempfile.txt".
+                data.Details.TitleOfForm += " - " + InitFileText.Value + path;
+                this.GraphDetails = data;
+                InitializeGraph();
+                RefreshHistogramControl();
+                DataLoadStatus = DataLoadStatusType.Ok;
+            }
+            catch (FileNotFoundException) {
+                DataLoadStatus = DataLoadStatusType.Error;
+                AppGlobals.ShowErrorMessage(this, string.Format(FindFileErrorText.Value, path));
+            }
+            catch (FormatException) {
+                DataLoadStatus = DataLoadStatusType.Error;
+                AppGlobals.ShowErrorMessage(this, string.Format(FileLoadErrorText.Value, path));
+            }
+            catch (Exception e) {
+                DataLoadStatus = DataLoadStatusType.Error;
+                AppGlobals.ShowErrorMessage(this, e.Message);
+            }
         }
 
         /// <summary>
