@@ -136,7 +136,6 @@ namespace GPlot
                     plotList.Add (I);
                 }
 
-                itemListListPlot_ID.Add (plotList);
                 foreach (List<Item> L in itemListListPlot_ID)
                 {
                     for (int i = 1; i < L.Count; i++)
@@ -454,6 +453,7 @@ namespace GPlot
                     {
                         data.DataItems[i, 0] = I.varx[i];
                         data.DataItems[i, 1] += I.var[i];
+                        varDeviation[i, 0] += I.var[i] * I.var[i];
                     }
                 }
 
