@@ -212,6 +212,23 @@ namespace GPlot
                     }
                 }
             }
+
+            /// <summary>
+            /// Walks the tree left, node, right, so species come largest area first. Writes one
+            /// line per species in the layout of the TotBa line and adds its area to TotbaPlotShow.
+            /// plotSeleted and showValueType are not used: the area is always written.
+            /// </summary>
+            public void printPoltArea(Noeud node, StreamWriter writerFile, int plotSeleted, ValueType showValueType)
+            {
+                if (node == null)
+                {
+                    return;
+                }
+                printPoltArea(node.left, writerFile, plotSeleted, showValueType);
+                writerFile.WriteLine(plotID + "\t" + plotNo.ToString() + "\t" + year.ToString() + "\t" + node.spp + "\t" + node.area.ToString());
+                TotbaPlotShow = TotbaPlotShow + node.area;
+                printPoltArea(node.right, writerFile, plotSeleted, showValueType);
+            }
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 
 using System.Windows.Forms;
-using MVVM.ViewModel;
 
 namespace GPlot
 {

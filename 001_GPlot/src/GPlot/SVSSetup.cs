@@ -313,13 +313,13 @@ namespace GPlot
             }
 
             // Earlier checks are restored only for the same plot ID and number, and years past the
-            // plot's range are skipped.
+            // plot's range or off its step grid are skipped.
             if (ID == infoTrees.Plot_ID && pltNnmbr == infoTrees.Plot
                 && infoTrees.YearList.Count != 0)
             {
                 foreach (int year in infoTrees.YearList)
                 {                   
-                    if(year<= nbYears)
+                    if(year<= nbYears && checkedListBox1.Items.IndexOf(year) >= 0)
                     checkedListBox1.SetItemChecked(
                         checkedListBox1.Items.IndexOf(year), true);
                 }

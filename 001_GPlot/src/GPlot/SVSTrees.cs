@@ -318,8 +318,9 @@ namespace GPlot
                     }
 
 
-                    // Every remaining line that is not empty and does not start with ';' becomes a
-                    // Tree, whatever its first token.
+                    // Every remaining line that is not empty and does not start with ';' or '#'
+                    // (such as the #TREEFORM line CreateFile writes) becomes a Tree, whatever its
+                    // first token.
                     while (!myfile.EndOfStream)
                     {
                         
@@ -332,7 +333,7 @@ namespace GPlot
                         line = myfile.ReadLine();
                         // If comment or blank lines run to end of file, line is null and the loop
                         // ends without adding an empty Tree.
-                        while (line != null && (line.Length == 0 || line[0] == ';')) { line = myfile.ReadLine(); }
+                        while (line != null && (line.Length == 0 || line[0] == ';' || line[0] == '#')) { line = myfile.ReadLine(); }
                         if (line == null) break;
 
 

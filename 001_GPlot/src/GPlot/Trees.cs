@@ -3,6 +3,8 @@ namespace GPlot
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using System.Globalization;
+    using System.IO;
     using System.Windows.Forms;
 
     public partial class Trees
@@ -114,6 +116,110 @@ namespace GPlot
             }
             
             
+        }
+
+        /// <summary>
+        /// Reads the tree DBH file: a header line, then one tree a line with tab or space separated
+        /// columns, by position: Plot_ID Plot PlotArea Year TreeID Species DBH Height CrownBase
+        /// CrownLength CrownWidth CrRatio CrRadius X_Pos Y_Pos and an optional SpecCode. PlotArea is
+        /// in m2 and numbers use '.' decimals. Blank lines and lines starting with ';' are skipped. A
+        /// line with fewer than 15 columns or a number that does not parse throws.
+        /// </summary>
+        public void Initialize(string FileName)
+        {
+            List<Tree> list = new List<Tree>();
+            foreach (string[] col in ReadRows(FileName, 15))
+            {
+                Tree tree = new Tree();
+                tree.Plot_ID = col[0];
+                tree.Plot = int.Parse(col[1], CultureInfo.InvariantCulture);
+                tree.PlotArea = float.Parse(col[2], CultureInfo.InvariantCulture);
+                tree.Year = int.Parse(col[3], CultureInfo.InvariantCulture);
+                tree.TreeID = int.Parse(col[4], CultureInfo.InvariantCulture);
+                tree.Species = int.Parse(col[5], CultureInfo.InvariantCulture);
+                tree.DBH = float.Parse(col[6], CultureInfo.InvariantCulture);
+                tree.Height = float.Parse(col[7], CultureInfo.InvariantCulture);
+                tree.CrownBase = float.Parse(col[8], CultureInfo.InvariantCulture);
+                tree.CrownLength = float.Parse(col[9], CultureInfo.InvariantCulture);
+                tree.CrownWidth = float.Parse(col[10], CultureInfo.InvariantCulture);
+                tree.CrRatio = float.Parse(col[11], CultureInfo.InvariantCulture);
+                tree.CrRadius = float.Parse(col[12], CultureInfo.InvariantCulture);
+                tree.X_Pos = float.Parse(col[13], CultureInfo.InvariantCulture);
+                tree.Y_Pos = float.Parse(col[14], CultureInfo.InvariantCulture);
+                if (col.Length > 15)
+                {
+                    tree.SpecCode = col[15];
+                }
+                list.Add(tree);
+            }
+            this.Initialize(list);
+        }
+
+        public void ReadPlotsInfos(string PlotsInfoFileName)
+        {
+            this.PlotsInfos = ReadPlotsInfoFile(PlotsInfoFileName);
+        }
+
+        /// <summary>
+        /// Reads a plots info file: a header line, then "Plot_ID Plot Years" lines separated by tabs
+        /// or spaces, Years being the plot's last simulated year, and per Plot_ID one line
+        /// "Plot_ID -999 Step" giving the year step. Gives Plot_ID -> (Plot -> last year, -999 ->
+        /// step) in file order. A Plot_ID without a step line gets step 1; a step of zero or less
+        /// throws, since the year lists built from it would never end.
+        /// </summary>
+        public static Dictionary<string, Dictionary<int, int>> ReadPlotsInfoFile(string PlotsInfoFileName)
+        {
+            Dictionary<string, Dictionary<int, int>> plotsInfos = new Dictionary<string, Dictionary<int, int>>();
+            foreach (string[] col in ReadRows(PlotsInfoFileName, 3))
+            {
+                int plot = int.Parse(col[1], CultureInfo.InvariantCulture);
+                int years = int.Parse(col[2], CultureInfo.InvariantCulture);
+                if (plot == -999 && years <= 0)
+                {
+                    throw new FormatException(PlotsInfoFileName + ": the year step of " + col[0] + " must be positive");
+                }
+                if (!plotsInfos.ContainsKey(col[0]))
+                {
+                    plotsInfos.Add(col[0], new Dictionary<int, int>());
+                }
+                plotsInfos[col[0]][plot] = years;
+            }
+            foreach (Dictionary<int, int> plots in plotsInfos.Values)
+            {
+                if (!plots.ContainsKey(-999))
+                {
+                    plots.Add(-999, 1);
+                }
+            }
+            return plotsInfos;
+        }
+
+        /// <summary>
+        /// The rows of a text table: the header line is skipped, then each line is split on tabs
+        /// and spaces; blank lines and lines starting with ';' are left out. A row with fewer than
+        /// the given number of columns throws.
+        /// </summary>
+        private static List<string[]> ReadRows(string FileName, int columns)
+        {
+            List<string[]> rows = new List<string[]>();
+            using (StreamReader myfile = new StreamReader(FileName))
+            {
+                string line = myfile.ReadLine();
+                while ((line = myfile.ReadLine()) != null)
+                {
+                    string[] col = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (col.Length == 0 || col[0][0] == ';')
+                    {
+                        continue;
+                    }
+                    if (col.Length < columns)
+                    {
+                        throw new FormatException(FileName + ": " + columns + " columns expected in \"" + line + "\"");
+                    }
+                    rows.Add(col);
+                }
+            }
+            return rows;
         }
 
         /// <summary>

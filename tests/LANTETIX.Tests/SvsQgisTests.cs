@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GPlot;
+using Xunit;
+
+namespace LANTETIX.Tests
+{
+	public class SvsQgisTests
+	{
+		private static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "svs-qgis");
+
+		private static Trees SampleTrees()
+		{
+			return new Trees(Path.Combine(Data, "treeDBH.txt"), Path.Combine(Data, "plotsInfo.txt"));
+		}
+
+		private static string TempFile(string text)
+		{
+			string path = Path.GetTempFileName();
+			File.WriteAllText(path, text);
+			return path;
+		}
+
+		private static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true).Single();
+		}
+
+		// SVS Start: the stand file of each chosen year, as the Start handler writes it.
+		[Fact]
+		public void SvsStartWritesTheSampleStandFiles()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			string dir = Path.Combine(Path.GetTempPath(), "svs-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+				Trees trees = SampleTrees();
+				string trf = Path.Combine(Data, "forms.trf");
+				foreach (int year in new[] { 0, 5, 10 })
+				{
+					string file = Path.Combine(dir, "Year" + year + ".SVS");
+					trees.GetSVSTrees("A", 1, year, trf).CreateFile(file);
+					string expected = File.ReadAllText(Path.Combine(Data, "expected", "Year" + year + ".SVS")).Replace("<workspace>", Data);
+					Assert.Equal(expected, File.ReadAllText(file));
+				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				Directory.Delete(dir, true);
+			}
+		}
+
+		// SVS Setup: the dialog offers what the plots info holds and keeps the chosen years.
+		[Fact]
+		public void SvsSetupOffersThePlotsInfoAndKeepsTheChosenYears()
+		{
+			SVSSetup.InfoTrees info = new SVSSetup.InfoTrees();
+			using (SVSSetup form = new SVSSetup(SampleTrees(), info))
+			{
+				form.Show();
+				Assert.Equal(new object[] { "A", "B" }, Find<ComboBox>(form, "comboBox3").Items.Cast<object>());
+				Assert.Equal(new object[] { 1, 2 }, Find<ComboBox>(form, "comboBox1").Items.Cast<object>());
+				Assert.Equal(new object[] { 0, 5, 10 }, Find<CheckedListBox>(form, "checkedListBox1").Items.Cast<object>());
+				Assert.Equal(new object[] { "All", "None" }, Find<ComboBox>(form, "comboBox2").Items.Cast<object>());
+				Find<ComboBox>(form, "comboBox2").SelectedIndex = 0;
+				Find<Button>(form, "svsBtnOk").PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+			Assert.Equal("A", info.Plot_ID);
+			Assert.Equal(1, info.Plot);
+			Assert.Equal(new List<int> { 0, 5, 10 }, info.YearList);
+		}
+
+		// A year saved under an earlier step is not on the current list: it is skipped, not a crash.
+		[Fact]
+		public void SvsSetupSkipsSavedYearsOffTheStepGrid()
+		{
+			SVSSetup.InfoTrees info = new SVSSetup.InfoTrees();
+			info.Plot_ID = "A";
+			info.Plot = 1;
+			info.YearList.AddRange(new[] { 3, 5 });
+			using (SVSSetup form = new SVSSetup(SampleTrees(), info))
+			{
+				form.Show();
+				Assert.Equal(new object[] { 5 }, Find<CheckedListBox>(form, "checkedListBox1").CheckedItems.Cast<object>());
+			}
+		}
+
+		[Fact]
+		public void PlotsInfoReaderKeepsFileOrderAndDefaultsOrRejectsTheStep()
+		{
+			string path = TempFile("Plot_ID Plot Years\n; comment\n\nZ\t2\t20\nZ -999 10\nY 1 6\n");
+			string bad = TempFile("Plot_ID Plot Years\nA 1 10\nA -999 0\n");
+			try
+			{
+				Dictionary<string, Dictionary<int, int>> infos = Trees.ReadPlotsInfoFile(path);
+				Assert.Equal(new[] { "Z", "Y" }, infos.Keys);
+				Assert.Equal(new Dictionary<int, int> { { 2, 20 }, { -999, 10 } }, infos["Z"]);
+				Assert.Equal(new Dictionary<int, int> { { 1, 6 }, { -999, 1 } }, infos["Y"]);
+				Assert.Throws<FormatException>(() => Trees.ReadPlotsInfoFile(bad));
+			}
+			finally
+			{
+				File.Delete(path);
+				File.Delete(bad);
+			}
+		}
+
+		[Fact]
+		public void TreeReaderTakesColumnsByPositionAndRejectsShortLines()
+		{
+			string path = TempFile("header\n; comment\n\nP 3 100 5 7 2 1.5 2.5 0.5 2 1 0.8 0.4 3 4 ABBA\n");
+			string plots = TempFile("Plot_ID Plot Years\nP 3 5\n");
+			string bad = TempFile("header\nP 3 100 5 7 2 1.5 2.5\n");
+			try
+			{
+				Trees trees = new Trees(path, plots);
+				Trees.Tree tree = trees.GetTreeList("P", 3, 5).Single();
+				Assert.Equal(new object[] { 100f, 7, 2, 1.5f, 2.5f, 0.5f, 2f, 1f, 0.8f, 0.4f, 3f, 4f, "ABBA" },
+					new object[] { tree.PlotArea, tree.TreeID, tree.Species, tree.DBH, tree.Height, tree.CrownBase, tree.CrownLength, tree.CrownWidth, tree.CrRatio, tree.CrRadius, tree.X_Pos, tree.Y_Pos, tree.SpecCode });
+				Assert.Throws<FormatException>(() => new Trees(bad, plots));
+			}
+			finally
+			{
+				File.Delete(path);
+				File.Delete(plots);
+				File.Delete(bad);
+			}
+		}
+	}
+}
