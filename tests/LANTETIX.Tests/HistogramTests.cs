@@ -3,9 +3,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Drawing;
 using System.Threading;
+using System.Windows.Forms;
+using GPlot;
 using Histogram;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace LANTETIX.Tests
 {
@@ -14,6 +19,194 @@ namespace LANTETIX.Tests
 		static string Sample(string name)
 		{
 			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "histograms", name);
+		}
+
+		static IEnumerable<Control> All(Control c)
+		{
+			foreach (Control x in c.Controls)
+			{
+				yield return x;
+				foreach (var y in All(x))
+					yield return y;
+			}
+		}
+
+		static void Click(Control root, string text)
+		{
+			All(root).OfType<Button>().First(b => b.Text == text).PerformClick();
+		}
+
+		/// <summary>
+		/// Answers the dialogs a histogram window opens as a user would: checks the given
+		/// stratification variables, moves the given values to the Selected lists by their text,
+		/// presses OK in the other dialogs and closes message boxes, keeping their texts.
+		/// </summary>
+		sealed class User : IDisposable
+		{
+			readonly Timer timer = new Timer { Interval = 100 };
+			public readonly List<string> Messages = new List<string>();
+
+			public User(string[] strats, Dictionary<string, string[]> picks)
+			{
+				timer.Tick += (s, e) =>
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+					{
+						if (!f.Visible || f is GraphForm)
+							continue;
+						if (f is HistogramDisplayParameters)
+						{
+							var list = All(f).OfType<CheckedListBox>().Single();
+							for (int i = 0; i < list.Items.Count; i++)
+								list.SetItemChecked(i, strats.Contains((string)list.Items[i]));
+							Click(f, "OK");
+						}
+						else if (f.Text == "Values to display")
+						{
+							foreach (var group in All(f).OfType<GroupBox>().Where(g => picks.ContainsKey(g.Text)))
+							{
+								var available = (ListBox)group.Controls.Find("AvailableValuesList", true)[0];
+								foreach (string value in picks[group.Text])
+								{
+									available.SelectedItem = available.Items.Cast<object>()
+										.First(o => (string)o.GetType().GetProperty("DisplayText").GetValue(o) == value);
+									Click(group, ">");
+								}
+							}
+							Click(f, "OK");
+						}
+						else if (f is Helper.MultipleSliderForm || f is BarGraphParametersForm)
+						{
+							All(f).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+						}
+						else
+						{
+							// Mono's message box draws its text itself rather than in a Label.
+							Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+							f.Close();
+						}
+					}
+				};
+				timer.Start();
+			}
+
+			public void Dispose()
+			{
+				timer.Dispose();
+			}
+		}
+
+		static readonly Dictionary<string, string[]> SpeciesP1Times = new Dictionary<string, string[]>
+		{
+			{ "Species", new[] { "EPN", "SAB" } }, { "Plot", new[] { "P1" } }, { "Time cycle", new[] { "2000", "2010" } }
+		};
+
+		/// <summary>
+		/// The tiles as the window draws them: for each grid cell, its title and its bar values
+		/// (with the deviations after a ';' when there are any).
+		/// </summary>
+		static Dictionary<Point, string> Tiles(GraphForm form)
+		{
+			return ((HistogramDisplayData)form.GraphDetails).GetHistogramDetails().ToDictionary(t => t.Key, t =>
+			{
+				var d = t.Value;
+				string bars = string.Join(" ", Enumerable.Range(0, d.GetDataRowCount).Select(r => d.DataItems[r, 1]));
+				if (d.Deviations.Cast<double>().Any(v => v != 0))
+					bars += " ; " + string.Join(" ", d.Deviations.Cast<double>());
+				return d.Details.Title + " : " + bars;
+			});
+		}
+
+		static string TempCopy(params string[] names)
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "hist-" + Guid.NewGuid());
+			Directory.CreateDirectory(dir);
+			foreach (string n in names)
+				File.Copy(Sample(n), Path.Combine(dir, n));
+			return dir;
+		}
+
+		[Fact]
+		public void DistributionHistogramDrawsOneTilePerChosenCategoryValueAndTime()
+		{
+			using (var user = new User(new[] { "Plot" }, SpeciesP1Times))
+			using (var form = new HistogramGraphForm(GraphDetails.GraphTypeParameter.density, Sample("dist_single.txt"), "",
+				GraphDetails.GraphTypeComputation.Default, null))
+			{
+				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
+				Assert.Equal("Species Histogram - Input File : " + Sample("dist_single.txt"), form.Text);
+				var tiles = Tiles(form);
+				Assert.Equal("Species : EPN - Plot : P1 - Year 2000 : 60 40 30 0 0", tiles[new Point(0, 0)]);
+				Assert.Equal("Species : EPN - Plot : P1 - Year 2010 : 50 45 35 10 5", tiles[new Point(0, 1)]);
+				Assert.Equal("Species : SAB - Plot : P1 - Year 2000 : 120 80 50 20 10", tiles[new Point(1, 0)]);
+				Assert.Equal("Species : SAB - Plot : P1 - Year 2010 : 100 90 60 30 15", tiles[new Point(1, 1)]);
+				var pictures = All(form).OfType<PictureBox>().Select(p => p.Bounds).ToList();
+				Assert.Equal(4, pictures.Count);
+				Assert.Contains(new Rectangle(620, 300, 620, 300), pictures);
+				Assert.Empty(user.Messages);
+			}
+		}
+
+		[Fact]
+		public void AverageHistogramMergesTheRunsAndDrawsMeansWithDeviations()
+		{
+			string dir = TempCopy("avg_run1.txt", "avg_run2.txt");
+			try
+			{
+				using (var user = new User(new[] { "Plot" }, SpeciesP1Times))
+				using (var form = new HistogramGraphForm(GraphDetails.GraphTypeParameter.density,
+					new List<string> { Path.Combine(dir, "avg_run1.txt"), Path.Combine(dir, "avg_run2.txt") }, "",
+					GraphDetails.GraphTypeComputation.Average, null))
+				{
+					Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
+					Assert.EndsWith("avg_run1_average.txt", form.Text);
+					Assert.Equal(9, File.ReadAllLines(Path.Combine(dir, "avg_run1_average_tempfile.txt")).Length);
+					var tiles = Tiles(form);
+					Assert.Equal("Species : EPN - Plot : P1 - Year 2000 : 6 6 0 2 2 ; 0 2 0 0 2", tiles[new Point(0, 0)]);
+					Assert.Equal("Species : EPN - Plot : P1 - Year 2010 : 8 4 4 4 0 ; 0 2 0 2 0", tiles[new Point(0, 1)]);
+					Assert.Equal("Species : SAB - Plot : P1 - Year 2000 : 12 8 4 4 4 ; 2 0 2 0 2", tiles[new Point(1, 0)]);
+					Assert.Equal("Species : SAB - Plot : P1 - Year 2010 : 14 10 10 4 4 ; 2 0 2 2 0", tiles[new Point(1, 1)]);
+				}
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void ReopeningATextFileEndsInTheWindowsOwnMessage()
+		{
+			using (var user = new User(new string[0], SpeciesP1Times))
+			using (var form = new HistogramGraphForm(Sample("dist_single.txt")))
+			{
+				Assert.Null(form.GraphDetails);
+				Assert.Contains(user.Messages, m => m.Contains("The file " + Sample("dist_single.txt") + " is not in a valid file format."));
+			}
+		}
+
+		[Fact]
+		public void GraphSizeIsClampedToTheWindowAndBarParametersApplyToEveryTile()
+		{
+			var picks = new Dictionary<string, string[]> { { "Species", new[] { "SAB" } }, { "Time cycle", new[] { "2000" } } };
+			using (var user = new User(new string[0], picks))
+			using (var form = new HistogramGraphForm(GraphDetails.GraphTypeParameter.density, Sample("dist_single.txt"), "",
+				GraphDetails.GraphTypeComputation.Default, null))
+			{
+				Assert.Equal(new[] { "Species : SAB -  - Year 2000 : 120 80 50 20 10" }, Tiles(form).Values);
+				var action = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Name == "graphActionTsItem");
+				form.ClientSize = new Size(539, 400);
+				int width = form.ClientRectangle.Width;
+				Assert.True(width < 620);
+				action.DropDownItems["changeGraphSizeItem"].PerformClick();
+				Assert.Equal(new Size(width, 300), All(form).OfType<PictureBox>().Single().Size);
+
+				form.GraphDetails.Details.Lines = true;
+				action.DropDownItems["graphChangebarParametersTsItem"].PerformClick();
+				Assert.True(form.GraphDetails.Details.Lines);
+				Assert.Equal(0.7, form.GraphDetails.Details.Factor);
+				Assert.Empty(user.Messages);
+			}
 		}
 
 		static HistogramData.Item Row(string cat, string plot, float time, params float[] values)

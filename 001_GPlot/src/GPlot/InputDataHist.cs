@@ -60,6 +60,15 @@ namespace GPlot
             ReadPlotsInfos ();
         }
 
+        /// <summary>
+        /// Reads the plots info file the model writes ("plots.info", in the working folder) with the
+        /// same reader as Trees: Plot_ID -> (plot -> last year, -999 -> year step).
+        /// </summary>
+        private void ReadPlotsInfos ()
+        {
+            PlotsInfos = Trees.ReadPlotsInfoFile ("plots.info");
+        }
+
         public void Print()
         {
             int i;
