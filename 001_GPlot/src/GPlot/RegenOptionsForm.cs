@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-
+using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 
 namespace GPlot
@@ -275,6 +276,115 @@ namespace GPlot
                 // The decimal is truncated into the int field; with no decimal places shown it
                 // holds whole numbers.
                 speciesInf.sprouting = (int)speciesSprouting;
+            }
+        }
+
+
+        /// <summary>
+        /// Reads the species table named by initPathSim: a header line, then one tab-separated row
+        /// per Plot_ID, plot number and species, "Plot_ID Plot" followed by the speciesInfos fields
+        /// in declaration order, numbers with '.' decimals. The rows of a plot must come in
+        /// specCode order from 1 without gaps, since the editors find their species at index
+        /// specCode - 1. The sprouting column is shown when a species has a sprouting value.
+        /// </summary>
+        private void RegenOptionsForm_Load(object sender, EventArgs e)
+        {
+            bool withSprouting = false;
+            PlotsInfos = new Dictionary<string, Dictionary<int, List<speciesInfos>>>();
+            using (StreamReader myfile = new StreamReader(initPathSim))
+            {
+                string line = myfile.ReadLine();
+                while ((line = myfile.ReadLine()) != null)
+                {
+                    if (line.Trim().Length == 0)
+                    {
+                        continue;
+                    }
+                    string[] col = line.Split('\t');
+                    speciesInfos PlotInfo = new speciesInfos();
+                    PlotInfo.specCode = int.Parse(col[2], CultureInfo.InvariantCulture);
+                    PlotInfo.ageMax = int.Parse(col[3], CultureInfo.InvariantCulture);
+                    PlotInfo.dmax = double.Parse(col[4], CultureInfo.InvariantCulture);
+                    PlotInfo.htmax = double.Parse(col[5], CultureInfo.InvariantCulture);
+                    PlotInfo.shapeAdjFact = double.Parse(col[6], CultureInfo.InvariantCulture);
+                    PlotInfo.growthRateCoef = double.Parse(col[7], CultureInfo.InvariantCulture);
+                    PlotInfo.ddmin = double.Parse(col[8], CultureInfo.InvariantCulture);
+                    PlotInfo.ddmax = double.Parse(col[9], CultureInfo.InvariantCulture);
+                    PlotInfo.degclass = int.Parse(col[10], CultureInfo.InvariantCulture);
+                    PlotInfo.lightclass = int.Parse(col[11], CultureInfo.InvariantCulture);
+                    PlotInfo.maxdrought = int.Parse(col[12], CultureInfo.InvariantCulture);
+                    PlotInfo.nutriclass = int.Parse(col[13], CultureInfo.InvariantCulture);
+                    PlotInfo.crownShapeCode = int.Parse(col[14], CultureInfo.InvariantCulture);
+                    PlotInfo.seed = double.Parse(col[15], CultureInfo.InvariantCulture);
+                    PlotInfo.stocking = double.Parse(col[16], CultureInfo.InvariantCulture);
+                    PlotInfo.seedlnflZone = double.Parse(col[17], CultureInfo.InvariantCulture);
+                    PlotInfo.sprouting = int.Parse(col[18], CultureInfo.InvariantCulture);
+                    PlotInfo.stressMortProb = double.Parse(col[19], CultureInfo.InvariantCulture);
+                    PlotInfo.natmortfact = double.Parse(col[20], CultureInfo.InvariantCulture);
+                    PlotInfo.species = col[21];
+                    if (!PlotsInfos.ContainsKey(col[0]))
+                    {
+                        PlotsInfos.Add(col[0], new Dictionary<int, List<speciesInfos>>());
+                    }
+                    int plotNmb = int.Parse(col[1], CultureInfo.InvariantCulture);
+                    if (!PlotsInfos[col[0]].ContainsKey(plotNmb))
+                    {
+                        PlotsInfos[col[0]].Add(plotNmb, new List<speciesInfos>());
+                    }
+                    PlotsInfos[col[0]][plotNmb].Add(PlotInfo);
+                    if (PlotInfo.sprouting != 0)
+                    {
+                        withSprouting = true;
+                    }
+                }
+            }
+            sproutingPnl.Visible = withSprouting;
+            regenoptionformSproutinglbl.Visible = withSprouting;
+
+            plotIDcmbbx.Items.Clear();
+            foreach (string plotID in PlotsInfos.Keys)
+            {
+                plotIDcmbbx.Items.Add(plotID);
+            }
+            // Selecting the first ID chains into filling the plot numbers and then the rows.
+            if (plotIDcmbbx.Items.Count > 0)
+            {
+                plotIDcmbbx.SelectedIndex = 0;
+            }
+        }
+
+        private void plotIDcmbbx_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            plotNMBcmbbx.Items.Clear();
+            foreach (int plotNmb in PlotsInfos[plotIDcmbbx.SelectedItem.ToString()].Keys)
+            {
+                plotNMBcmbbx.Items.Add(plotNmb);
+            }
+            if (plotNMBcmbbx.Items.Count > 0)
+            {
+                plotNMBcmbbx.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// Writes PlotsInfos back to initPathSim in the layout Load reads.
+        /// </summary>
+        private void savePlotsInfos()
+        {
+            using (StreamWriter file = new StreamWriter(initPathSim))
+            {
+                file.WriteLine("Plot_ID\tPlot\tspecCode\tageMax\tdmax\thtmax\tshapeAdjFact\tgrowthRateCoef\tddmin\tddmax\tdegclass\tlightclass\tmaxdrought\tnutriclass\tcrownShapeCode\tseed\tstocking\tseedlnflZone\tsprouting\tstressMortProb\tnatmortfact\tspecies");
+                foreach (KeyValuePair<string, Dictionary<int, List<speciesInfos>>> plotID in PlotsInfos)
+                {
+                    foreach (KeyValuePair<int, List<speciesInfos>> plotNmb in plotID.Value)
+                    {
+                        foreach (speciesInfos PlotInfo in plotNmb.Value)
+                        {
+                            object[] values = new object[] { plotID.Key, plotNmb.Key, PlotInfo.specCode, PlotInfo.ageMax, PlotInfo.dmax, PlotInfo.htmax, PlotInfo.shapeAdjFact, PlotInfo.growthRateCoef, PlotInfo.ddmin, PlotInfo.ddmax, PlotInfo.degclass, PlotInfo.lightclass, PlotInfo.maxdrought, PlotInfo.nutriclass, PlotInfo.crownShapeCode, PlotInfo.seed, PlotInfo.stocking, PlotInfo.seedlnflZone, PlotInfo.sprouting, PlotInfo.stressMortProb, PlotInfo.natmortfact, PlotInfo.species };
+                            file.WriteLine(string.Join("\t", Array.ConvertAll(values, v => Convert.ToString(v, CultureInfo.InvariantCulture))));
+                        }
+                    }
+                }
             }
         }
 
