@@ -58,12 +58,27 @@ namespace LANTETIX.Tests
 			}
 		}
 
-		// SVS Setup: the dialog offers what the plots info holds and keeps the chosen years.
+		// SVS Setup: the file dialog keeps the workspace's files, which the tree data is read from, and the
+		// selection dialog offers what the plots info holds and keeps the chosen years.
 		[Fact]
-		public void SvsSetupOffersThePlotsInfoAndKeepsTheChosenYears()
+		public void SvsSetupReadsTheChosenFilesAndKeepsTheChosenYears()
 		{
+			Trees trees;
+			using (SvsSetupForm_1 files = new SvsSetupForm_1())
+			{
+				files.Workspace = Data;
+				files.Show();
+				Find<TextBox>(files, "textBoxDirectory").Text = Data;
+				Find<TextBox>(files, "textBoxTrfFile").Text = "forms.trf";
+				Find<TextBox>(files, "textBoxPlotsInfos").Text = Path.Combine(Data, "plotsInfo.txt");
+				Find<TextBox>(files, "textBoxTreeDBH").Text = Path.Combine(Data, "treeDBH.txt");
+				Find<Button>(files, "buttonOK").PerformClick();
+				Assert.Equal(DialogResult.OK, files.DialogResult);
+				Assert.Equal(Path.Combine(Data, "forms.trf"), files.SelectedSVSFilePath);
+				trees = new Trees(files.TreeDBHfile, files.PlotsInfoFile);
+			}
 			SVSSetup.InfoTrees info = new SVSSetup.InfoTrees();
-			using (SVSSetup form = new SVSSetup(SampleTrees(), info))
+			using (SVSSetup form = new SVSSetup(trees, info))
 			{
 				form.Show();
 				Assert.Equal(new object[] { "A", "B" }, Find<ComboBox>(form, "comboBox3").Items.Cast<object>());
@@ -77,6 +92,23 @@ namespace LANTETIX.Tests
 			Assert.Equal("A", info.Plot_ID);
 			Assert.Equal(1, info.Plot);
 			Assert.Equal(new List<int> { 0, 5, 10 }, info.YearList);
+		}
+
+		// QGIS Setup: OK takes the folder and a project inside the workspace.
+		[Fact]
+		public void QgisSetupTakesTheFolderAndTheProjectOnOk()
+		{
+			using (QGISSetup form = new QGISSetup())
+			{
+				form.CurrentWorkspace = Data;
+				form.Show();
+				Find<TextBox>(form, "QGISDirTb").Text = "/opt/qgis";
+				Find<TextBox>(form, "QGISProjectTb").Text = Path.Combine(Data, "project.qgs");
+				Find<Button>(form, "QGISOkBtn").PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.Equal("/opt/qgis", form.SelectedDirPathQGISProg);
+				Assert.Equal(Path.Combine(Data, "project.qgs"), form.SelectedFilePathQGISProject);
+			}
 		}
 
 		// A year saved under an earlier step is not on the current list: it is skipped, not a crash.
