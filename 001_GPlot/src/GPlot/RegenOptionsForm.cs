@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+
 using System.Windows.Forms;
 
 namespace GPlot
