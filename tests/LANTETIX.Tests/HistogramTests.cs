@@ -14,6 +14,13 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace LANTETIX.Tests
 {
+	// The windows' dialogs are modal for the whole program, so these tests run alone.
+	[CollectionDefinition("Histogram windows", DisableParallelization = true)]
+	public class HistogramWindows
+	{
+	}
+
+	[Collection("Histogram windows")]
 	public class HistogramTests
 	{
 		static string Sample(string name)
@@ -79,7 +86,7 @@ namespace LANTETIX.Tests
 						{
 							All(f).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
 						}
-						else
+						else if (f.GetType().Name == "MessageBoxForm")
 						{
 							// Mono's message box draws its text itself rather than in a Label.
 							Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
