@@ -317,7 +317,9 @@ namespace Histogram
 				buttons.Dock = DockStyle.Bottom;
 				buttons.Height = 47;
 
-				// Controls docked to the top stack upwards, so the last added is shown first.
+				// The selectors keep their designed width; controls docked to the top stack
+				// upwards, so the last added is shown first.
+				dlg.ClientSize = new Size(catSelector.Width, dlg.ClientSize.Height);
 				dlg.Controls.Add(buttons);
 				dlg.Controls.Add(timeSelector);
 				dlg.Controls.Add(catSelector);
