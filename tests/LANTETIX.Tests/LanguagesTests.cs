@@ -3,6 +3,9 @@ using GPlot;
 using Helper;
 using Xunit;
 
+// The windows and the language manager are shared by the whole program: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LANTETIX.Tests
 {
 	public class LanguagesTests
