@@ -194,7 +194,8 @@ namespace GPlot
                             //instanciation of label 
                             lbl2 = new Label();
                             lbl2.Name = "label" + listOfTypeName[comment.ComponentType];
-                            lbl2.Size = new Size(157, 13);
+                            // 17 pixels high: Mono draws nothing in a label lower than a line of its text.
+                            lbl2.Size = new Size(157, 17);
                             lbl2.Location = new Point(0, positionY);
                             lbl2.Text = listOfTypeName[comment.ComponentType];
                             lbl2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
@@ -208,7 +209,7 @@ namespace GPlot
                         //instanciation of label 
                         lbl3.Location = new Point(12, positionY + 15);
                         lbl3.Name = "label" + comment.Component_Text;
-                        lbl3.Size = new Size(182, 13);
+                        lbl3.Size = new Size(182, 17);
                         lbl3.Text = comment.Component_Text;
 
                         panel1.Controls.Add(lbl3);
@@ -290,7 +291,7 @@ namespace GPlot
                 panelComponent = (Control)componentEnumerator.Current;
                 // Widens every value control to the widest measured text, with a floor of 360; for
                 // example widths 250 and 410 give all values 410 pixels.
-                if (panelComponent.Name.Contains("label2") || Module1.ovn(panelComponent))
+                if (panelComponent.Name.Contains("label2") || LANTETIX.Module1.IsTextBox(panelComponent))
                 {
                     if (maxLengthControl > 360)
                     {
@@ -416,9 +417,9 @@ namespace GPlot
                     for (IEnumerator componentEnumerator = panel1.Controls.GetEnumerator(); componentEnumerator.MoveNext(); )
                     {
                         controlUsed = (Control)componentEnumerator.Current;
-                        // Only controls accepted by Module1.ovn are read back; others on the panel
+                        // Only TextBoxes (LANTETIX.Module1.IsTextBox) are read back; others on the panel
                         // are skipped.
-                        if (Module1.ovn(controlUsed))
+                        if (LANTETIX.Module1.IsTextBox(controlUsed))
                         {
                             //take the _simulationPos of the servor user selected form the control name
                             using (tempNameString = new StringReader(controlUsed.Name))
@@ -451,9 +452,9 @@ namespace GPlot
                         }
                     }
 
-                    // The form is hidden, not closed, so the same instance and its comment lists
-                    // can be shown again.
-                    Visible = false;
+                    // The editable form is a modal dialog (one per SimFileForm Comments click):
+                    // the dialog result ends it. Hiding it instead leaves its owner disabled under Mono.
+                    DialogResult = DialogResult.OK;
                 }
                 catch (Exception ex)
                 {
@@ -479,8 +480,9 @@ namespace GPlot
 
             // Closing with X only hides the form and discards nothing in memory, but unsaved text
             // box edits are not copied into the comments; closes for other reasons such as
-            // shutdown proceed normally.
-            if (e.CloseReason == CloseReason.UserClosing)
+            // shutdown proceed normally. The modal (editable) dialog closes for real: a cancelled close
+            // of a modal dialog leaves its owner disabled under Mono.
+            if (e.CloseReason == CloseReason.UserClosing && !Modal)
             {
                 e.Cancel = true;
                 Visible = false;

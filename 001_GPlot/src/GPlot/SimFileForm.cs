@@ -648,9 +648,8 @@ namespace GPlot
                 // Each simulation is stored as five consecutive entries (name, model,
                 // initialization files, intervention files, output files), so removing at the same
                 // index five times deletes one whole record. The comment list is removed at
-                // _simulationPos so both lists stay aligned. If the name is not found, IndexOf
-                // gives -1, RemoveAt throws, and the message box reports the error.
-                var indexPos = simDataTempList.IndexOf(_SelectedSimName);
+                // _simulationPos so both lists stay aligned.
+                var indexPos = _simulationPos * 5;
                 simDataTempList.RemoveAt(indexPos);
                 simDataTempList.RemoveAt(indexPos);
                 simDataTempList.RemoveAt(indexPos);
@@ -725,10 +724,9 @@ namespace GPlot
                                     outputPlace = outputPlace + outputPlaceLine + "\n";
                                 }
                             }
-                            // The record is located by its old name, so this must run before
-                            // anything changes _SelectedSimName. The five slots are then
+                            // The record is the one at _simulationPos. The five slots are
                             // overwritten in the same order that addSimulation appends them.
-                            int tempPos = simDataTempList.IndexOf(_SelectedSimName);
+                            int tempPos = _simulationPos * 5;
                             simDataTempList[tempPos] = textBox1.Text;
                             simDataTempList[tempPos + 1] = modelDirectory;
                             simDataTempList[tempPos + 2] = initFilePath;
@@ -780,6 +778,44 @@ namespace GPlot
                 MessageBox.Show(_ex.Message);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// check that the simulation has a name, a model and an initialization file; otherwise say which one is missing
+        /// </summary>
+        /// <returns> true when the data cannot be used</returns>
+        private bool simDataError()
+        {
+            string english = null;
+            string french = null;
+            if (string.IsNullOrWhiteSpace(textBox1.Text))
+            {
+                english = "Please give the simulation a name";
+                french = "Veuillez donner un nom à la simulation";
+            }
+            else if (!DirectoryHasPath)
+            {
+                english = "Please select a model";
+                french = "Veuillez sélectionner un modèle";
+            }
+            else if (!InitFileHasFilePath)
+            {
+                english = "Please select at least one initialization file";
+                french = "Veuillez sélectionner au moins un fichier d'initialisation";
+            }
+            if (english == null)
+            {
+                return false;
+            }
+            if (Languages.getInitLng() == "Français")
+            {
+                label3.Text = french;
+            }
+            else
+            {
+                label3.Text = english;
+            }
+            return true;
         }
 
         /// <summary>

@@ -533,7 +533,7 @@ namespace GPlot
 				_tempSimForm                          =    new SimFileForm();
 				_tempSimForm.SelectedDirectory        = SelectedDirectory;
 				_tempSimForm.SelectedSimName          = simulationToEdit;
-				_tempSimForm.SelectedPathModel        = Path.Combine(SelectedDirectory, simDataTempList[pos+1]);
+				_tempSimForm.SelectedPathModel        = simDataTempList[pos+1];
 	            _tempSimForm.SelectedFilePathInitFile = temp2;
 	            _tempSimForm.SelectedInterFile        = temp1;
 	            _tempSimForm.SelectedOutputRenamed    = temp0;
