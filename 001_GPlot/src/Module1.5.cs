@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 
 // The tests call the internal members below.
 [assembly: InternalsVisibleTo("LANTETIX.Tests")]
@@ -11,6 +12,30 @@ using System.Runtime.CompilerServices;
 // (Module1.cs, Module1.2.cs to Module1.4.cs), which stays outside the build.
 internal partial class Module1
 {
+	/// <summary>
+	/// Windows Forms needs a single-threaded apartment on the UI thread.
+	/// </summary>
+	[STAThread]
+	internal static int Main(string[] args)
+	{
+		string name;
+		int nRetVal = 0;
+		name = null;
+		Application.EnableVisualStyles();
+		// This must run before the first window is created, or Windows Forms throws.
+		Application.SetCompatibleTextRenderingDefault(false);
+		name = null;
+		// Only the first argument is used as a file to open. Any others are ignored.
+		if (args.Length > 0)
+		{
+			name = args[0];
+		}
+		Application.Run(new GPlotMainForm(name));
+		nRetVal = 0;
+		int num = nRetVal;
+		return num;
+	}
+
 	internal static double pow(double _X, int _Y)
 	{
 		double num = svp(_X, _Y);

@@ -91,6 +91,7 @@ namespace LANTETIX.Tests
 			File.WriteAllText(Path.Combine(ws, "$Extensions_LANTETIX.txt"), "");
 			File.WriteAllText(Path.Combine(ws, "Demo_results", "Sim1_out.txt"), "");
 			File.WriteAllText(Path.Combine(ws, "Demo_results", "Sim2_out.txt"), "");
+			File.WriteAllText(Path.Combine(ws, "Demo_results", "Sim1_out_average_tempfile.txt"), "");
 			File.WriteAllText(Path.Combine(ws, "other", "x.txt"), "");
 			using (var form = new MultipleFilesSelectionForm(ws))
 			{

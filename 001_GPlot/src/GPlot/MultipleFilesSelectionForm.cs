@@ -9,7 +9,8 @@ namespace GPlot
 {
 	/// <summary>
 	/// Lists the output files (*.txt) of the workspace and of its project result folders (*_results)
-	/// for the average graphs. The settings files of the workspace ($...) are left out.
+	/// for the average graphs. The settings files of the workspace ($...) and the temporary files of
+	/// the open average graphs (..._average_tempfile.txt) are left out.
 	/// On OK, selectedFiles holds the full paths of the checked files and hasValues is true when
 	/// there is at least one; on Cancel hasValues is false.
 	/// </summary>
@@ -146,7 +147,7 @@ namespace GPlot
 				string[] files = Directory.GetFiles(folder, "*.txt");
 				Array.Sort(files);
 				foreach(string file in files) {
-					if(Path.GetFileName(file).StartsWith("$"))
+					if(Path.GetFileName(file).StartsWith("$") || Path.GetFileName(file).Contains("_average_tempfile"))
 						continue;
 					filePaths.Add(file);
 					multiFilesChklstbx.Items.Add(file.Substring(workspacePath.Length).TrimStart('/', '\\'));

@@ -170,9 +170,9 @@ namespace GPlot
 		{
 			wrongName2Flag = false;
 			if (Languages.getInitLng() == "Français")
-				nameProjectMessagelbl.Text = "Ce nom n'est pas un nom de fichier valide, veuillez en choisir un autre";
+				nameProjectMessagelbl.Text = "Ce nom n'est pas un nom de fichier valide";
 			else
-				nameProjectMessagelbl.Text = "That name is not a valid file name, please select a different one";
+				nameProjectMessagelbl.Text = "That name is not a valid file name";
 		}
 
 		private void nameProjectBtnOK_Click(object sender, System.EventArgs e)
