@@ -136,6 +136,30 @@ namespace GPlot
                     scaleMax[s] = max;
                 }
 
+                // When the series are the categories of one variable (VarName), the automatic
+                // scales share one range so that the lines can be compared.
+                if (!string.IsNullOrEmpty(graphData.VarName))
+                {
+                    double min = double.MaxValue;
+                    double max = double.MinValue;
+                    for (int s = 0; s < columns.Count; s++)
+                    {
+                        if (graphDetails.Items[columns[s]].AutoScaling)
+                        {
+                            min = Math.Min(min, scaleMin[s]);
+                            max = Math.Max(max, scaleMax[s]);
+                        }
+                    }
+                    for (int s = 0; s < columns.Count; s++)
+                    {
+                        if (graphDetails.Items[columns[s]].AutoScaling)
+                        {
+                            scaleMin[s] = min;
+                            scaleMax[s] = max;
+                        }
+                    }
+                }
+
                 // X range: the years, or the fixed range of item 0.
                 double xMin = graphData.YearMin;
                 double xMax = graphData.YearMax;
@@ -181,7 +205,7 @@ namespace GPlot
 
                 float left = graphClientArea.Left + leftMargin;
                 float top = graphClientArea.Top + graphMarginTop;
-                float right = graphClientArea.Right - graphMarginRight;
+                float right = graphClientArea.Right - graphMarginRight - g.MeasureString(FormatValue(xMax, numberType.Length > 0 ? numberType[0] : 0), fontCurrent).Width / 2;
                 float bottom = graphClientArea.Bottom - graphMarginBottom - lineHeight * (2 + legendRows.Count) - 10;
                 if (right - left < 10 || bottom - top < 10)
                     return;
@@ -244,7 +268,7 @@ namespace GPlot
 
                 // Series, clipped to the plot area
                 GraphicsState state = g.Save();
-                g.SetClip(new RectangleF(left, top - 1, plotWidth + 1, height + 2));
+                g.SetClip(new RectangleF(left - 4, top - 1, plotWidth + 8, height + 2));
                 for (int s = 0; s < columns.Count; s++)
                 {
                     int column = columns[s];
