@@ -60,6 +60,15 @@ namespace GPlot
             ReadPlotsInfos ();
         }
 
+        /// <summary>
+        /// Reads the plots info file the model writes ("plots.info", in the working folder) with the
+        /// same reader as Trees: Plot_ID -> (plot -> last year, -999 -> year step).
+        /// </summary>
+        private void ReadPlotsInfos ()
+        {
+            PlotsInfos = Trees.ReadPlotsInfoFile ("plots.info");
+        }
+
         public void Print()
         {
             int i;
@@ -136,7 +145,6 @@ namespace GPlot
                     plotList.Add (I);
                 }
 
-                itemListListPlot_ID.Add (plotList);
                 foreach (List<Item> L in itemListListPlot_ID)
                 {
                     for (int i = 1; i < L.Count; i++)
@@ -454,6 +462,7 @@ namespace GPlot
                     {
                         data.DataItems[i, 0] = I.varx[i];
                         data.DataItems[i, 1] += I.var[i];
+                        varDeviation[i, 0] += I.var[i] * I.var[i];
                     }
                 }
 
