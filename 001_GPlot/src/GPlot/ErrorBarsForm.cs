@@ -210,9 +210,9 @@ namespace GPlot
             temp = new List<int>();
             int count = 0;
             // Lists every point from YearMin up to and including YearMax in steps of YrsIntrvls;
-            // e.g. 2000, 2030, step 10 gives 2000, 2010, 2020, 2030. A step of zero or less never
-            // ends this loop, and YearMin above YearMax leaves the list empty.
-            while (graphData.YearMin + (count * graphData.YrsIntrvls) <= graphData.YearMax)
+            // e.g. 2000, 2030, step 10 gives 2000, 2010, 2020, 2030. A step of zero or less (a plot
+            // with a single year) and YearMin above YearMax leave the list empty.
+            while (graphData.YrsIntrvls > 0 && graphData.YearMin + (count * graphData.YrsIntrvls) <= graphData.YearMax)
             {
                temp.Add(graphData.YearMin + (count * graphData.YrsIntrvls));
                 count++;

@@ -214,7 +214,7 @@ namespace GPlot
 
                 // Title
                 SizeF titleSize = MeasureString(g, graphDetails.Title, fontTitle);
-                MoveTo(left + plotWidth / 2 - titleSize.Width / 2, top - titleSize.Height - 8);
+                MoveTo(left + plotWidth / 2 - titleSize.Width / 2, top - titleSize.Height - 3);
                 DrawString(g, graphDetails.Title, brush, fontTitle);
 
                 // X axis with TicksX intervals
