@@ -25,6 +25,133 @@ namespace LANTETIX.Tests
 			return dir;
 		}
 
+		static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "main-window");
+
+		// A fresh workspace holding a copy of the sample project.
+		static string SampleWorkspace()
+		{
+			string ws = NewFolder();
+			foreach (string file in Directory.GetFiles(Data))
+				File.Copy(file, Path.Combine(ws, Path.GetFileName(file)));
+			File.WriteAllText(Path.Combine(ws, "$Extensions_LANTETIX.txt"), "HelloExtension.exe\n");
+			return ws;
+		}
+
+		static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+		}
+
+		[Fact]
+		public void ProgramStartedWithAProjectOpensIt()
+		{
+			string ws = SampleWorkspace();
+			var start = new ProcessStartInfo();
+			bool mono = Type.GetType("Mono.Runtime") != null;
+			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LANTETIX.exe");
+			start.FileName = mono ? "mono" : exe;
+			start.Arguments = (mono ? "\"" + exe + "\" " : "") + "\"" + Path.Combine(ws, "Demo.pro") + "\"";
+			start.UseShellExecute = false;
+			if (mono)
+				start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (Process program = Process.Start(start))
+			{
+				try
+				{
+					// The project is read, then its results folder is made, before the project dialog shows.
+					for (int i = 0; i < 300 && !Directory.Exists(Path.Combine(ws, "Demo_results")); i++)
+						System.Threading.Thread.Sleep(100);
+					Assert.True(Directory.Exists(Path.Combine(ws, "Demo_results")));
+					Assert.False(program.HasExited);
+				}
+				finally
+				{
+					if (!program.HasExited)
+						program.Kill();
+				}
+			}
+		}
+
+		[Fact]
+		public void MainWindowStartsInEnglishLoadsExtensionsAndSwitchesLanguage()
+		{
+			string ws = SampleWorkspace();
+			using (var form = new GPlotMainForm(null))
+			{
+				// No Default_LANTETIX.txt beside the test host: English, and the program folder as workspace.
+				Assert.Equal("English", Languages.getInitLng());
+				Assert.Equal(Application.StartupPath, form.workspacePath);
+
+				form.workspacePath = ws;
+				form.LoadExtensions();
+				var run = Field<ToolStripMenuItem>(form, "runToolStripMenuItem");
+				Assert.True(run.Enabled);
+				Assert.Equal("HelloExtension.exe", run.DropDownItems[0].Text);
+				Assert.Equal(Path.Combine(ws, "HelloExtension.exe"), run.DropDownItems[0].Name);
+
+				try
+				{
+					Languages.LoadLabelsByLanguage("Français");
+					Languages.ApplyLng();
+					Assert.Equal("&Fichier", Field<ToolStripMenuItem>(form, "fileTsItem").Text);
+					Assert.Equal("&Aide", Field<ToolStripMenuItem>(form, "helpToolStripMenuItem1").Text);
+					Assert.Equal("Projet chargé : ", Field<Label>(form, "projectNameLbl").Text);
+				}
+				finally
+				{
+					Languages.LoadLabelsByLanguage("English");
+					Languages.ApplyLng();
+				}
+				Assert.Equal("&File", Field<ToolStripMenuItem>(form, "fileTsItem").Text);
+				Assert.Equal("&Help", Field<ToolStripMenuItem>(form, "helpToolStripMenuItem1").Text);
+			}
+		}
+
+		[Fact]
+		public void ProjectCommentsShowEachSimulationsComments()
+		{
+			string ws = SampleWorkspace();
+			using (var form = new GPlotMainForm(null))
+			{
+				form.workspacePath = ws;
+				form.projectName = "Demo.pro";
+				typeof(GPlotMainForm).GetMethod("readProjectFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+				Assert.Equal(new[] { "Sim1", "StandInModel.exe", "init_plots.txt\n", "thinning.txt\n", "Sim1_out\n",
+					"Sim2", "StandInModel.exe", "init_plots.txt\ninit_species.csv\n", "", "Sim2_out\nSim2_trees\n" },
+					Field<List<string>>(form, "simDataTempList"));
+
+				form.UpdateCommentsForm();
+				var view = Field<List<List<Comment>>>(form, "_viewCommmentListList");
+				Assert.Equal(2, view.Count);
+				var written = view.SelectMany(list => list).Where(c => !string.IsNullOrEmpty(c.Text))
+					.Select(c => c.SimulationName + " " + c.Component_Text + " " + c.Text).ToArray();
+				Assert.Equal(new[] {
+					"Sim1 StandInModel.exe Stand-in model used for tests under Mono",
+					"Sim1 thinning.txt Thinning at year 10",
+					"Sim2 init_species.csv Converted to init_species.txt by toText before the run" }, written);
+			}
+		}
+
+		[Fact]
+		public void ClosingAGraphDeletesOnlyItsOwnAverageFile()
+		{
+			string ws = NewFolder();
+			string first = Path.Combine(ws, "Sim1_out.txt"), second = Path.Combine(ws, "Sim2_out.txt");
+			string firstTemp = Path.Combine(ws, "Sim1_out_average_tempfile.txt"), secondTemp = Path.Combine(ws, "Sim2_out_average_tempfile.txt");
+			File.WriteAllText(firstTemp, "");
+			File.WriteAllText(secondTemp, "");
+			using (var form = new GPlotMainForm(null))
+			using (var older = new Form { Tag = first, Text = "older" })
+			using (var newer = new Form { Tag = second, Text = "newer" })
+			{
+				form.graphForm_Close(newer, EventArgs.Empty);
+				Assert.False(File.Exists(secondTemp));
+				Assert.True(File.Exists(firstTemp));
+				form.graphForm_Close(older, EventArgs.Empty);
+				Assert.False(File.Exists(firstTemp));
+			}
+		}
+
 		// OK closes the dialog, and a closed dialog that was never shown is disposed: one dialog per attempt.
 		static NameProject NameAttempt(string name)
 		{
