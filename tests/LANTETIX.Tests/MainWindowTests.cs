@@ -133,6 +133,37 @@ namespace LANTETIX.Tests
 		}
 
 		[Fact]
+		public void RunSimulationRunsEachModelInTheResultsFolder()
+		{
+			string ws = SampleWorkspace();
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInModel.exe"), Path.Combine(ws, "StandInModel.exe"));
+			Directory.CreateDirectory(Path.Combine(ws, "Demo_results"));
+			var completed = new System.Threading.ManualResetEvent(false);
+			var log = new WindowLogTraceListener();
+			log.OnWriteTrace += msg => { if (msg != null && msg.StartsWith("-All simulations are completed")) completed.Set(); };
+			Trace.Listeners.Add(log);
+			try
+			{
+				using (var form = new GPlotMainForm(null))
+				{
+					form.workspacePath = ws;
+					form.projectName = "Demo.pro";
+					form.projFileName = "Demo_results";
+					typeof(GPlotMainForm).GetMethod("readProjectFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+					form.startToolStripMenuItem_Click(null, EventArgs.Empty);
+					Assert.True(completed.WaitOne(60000));
+				}
+			}
+			finally
+			{
+				Trace.Listeners.Remove(log);
+			}
+			foreach (string output in new[] { "Sim1_out.txt", "Sim2_out.txt", "Sim2_trees.txt" })
+				Assert.True(File.Exists(Path.Combine(ws, "Demo_results", output)), output);
+			Assert.True(File.Exists(Path.Combine(ws, "init_species.txt")));
+		}
+
+		[Fact]
 		public void ClosingAGraphDeletesOnlyItsOwnAverageFile()
 		{
 			string ws = NewFolder();
