@@ -189,6 +189,8 @@ namespace LANTETIX.Tests
 			{
 				Assert.Null(form.GraphDetails);
 				Assert.Contains(user.Messages, m => m.Contains("The file " + Sample("dist_single.txt") + " is not in a valid file format."));
+				// The main window still shows the empty window; its Refresh has nothing to draw.
+				form.MainMenuStrip.Items["graphUpdateNowTsItem"].PerformClick();
 			}
 		}
 

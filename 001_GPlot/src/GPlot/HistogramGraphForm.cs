@@ -474,6 +474,10 @@ namespace GPlot {
             exc = null;
 
             data = this.GraphDetails as HistogramDisplayData;
+            // A reopened file that did not load leaves the window with nothing to draw.
+            if (data == null) {
+                return;
+            }
             // isAverage must be copied in before GetHistogramDetails, which builds the values from
             // this data.
             data.isAverage = this.isAverage;
