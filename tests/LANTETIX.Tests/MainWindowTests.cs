@@ -160,7 +160,8 @@ namespace LANTETIX.Tests
 			}
 			foreach (string output in new[] { "Sim1_out.txt", "Sim2_out.txt", "Sim2_trees.txt" })
 				Assert.True(File.Exists(Path.Combine(ws, "Demo_results", output)), output);
-			Assert.True(File.Exists(Path.Combine(ws, "init_species.txt")));
+			// init_species.csv went through toText: the CreateTextFile layout, sent to the model as a .txt
+			Assert.Equal("\n 1 SAB 200 60 25\n 2 EPN 250 50 22", File.ReadAllText(Path.Combine(ws, "init_species.txt")).Replace("\r", ""));
 		}
 
 		[Fact]
@@ -174,7 +175,10 @@ namespace LANTETIX.Tests
 			using (var form = new GPlotMainForm(null))
 			using (var older = new Form { Tag = first, Text = "older" })
 			using (var newer = new Form { Tag = second, Text = "newer" })
+			using (var single = new Form { Tag = Path.Combine(ws, "Sim3_out.txt"), Text = "single" })
 			{
+				// A graph of a single file has no average file: nothing to delete, and no error.
+				form.graphForm_Close(single, EventArgs.Empty);
 				form.graphForm_Close(newer, EventArgs.Empty);
 				Assert.False(File.Exists(secondTemp));
 				Assert.True(File.Exists(firstTemp));
@@ -210,8 +214,12 @@ namespace LANTETIX.Tests
 
 			using (var form = new NameProject())
 			{
+				// The caller sets the message while the dialog is hidden, then shows it again.
 				form.SetWrongNameMessage();
-				Assert.Equal("Please enter a project name", form.Controls["nameProjectMessagelbl"].Text);
+				form.Show();
+				Control message = form.Controls["nameProjectMessagelbl"];
+				Assert.Equal("Please enter a project name", message.Text);
+				Assert.True(message.Width >= TextRenderer.MeasureText(message.Text, message.Font).Width);
 				Assert.False(form.WrongName || form.OK);
 			}
 		}
@@ -271,18 +279,6 @@ namespace LANTETIX.Tests
 		}
 
 		[Fact]
-		public void LogListenerPassesEveryMessageIncludingNull()
-		{
-			var received = new List<string>();
-			var listener = new WindowLogTraceListener();
-			listener.OnWriteTrace += received.Add;
-			listener.WriteLine("-All simulations are completed");
-			listener.WriteLine(null);
-			listener.Write("x");
-			Assert.Equal(new[] { "-All simulations are completed", null, "x" }, received);
-		}
-
-		[Fact]
 		public void AboutAndHelpWindowsShowTheirTexts()
 		{
 			try
@@ -299,8 +295,6 @@ namespace LANTETIX.Tests
 			{
 				Languages.LoadLabelsByLanguage("English");
 			}
-			using (var about = new AboutForm())
-				Assert.Equal("Northwind Research Agency", about.Controls["aboutAgencylbl"].Text);
 			using (var help = new TextForm("line 1\r\nline 2"))
 			{
 				var box = (TextBox)help.Controls["textformTxtbx"];

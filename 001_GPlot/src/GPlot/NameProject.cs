@@ -73,11 +73,12 @@ namespace GPlot
 			// 
 			// nameProjectMessagelbl
 			// 
-			this.nameProjectMessagelbl.AutoSize = true;
+			// A fixed size: the text is set while the dialog is hidden, and Mono does not grow an
+			// auto-sized label then, so the message would not show.
 			this.nameProjectMessagelbl.ForeColor = System.Drawing.Color.Red;
 			this.nameProjectMessagelbl.Location = new System.Drawing.Point(12, 62);
 			this.nameProjectMessagelbl.Name = "nameProjectMessagelbl";
-			this.nameProjectMessagelbl.Size = new System.Drawing.Size(0, 13);
+			this.nameProjectMessagelbl.Size = new System.Drawing.Size(300, 17);
 			this.nameProjectMessagelbl.TabIndex = 2;
 			// 
 			// nameProjectBtnOK
