@@ -295,11 +295,27 @@ namespace LANTETIX.Tests
 			{
 				Languages.LoadLabelsByLanguage("English");
 			}
-			using (var help = new TextForm("line 1\r\nline 2"))
+			// Help reads HelpFile.txt from the current folder into a read-only window.
+			string cwd = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = NewFolder();
+			try
 			{
-				var box = (TextBox)help.Controls["textformTxtbx"];
-				Assert.True(box.ReadOnly);
-				Assert.Equal("line 1\r\nline 2", box.Text);
+				File.WriteAllText("HelpFile.txt", "line 1\r\nline 2");
+				using (var form = new GPlotMainForm(null))
+				{
+					form.helpToolStripMenuItem1_Click(null, EventArgs.Empty);
+					using (var help = Application.OpenForms.OfType<TextForm>().Single())
+					{
+						var box = (TextBox)help.Controls["textformTxtbx"];
+						Assert.Equal("Help", help.Text);
+						Assert.True(box.ReadOnly);
+						Assert.Equal("line 1\r\nline 2", box.Text);
+					}
+				}
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
 			}
 		}
 	}
