@@ -132,6 +132,21 @@ namespace LANTETIX.Tests
 			}
 		}
 
+		// A hand-written project that ends right after the output marker: no output name is sent to the model.
+		[Fact]
+		public void ProjectFileEndingAtTheOutputMarkerHasNoOutput()
+		{
+			string ws = NewFolder();
+			File.WriteAllText(Path.Combine(ws, "Bare.pro"), "#####Simulation#####\nSim1\nStandInModel.exe\ninit_plots.txt\n#######Inter########\n#######OutPut#######\n");
+			using (var form = new GPlotMainForm(null))
+			{
+				form.workspacePath = ws;
+				form.projectName = "Bare.pro";
+				typeof(GPlotMainForm).GetMethod("readProjectFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+				Assert.Equal(new[] { "Sim1", "StandInModel.exe", "init_plots.txt\n", "", "" }, Field<List<string>>(form, "simDataTempList"));
+			}
+		}
+
 		[Fact]
 		public void RunSimulationRunsEachModelInTheResultsFolder()
 		{

@@ -643,7 +643,8 @@ namespace GPlot
 						line = sread.ReadLine();
 					}
 					if(sread.EndOfStream==true){
-						readLineResult = readLineResult + line + "\n";
+						if(line!=null)
+							readLineResult = readLineResult + line + "\n";
 						simDataTempList.Add(readLineResult);
 					}
 					if(line=="######Comments######" || line=="#####Simulation#####") {
