@@ -163,24 +163,33 @@ namespace LANTETIX.Tests
 		public void SimpleAverageGraphMergesTheRunsAndGivesMeansWithErrorBars()
 		{
 			var files = TempCopy("simple_run1.txt", "simple_run2.txt", "simple_run3.txt");
-			using (var user = new User(new[] { "BasalArea", "Volume" }))
-			using (var form = Open(GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeComputation.Average, files))
+			Languages.LoadLabelsByLanguage("Français");
+			try
 			{
-				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
-				Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(files[0]), "simple_run1_average_tempfile.txt")));
-				Assert.Equal("simple_run1_average.txt", form.Text);
-				Assert.Equal("13 83", Row(form.GraphDetails, 2000));
-				Assert.Equal("0.816 2.449", Deviations(form.GraphDetails, 2000));
-
-				// Action > Manage error bars > Show error bars, preset "All"
-				user.OtherDialog = f =>
+				using (var user = new User(new[] { "BasalArea", "Volume" }))
+				using (var form = Open(GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeComputation.Average, files))
 				{
-					Find<ComboBox>(f, "comboBox1").SelectedIndex = 1;
-					Find<Button>(f, "btnOK").PerformClick();
-				};
-				Menu(form, "aapd").PerformClick();
-				Assert.True(form.GraphDetails.ShowErrorBars);
-				Assert.Equal(Enumerable.Range(2000, 11), form.GraphDetails.ErrorBarsYear);
+					Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
+					Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(files[0]), "simple_run1_average_tempfile.txt")));
+					Assert.Equal("simple_run1_average.txt", form.Text);
+					Assert.Equal("13 83", Row(form.GraphDetails, 2000));
+					Assert.Equal("0.816 2.449", Deviations(form.GraphDetails, 2000));
+
+					// Action > Manage error bars > Show error bars, preset "All"
+					Assert.Equal("Afficher les barres d'erreur", Menu(form, "aapd").Text);
+					user.OtherDialog = f =>
+					{
+						Find<ComboBox>(f, "comboBox1").SelectedIndex = 1;
+						Find<Button>(f, "btnOK").PerformClick();
+					};
+					Menu(form, "aapd").PerformClick();
+					Assert.True(form.GraphDetails.ShowErrorBars);
+					Assert.Equal(Enumerable.Range(2000, 11), form.GraphDetails.ErrorBarsYear);
+				}
+			}
+			finally
+			{
+				Languages.LoadLabelsByLanguage("English");
 			}
 		}
 

@@ -290,6 +290,7 @@ namespace GPlot
         {
             Languages.AddComponent(this.graphSelectvariablesTsItem);
             Languages.AddComponent(this.graphLinePatternsTsItem);
+            Languages.AddComponent(this.aapd);
             base.AddComponentsToLanguageManager();
         }// End AddComponentsToLanguageManager
 
