@@ -87,7 +87,7 @@ namespace GPlot
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.Name = "menuStrip1";
 			this.menuStrip1.ShowItemToolTips = true;
-			this.menuStrip1.Size = new System.Drawing.Size(689, 24);
+			this.menuStrip1.Size = new System.Drawing.Size(830, 24);
 			this.menuStrip1.TabIndex = 0;
 			this.menuStrip1.Text = "menuStrip1";
 			//
@@ -435,7 +435,7 @@ namespace GPlot
 			this.lbLog.MinimumSize = new System.Drawing.Size(382, 212);
 			this.lbLog.Name = "lbLog";
 			this.lbLog.RightToLeft = System.Windows.Forms.RightToLeft.No;
-			this.lbLog.Size = new System.Drawing.Size(689, 368);
+			this.lbLog.Size = new System.Drawing.Size(830, 368);
 			this.lbLog.TabIndex = 2;
 			//
 			// projectNameLbl
@@ -453,7 +453,7 @@ namespace GPlot
 			| System.Windows.Forms.AnchorStyles.Right)));
 			this.projectNameLbl2.Location = new System.Drawing.Point(103, 74);
 			this.projectNameLbl2.Name = "projectNameLbl2";
-			this.projectNameLbl2.Size = new System.Drawing.Size(313, 25);
+			this.projectNameLbl2.Size = new System.Drawing.Size(454, 25);
 			this.projectNameLbl2.TabIndex = 6;
 			this.projectNameLbl2.Text = "Project name ";
 			//
@@ -472,7 +472,7 @@ namespace GPlot
 			| System.Windows.Forms.AnchorStyles.Right)));
 			this.workplacePathLbl.Location = new System.Drawing.Point(103, 38);
 			this.workplacePathLbl.Name = "workplacePathLbl";
-			this.workplacePathLbl.Size = new System.Drawing.Size(313, 26);
+			this.workplacePathLbl.Size = new System.Drawing.Size(454, 26);
 			this.workplacePathLbl.TabIndex = 8;
 			this.workplacePathLbl.Text = "Workplace path";
 			//
@@ -482,7 +482,7 @@ namespace GPlot
 			this.pictureBox1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			this.pictureBox1.ErrorImage = ((System.Drawing.Image)(resources.GetObject("pictureBox1.ErrorImage")));
 			this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
-			this.pictureBox1.Location = new System.Drawing.Point(442, 27);
+			this.pictureBox1.Location = new System.Drawing.Point(583, 27);
 			this.pictureBox1.Name = "pictureBox1";
 			this.pictureBox1.Size = new System.Drawing.Size(247, 73);
 			this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
@@ -493,7 +493,7 @@ namespace GPlot
 			//
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(689, 468);
+			this.ClientSize = new System.Drawing.Size(830, 468);
 			this.Controls.Add(this.pictureBox1);
 			this.Controls.Add(this.workplacePathLbl);
 			this.Controls.Add(this.workplaceLbl);

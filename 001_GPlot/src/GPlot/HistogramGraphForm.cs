@@ -686,7 +686,7 @@ namespace GPlot {
             // Histogram_GraphicWindows
             // 
             this.Controls.Add(histogramControl);
-            this.Size = new System.Drawing.Size(300, 300);
+            this.Size = new System.Drawing.Size(Math.Max(300, this.MinimumSize.Width), Math.Max(300, this.MinimumSize.Height));
             this.Text = "HistogramGraphForm";
             this.Padding = new System.Windows.Forms.Padding(0);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -687,7 +687,7 @@ namespace GPlot
         #region 
         public void InitializeComponent()
         {
-            Size size2 = new Size(300, 300);
+            Size size2 = new Size(Math.Max(300, this.MinimumSize.Width), Math.Max(300, this.MinimumSize.Height));
             this.Size = size2;
             this.Text = "LineGraphForm";
 
