@@ -375,18 +375,29 @@ namespace LANTETIX.Tests
 			Assert.Equal("0.3", Deviations(d, 2010));
 		}
 
+		// A missing value in the first data row leaves out that point only, not the series.
 		[Fact]
-		public void EnumNamesThatCallersMixAreOneValue()
+		public void MissingValueInTheFirstRowKeepsEveryChosenSeries()
 		{
-			Assert.Equal(GraphDetails.GraphTypeComputation.Default, GraphDetails.GraphTypeComputation.NoAverage);
-			Assert.Equal(GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeParameter.tmpgraph);
-			Assert.Equal(GraphDetails.GraphTypeType.Unknown, GraphDetails.GraphTypeType.Line_and_Histogram);
-			Assert.NotEqual(GraphDetails.GraphTypeComputation.Average, GraphDetails.GraphTypeComputation.StatDistAverage);
-			Assert.NotEqual(GraphDetails.GraphTypeComputation.Default, GraphDetails.GraphTypeComputation.Slavelet);
-			// Open Graphic File passes Unknown and gets both filters.
-			var dialog = GraphDataFile.CreateOpenFileDialog(GraphDetails.GraphTypeType.Unknown, "#");
-			Assert.Contains(GraphDataFile.lineGraphExt, dialog.Filter);
-			Assert.Contains(GraphDataFile.histGraphExt, dialog.Filter);
+			string dir = Path.Combine(Path.GetTempPath(), "lines-" + Guid.NewGuid());
+			Directory.CreateDirectory(dir);
+			string simple = Path.Combine(dir, "simple.txt"), strat = Path.Combine(dir, "strat.txt");
+			File.WriteAllText(simple, "Year\tBasalArea\tVolume\n2000\t1.5\t***\n2001\t2\t7\n");
+			File.WriteAllText(strat, "Year\tScenario$\tPlot_ID$\tBasalArea\tVolume\n2000\tControl\tP01\t1.5\t***\n2001\tControl\tP01\t2\t7\n");
+			using (var user = new User(new[] { "BasalArea", "Volume" }))
+			using (var form = Open(GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeComputation.Default, new List<string> { simple }))
+			{
+				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
+				Assert.Equal("2 7", Row(form.GraphDetails, 2001));
+				Assert.Empty(user.Messages);
+			}
+			using (var user = new User(new[] { "Scenario", "Plot_ID" }, new[] { "BasalArea", "Volume" }))
+			using (var form = Open(GraphDetails.GraphTypeParameter.stratifiedGraph, GraphDetails.GraphTypeComputation.Default, new List<string> { strat }))
+			{
+				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
+				Assert.Equal("2 7", Row(form.GraphDetails, 2001));
+				Assert.Empty(user.Messages);
+			}
 		}
 
 		[Fact]

@@ -16,7 +16,7 @@ namespace GPlot
             public string species;
             /// <summary>
             /// var holds the single measured value. var1 through var5 default to int.MinValue,
-            /// which means absent, and the series-count logic tests for that sentinel.
+            /// which means absent (*** in the file); the graph leaves such a point out.
             /// </summary>
             public double var = 0;
             public double var1 = int.MinValue;
@@ -1247,33 +1247,8 @@ namespace GPlot
 
             graphData = new GraphData();
 
-            // This series count uses itemList[0], so it needs at least one item. If var1 is also
-            // the sentinel, i stays 0 and only the year column gets allocated.
-            if (itemList[0].var5 != int.MinValue)
-            {
-                i = 5;
-             }
-            else
-            {
-               if (itemList[0].var4 != int.MinValue)
-                    i = 4;
-                else
-                {
-                    if (itemList[0].var3 != int.MinValue)
-                        i = 3;
-                    else
-                    {
-                        if (itemList[0].var2 != int.MinValue)
-                            i = 2;
-                        else
-                        {
-                            if (itemList[0].var1 != int.MinValue)
-                                i = 1;
-
-                        }
-                    }
-                }
-           }
+            // One series a chosen variable, whatever the first item holds.
+            i = this.varNameList.Count;
 
             itemlist = new List<Item>();
 
@@ -1382,33 +1357,8 @@ namespace GPlot
 
             Deviations = null;
 
-            // The number of series comes from the highest non-sentinel variable of the first
-            // entry, which gives 0 to 5. Later entries are assumed to use the same variables.
-            if (item2List[0].var5 != int.MinValue)
-                i = 5;
-            else
-            {
-                if (item2List[0].var4 != int.MinValue)
-                    i = 4;
-                else
-                {
-                    if (item2List[0].var3 != int.MinValue)
-                        i = 3;
-                    else
-                    {
-                        if (item2List[0].var2 != int.MinValue)
-                            i = 2;
-                        else
-                        {
-                            if (item2List[0].var1 != int.MinValue)
-                                i = 1;
-
-                            else
-                                i = 0;
-                        }
-                    }
-                }
-            }
+            // One series a chosen variable; a missing value (***) in the first entry leaves its series in.
+            i = varNameList.Count;
 
             YearMin = int.MaxValue;
             YearMax = int.MinValue;
@@ -1430,8 +1380,6 @@ namespace GPlot
             graphData.DataLabels[0] = this.TimeVariable;
             graphData.Details.Items[0].LabelName = graphData.DataLabels[0].ToString();
 
-            // Deviations is sized by varNameList, while DataLabels is sized by i + 1. The label
-            // loop below assumes varNameList.Count is no larger than i.
             Deviations = new double[YearMax - YearMin + 1, varNameList.Count];
 
             for (int j = 1; j <=  varNameList.Count; ++j)  
