@@ -377,6 +377,9 @@ namespace GPlot
 			if(launchParameter!=null) {
 				WorkplacePath = Path.GetDirectoryName(launchParameter);
 				projectName = Path.GetFileName(launchParameter);
+				this.LoadExtensions();
+				this.LoadQgisSettings();
+				this.LoadSvsSettings();
 			}
 	 		simDataTempList.Clear();
 	 		_commentListListMain.Clear();
