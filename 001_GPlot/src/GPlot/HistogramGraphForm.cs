@@ -175,6 +175,7 @@ namespace GPlot {
         protected override void AddComponentsToLanguageManager() {
             Languages.AddComponent(this.graphChangebarParametersTsItem);
             Languages.AddComponent(this.changeGraphSizeItem);
+            Languages.AddComponent(this.showErrorBarsToolStripMenuItem);
             base.AddComponentsToLanguageManager();
         }
 
