@@ -2,11 +2,7 @@ using GPlot;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-
-// The tests call the internal members below.
-[assembly: InternalsVisibleTo("LANTETIX.Tests")]
 
 // The part of the global Module1 that managed code calls. The rest of Module1 is the native library fragment
 // (Module1.cs, Module1.2.cs to Module1.4.cs), which stays outside the build.

@@ -11,9 +11,7 @@ namespace Microsoft.Office.Interop.Excel
 {
 	public enum XlPlatform
 	{
-		xlMacintosh = 1,
-		xlWindows = 2,
-		xlMSDOS = 3
+		xlWindows = 2
 	}
 
 	public enum XlRangeValueDataType

@@ -4,10 +4,9 @@
 //   intervention files as absolute paths or the single line "######".
 // It reads lines until one starting with "##", the end of input, or 3 s of silence (the main window never closes
 // standard input). A rooted line is an input file, which must exist; any other line is an output name.
-// Each output file is written in the working folder (the project's <project>_results folder): a copy of
-// StandInModel.template.txt when one is found there, in its parent folder or beside this program, otherwise a line-graph
-// table (header "Year BasalArea Density Volume", tab separated, one row per year) whose values grow with the number
-// of data lines read from the input files.
+// Each output file is written in the working folder (the project's <project>_results folder): a line-graph table
+// (header "Year BasalArea Density Volume", tab separated, one row per year) whose values grow with the number of data
+// lines read from the input files.
 // Exit code: 0, 2 when an input file is missing, 3 when nothing was received.
 using System;
 using System.Collections.Concurrent;
@@ -19,8 +18,6 @@ using System.Threading;
 
 static class StandInModel
 {
-	const string TemplateName = "StandInModel.template.txt";
-
 	static int Main()
 	{
 		Console.WriteLine("StandInModel: started in " + Environment.CurrentDirectory);
@@ -81,17 +78,9 @@ static class StandInModel
 			// Every line but the header counts as a data line.
 			dataLines += Math.Max(0, CountLines(input) - 1);
 		}
-		string template = FindTemplate();
 		foreach (string output in outputs)
 		{
-			if (template != null)
-			{
-				File.Copy(template, output, true);
-			}
-			else
-			{
-				File.WriteAllText(output, Table(dataLines));
-			}
+			File.WriteAllText(output, Table(dataLines));
 			Console.WriteLine("wrote " + Path.GetFullPath(output));
 		}
 		Console.WriteLine("done");
@@ -123,20 +112,6 @@ static class StandInModel
 			}
 		}
 		return count;
-	}
-
-	static string FindTemplate()
-	{
-		string[] folders = { Environment.CurrentDirectory, Path.GetDirectoryName(Environment.CurrentDirectory),
-			AppDomain.CurrentDomain.BaseDirectory };
-		foreach (string folder in folders)
-		{
-			if (folder != null && File.Exists(Path.Combine(folder, TemplateName)))
-			{
-				return Path.Combine(folder, TemplateName);
-			}
-		}
-		return null;
 	}
 
 	// Eleven yearly rows, 2000 to 2010.
