@@ -26,35 +26,86 @@ namespace LANTETIX.Tests
 			return path;
 		}
 
+		private static string Stubs(string name)
+		{
+			return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", name));
+		}
+
 		private static T Find<T>(Form form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true).Single();
 		}
 
-		// SVS Start: the stand file of each chosen year, as the Start handler writes it.
+		// SVS Start, with the settings and years SVS Setup stores: the stand file of each year and their index
+		// under SVS/ in the current folder, then the viewer (the stand-in) started on the index.
 		[Fact]
-		public void SvsStartWritesTheSampleStandFiles()
+		public void SvsStartWritesTheSampleStandFilesAndStartsTheViewer()
 		{
 			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			string cwd = Environment.CurrentDirectory;
 			string dir = Path.Combine(Path.GetTempPath(), "svs-" + Guid.NewGuid().ToString("N"));
+			string log = Path.Combine(dir, "winsvs.log");
 			Directory.CreateDirectory(dir);
 			try
 			{
 				Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-				Trees trees = SampleTrees();
-				string trf = Path.Combine(Data, "forms.trf");
+				Environment.CurrentDirectory = dir;
+				Environment.SetEnvironmentVariable("SVS_STANDIN_LOG", log);
+				using (GPlotMainForm form = new GPlotMainForm(null))
+				{
+					form.SVSDirectory = Stubs("svs");
+					form.initPathSVS = Path.Combine(Data, "forms.trf");
+					form.simulationTrees = SampleTrees();
+					form.infoTrees.Plot_ID = "A";
+					form.infoTrees.Plot = 1;
+					form.infoTrees.YearList.AddRange(new[] { 0, 5, 10 });
+					form.SVSStartToolStripMenuItem1_Click(null, EventArgs.Empty);
+				}
 				foreach (int year in new[] { 0, 5, 10 })
 				{
-					string file = Path.Combine(dir, "Year" + year + ".SVS");
-					trees.GetSVSTrees("A", 1, year, trf).CreateFile(file);
 					string expected = File.ReadAllText(Path.Combine(Data, "expected", "Year" + year + ".SVS")).Replace("<workspace>", Data);
-					Assert.Equal(expected, File.ReadAllText(file));
+					Assert.Equal(expected, File.ReadAllText(Path.Combine(dir, "SVS", "Year" + year + ".SVS")));
 				}
+				for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("== done")); i++)
+					Thread.Sleep(100);
+				string[] stands = File.ReadAllLines(log).Where(l => l.StartsWith("STAND")).ToArray();
+				Assert.Equal(new[] { "SVS/Year0.SVS", "SVS/Year5.SVS", "SVS/Year10.SVS" }, stands.Select(l => l.Split(' ').First(w => w.StartsWith("file=")).Substring(5)));
+				Assert.All(stands, l => Assert.EndsWith("(found)", l));
 			}
 			finally
 			{
+				Environment.SetEnvironmentVariable("SVS_STANDIN_LOG", null);
+				Environment.CurrentDirectory = cwd;
 				Thread.CurrentThread.CurrentCulture = culture;
 				Directory.Delete(dir, true);
+			}
+		}
+
+		// QGIS Start, with the bin folder and project QGIS Setup stores: QGIS (the stand-in) opens the project.
+		[Fact]
+		public void QgisStartOpensTheChosenProject()
+		{
+			string log = Path.GetTempFileName();
+			string project = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".qgs");
+			File.WriteAllText(project, "<qgis projectname=\"Forest\"></qgis>");
+			try
+			{
+				Environment.SetEnvironmentVariable("QGIS_STANDIN_LOG", log);
+				using (GPlotMainForm form = new GPlotMainForm(null))
+				{
+					form.QGISProgPath = Path.Combine(Stubs("qgis"), "bin");
+					form.QGISProjectPath = project;
+					form.QGISstartToolStripMenuItem_Click(null, EventArgs.Empty);
+				}
+				string text = File.ReadAllText(log);
+				Assert.Contains("arg1=[--project]", text);
+				Assert.Contains("PROJECT " + project + " (found", text);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("QGIS_STANDIN_LOG", null);
+				File.Delete(log);
+				File.Delete(project);
 			}
 		}
 
