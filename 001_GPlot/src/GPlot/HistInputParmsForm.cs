@@ -353,9 +353,9 @@ namespace GPlot
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             string pl_id = null;
-            // minYear starts at 100 and maxYear at 0, so a year at or above 100 never lowers
-            // minYear; with nothing checked the loop below adds no years.
-            int maxYear = 0, minYear = 100, rng;
+            // minYear starts above any year and maxYear at 0, so with nothing checked the loop
+            // below adds no years.
+            int maxYear = 0, minYear = int.MaxValue, rng;
             System.Collections.IEnumerator ienumerator = null;
             List<int> pl_num = null;
 

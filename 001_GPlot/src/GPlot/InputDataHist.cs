@@ -111,6 +111,12 @@ namespace GPlot
                 plotListListPlot_ID = new List<List<int>> ();
                 yearListListListPlot_IDPlot = new List<List<List<int>>> ();
                 speciesListListListListPlot_IDPlotYear = new List<List<List<List<string>>>> ();
+                // No items: the lists stay empty.
+                if (itemList.Count == 0)
+                {
+                    SortFlag = true;
+                    return;
+                }
 
                 for (int i = 1; i < itemList.Count; i++)
                 {
@@ -481,7 +487,7 @@ namespace GPlot
                 {
                     double[] err = GetErrList (Plot_ID, PlotNums[0], year, species);
 
-                    for (int i = 0; i < err.Length - 1; i++)
+                    for (int i = 0; i < err.Length; i++)
                     {
                         varDeviation[i, 0] = err[i];
                     }
