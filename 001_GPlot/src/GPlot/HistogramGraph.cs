@@ -219,6 +219,14 @@ namespace GPlot
             {
                 this.fontCurrent.Dispose();
             }
+            if (this.fontTitle != null)
+            {
+                this.fontTitle.Dispose();
+            }
+            if (this.pencil != null)
+            {
+                this.pencil.Dispose();
+            }
         }
 
         /// <summary>
@@ -248,7 +256,7 @@ namespace GPlot
                     double value = datinput[j, (int)colnumy];
                     if (showErrorBars)
                     {
-                        value += deviations[j, (int)colnumy] + 1.0;
+                        value += deviations[j, 1] + 1.0;
                     }
                     if (value > maxValue)
                         maxValue = value;
@@ -307,6 +315,7 @@ namespace GPlot
                                 LineTo(g, (position + factor) - 1.0, lineY, pen2);
                                 lineY -= lineStep;
                             }
+                            pen2.Dispose();
                         }
                         else
                         {
@@ -319,6 +328,7 @@ namespace GPlot
                                 LineTo(g, (position + factor) - 1.0, lineY, pen3);
                                 lineY -= 1.0;
                             }
+                            pen3.Dispose();
                         }
                     }
                     position += distxtics;
