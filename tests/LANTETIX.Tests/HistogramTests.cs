@@ -230,6 +230,62 @@ namespace LANTETIX.Tests
 			}
 		}
 
+		// ---- Window refresh and the plot/year/species dialog path (InputDataHist, HistInputParmsForm) ----
+
+		[Fact]
+		public void RefreshReleasesTheOldTilesAndTheirBitmaps()
+		{
+			using (var user = new User(new[] { "Plot" }, SpeciesP1Times))
+			using (var form = new HistogramGraphForm(GraphDetails.GraphTypeParameter.density, Sample("dist_single.txt"), "",
+				GraphDetails.GraphTypeComputation.Default, null))
+			{
+				var old = All(form).OfType<PictureBox>().ToList();
+				var images = old.Select(p => p.Image).ToList();
+				form.MainMenuStrip.Items["graphUpdateNowTsItem"].PerformClick();
+				Assert.Equal(4, All(form).OfType<PictureBox>().Count());
+				Assert.All(old, p => Assert.True(p.IsDisposed));
+				Assert.All(images, i => Assert.Throws<ArgumentException>(() => i.Width));
+			}
+		}
+
+		[Fact]
+		public void AverageDialogListsTheCheckedPlotsYearsAndTheGraphGivesMeanAndDeviation()
+		{
+			string cwd = Environment.CurrentDirectory, dir = TempCopy();
+			Environment.CurrentDirectory = dir;
+			try
+			{
+				File.WriteAllText("plots.info", "Plot_ID\tPlot\tYears\nA\t1\t2010\nA\t2\t2010\nA\t-999\t5\n");
+				var indata = new InputDataHist();
+				foreach (int plot in new[] { 1, 2 })
+					foreach (int year in new[] { 2000, 2005, 2010 })
+					{
+						var item = new InputDataHist.Item { Plot_ID = "A", plot = plot, year = year, species = "SAB" };
+						item.var[0] = 2 * plot;
+						indata.AddItem(item);
+					}
+				var dlg = new HistInputParmsForm(indata, GraphDetails.GraphTypeComputation.Average);
+				dlg.Show();
+				var plots = All(dlg).OfType<CheckedListBox>().Single();
+				plots.SetItemChecked(0, true);
+				plots.SetItemChecked(1, true);
+				plots.SelectedIndex = 1;
+				Assert.Equal(new object[] { 2000, 2005, 2010 }, ((ComboBox)dlg.Controls["comboBox2"]).Items.Cast<object>());
+				((Button)dlg.Controls["histBtnOK"]).PerformClick();
+
+				var data = indata.GetGraphData(dlg.Plot_ID, dlg.PlotNums, dlg.Year, dlg.Species, GraphDetails.GraphTypeComputation.Average);
+				Assert.Equal(3, data.DataItems[0, 1]);
+				Assert.Equal(Math.Sqrt(2), data.Deviations[0, 0], 9);
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+				Directory.Delete(dir, true);
+			}
+		}
+
+		// ---- end of the window refresh and dialog path group ----
+
 		static HistogramData.Item Row(string cat, string plot, float time, params float[] values)
 		{
 			var item = new HistogramData.Item();

@@ -217,8 +217,10 @@ namespace GPlot {
                 plotNums = dlg.PlotNums;
                 year = dlg.Year;
                 species = dlg.Species;
+                dlg.Dispose();
                 this.GraphDetails = indata.GetGraphData(plotId, plotNums, year, species, this.typeComputation);
             } else {
+                dlg.Dispose();
                 returnVal = -1;
                 return returnVal;
             }
@@ -337,9 +339,10 @@ namespace GPlot {
             foreach (string oneFile in inputFiles)
             {
                 tempString = oneFile;
-                sr = new StreamReader(tempString);
-                allFirstLines.Add(firstLineSpliter.Matches(sr.ReadLine()));
-                sr.Close();
+                using (sr = new StreamReader(tempString))
+                {
+                    allFirstLines.Add(firstLineSpliter.Matches(sr.ReadLine()));
+                }
             }
             //cree allHeaders en fonction des string dans allfirstline hashset? liste de liste de strings headers=liste de string
             allHeaders = new List<List<string>>();
@@ -401,47 +404,49 @@ namespace GPlot {
             //CreateTemporaryFile
             onePath = onePath.Insert(onePath.LastIndexOf("."), "_average_tempfile");
             outPath = onePath;
-            sw = new StreamWriter(outPath);
-            outWrite = "";
-            // Every header, including the last, is followed by a tab, so the header line ends with
-            // a trailing tab.
-            foreach (string temporaryHeader in newHeader)
+            using (sw = new StreamWriter(outPath))
             {
-                outWrite = outWrite + temporaryHeader + "\t";
-            }
-
-            sw.WriteLine(outWrite);
-
-            int j;
-            // The first line of every input is skipped because the merged header has already been
-            // written above.
-            for (i = 0; i < inputFiles.Count; i++)
-            {
-                sr = new StreamReader(inputFiles[i]);
-                sr.ReadLine();
-
-                while (!sr.EndOfStream)
+                outWrite = "";
+                // Every header, including the last, is followed by a tab, so the header line ends with
+                // a trailing tab.
+                foreach (string temporaryHeader in newHeader)
                 {
-                    outWrite = "";
-                    currentLine = firstLineSpliter.Matches(sr.ReadLine());
-
-                    // Each data row is split on whitespace and each value is looked up by its
-                    // column's position in that file's own header. A column the file lacks is
-                    // written as "***", so every output row lines up with the merged header.
-                    for (j = 0; j < newHeader.Count - 2; j++)
-                    {
-                        // A header containing "@" gets an extra tab written in front of its value.
-                        if (newHeader[j].Contains("@"))
-                            outWrite += "\t";
-                        if (oldHeaders[i].Contains((newHeader[j])))
-                            outWrite += currentLine[oldHeaders[i].IndexOf(newHeader[j])] + "\t";
-                        else outWrite += "***" + "\t";
-                    }
-                    sw.WriteLine(outWrite);
+                    outWrite = outWrite + temporaryHeader + "\t";
                 }
-                sr.Close();
+
+                sw.WriteLine(outWrite);
+
+                int j;
+                // The first line of every input is skipped because the merged header has already been
+                // written above.
+                for (i = 0; i < inputFiles.Count; i++)
+                {
+                    using (sr = new StreamReader(inputFiles[i]))
+                    {
+                        sr.ReadLine();
+
+                        while (!sr.EndOfStream)
+                        {
+                            outWrite = "";
+                            currentLine = firstLineSpliter.Matches(sr.ReadLine());
+
+                            // Each data row is split on whitespace and each value is looked up by its
+                            // column's position in that file's own header. A column the file lacks is
+                            // written as "***", so every output row lines up with the merged header.
+                            for (j = 0; j < newHeader.Count - 2; j++)
+                            {
+                                // A header containing "@" gets an extra tab written in front of its value.
+                                if (newHeader[j].Contains("@"))
+                                    outWrite += "\t";
+                                if (oldHeaders[i].Contains((newHeader[j])))
+                                    outWrite += currentLine[oldHeaders[i].IndexOf(newHeader[j])] + "\t";
+                                else outWrite += "***" + "\t";
+                            }
+                            sw.WriteLine(outWrite);
+                        }
+                    }
+                }
             }
-            sw.Close();
             return outPath;
         }
 
@@ -490,8 +495,12 @@ namespace GPlot {
                 throw (new Exception(NoValuesText.Value));
             }
 
-            // Old tiles are removed before new ones are added, so repeated refreshes do not stack
-            // pictures.
+            // Old tiles and their bitmaps are released before new ones are added, so repeated
+            // refreshes neither stack pictures nor keep their bitmaps.
+            foreach (PictureBox oldPic in histogramControl.Controls.OfType<PictureBox>().ToList()) {
+                oldPic.Image.Dispose();
+                oldPic.Dispose();
+            }
             histogramControl.Controls.Clear();
             histogramControl.Dock = DockStyle.Fill;
             histogramControl.AutoScroll = true;
@@ -523,6 +532,7 @@ namespace GPlot {
                         exc = err;
                         MessageBox.Show(exc.Message);
                     }
+                    grph.Dispose();
                 }
 
             } finally {
