@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using GPlot;
 using Xunit;
@@ -273,6 +275,33 @@ namespace LANTETIX.Tests
 				Assert.Equal(Color.Orange.ToArgb(), d.Details.Items[1].TraceColor.ToArgb());
 				Assert.Equal(2, Menu(reopened, "graphLinePatternsTsItem").DropDownItems.Count);
 				Assert.Empty(user.Messages);
+			}
+		}
+
+		[Serializable]
+		public class NotAGraph
+		{
+			public static bool Built;
+
+			[OnDeserialized]
+			void Done(StreamingContext c)
+			{
+				Built = true;
+			}
+		}
+
+		// A graph file is read as a graph only: any other type in it is refused before it is built.
+		[Fact]
+		public void OpeningAFileThatHoldsNoGraphBuildsNoOtherObject()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "lines-" + Guid.NewGuid() + GraphDataFile.lineGraphExt);
+			using (var fs = File.Create(file))
+				new BinaryFormatter().Serialize(fs, new NotAGraph());
+			using (var user = new User(new string[0]))
+			using (var reopened = new LineGraphForm(file))
+			{
+				Assert.False(NotAGraph.Built);
+				Assert.Single(user.Messages);
 			}
 		}
 

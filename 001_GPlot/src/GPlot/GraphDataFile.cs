@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -17,6 +18,28 @@ namespace GPlot
 
             public ModelVariable()
             {
+            }
+        }
+
+        /// <summary>
+        /// Admits only the types a saved graph holds, so opening a file builds no other object.
+        /// The assembly name is not compared, so files saved by other builds still open.
+        /// </summary>
+        private class GraphDataBinder : SerializationBinder
+        {
+            private static readonly Type[] graphTypes = {
+                typeof(GraphData), typeof(GraphDetails), typeof(GraphItemDetails), typeof(GraphDetails.GraphTypeType),
+                typeof(System.Drawing.Color), typeof(List<int>), typeof(List<double>)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type t in graphTypes)
+                {
+                    if (t.FullName == typeName)
+                        return t;
+                }
+                throw new SerializationException("A graph file cannot hold the type " + typeName + ".");
             }
         }
 
@@ -357,6 +380,7 @@ namespace GPlot
             try
             {
                 binFormatter = new BinaryFormatter ();
+                binFormatter.Binder = new GraphDataBinder ();
                 graphData = (GraphData)(binFormatter.Deserialize (fs));
             }
             finally
