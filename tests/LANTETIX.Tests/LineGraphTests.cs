@@ -390,6 +390,37 @@ namespace LANTETIX.Tests
 			Assert.Equal(int.MinValue, item.var3);
 		}
 
+		static InputDataLine.Item Item(string plot, string species, int year, double value)
+		{
+			return new InputDataLine.Item { ThirdStratVar = "Control", Plot_ID = "P01", plot = plot, species = species, year = year, var = value };
+		}
+
+		[Fact]
+		public void StratifiedAverageAfterALookupGivesTheMeans()
+		{
+			var data = new InputDataLine { TimeVariable = "Year" };
+			data.AddItem(Item("1", "ABBA", 2000, 2));
+			data.AddItem(Item("1", "ABBA", 2000, 4));
+			Assert.Equal(new[] { "Control" }, data.GetThirdStratList());
+			data.ComputeStratifiedAverage();
+			var d = data.GetGraphData("Control", "P01", new List<string> { "1" }, new List<string> { "ABBA" }, GraphDetails.GraphTypeComputation.Average);
+			Assert.Equal("3", Row(d, 2000));
+			Assert.Equal("1", Deviations(d, 2000));
+		}
+
+		[Fact]
+		public void StratifiedGraphOfTwoPlotsKeepsTheDataOfTheSecondPlot()
+		{
+			var data = new InputDataLine { TimeVariable = "Year" };
+			data.AddItem(Item("1", "ABBA", 2000, 1));
+			data.AddItem(Item("1", "PIGL", 2000, 2));
+			data.AddItem(Item("2", "ABBA", 2005, 3));
+			data.AddItem(Item("2", "PIGL", 2005, 4));
+			var d = data.GetGraphData("Control", "P01", new List<string> { "1", "2" }, new List<string> { "ABBA", "PIGL" }, GraphDetails.GraphTypeComputation.Default);
+			Assert.Equal("1 2", Row(d, 2000));
+			Assert.Equal("3 4", Row(d, 2005));
+		}
+
 		[Fact]
 		public void SimpleGraphWithAFiveYearStepPutsEachDeviationOnItsYear()
 		{

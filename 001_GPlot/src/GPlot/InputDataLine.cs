@@ -916,10 +916,10 @@ namespace GPlot
 
                 newitemList.Add(newitem);
             }
-             // This replaces the raw records with one averaged item per group. It does not clear
-             // SortFlag, so the nested indexes built by an earlier Sort still point into the old
-             // items.
+             // This replaces the raw records with one averaged item per group; clearing SortFlag
+             // makes the next query rebuild the nested indexes from them.
              this.itemList = newitemList;
+             SortFlag = false;
         }
 
 
@@ -1190,29 +1190,25 @@ namespace GPlot
                 Deviations = new double[YearMax - YearMin + 1, SpeciesSorted.Count];
 
                 data_index = 0;
-                int column = 1;
+                int column = SpeciesSorted.IndexOf(itemlist[0].species) + 1;
 
                 // This indexes item 0, so it throws when the selected plots and species matched no
                 // items, even though itemList itself is not empty.
                 species_plot = itemlist[0].species;
 
-                // The column bound stops the loop once the species count is used up, so items
-                // beyond the last expected group are dropped instead of indexing past the
-                // allocated columns.
+                // itemlist holds only selected species, so column stays within the allocated
+                // columns.
                 while (data_index < itemlist.Count && column <= SpeciesSorted.Count)
                 {
                     if (itemlist[data_index].species != species_plot) 
                     {
                         species_plot = itemlist[data_index].species;
-                        ++column;
+                        column = SpeciesSorted.IndexOf(species_plot) + 1;
                     }              
 
-                    // The year minus YearMin gives the row, and column counts the species groups
-                    // seen so far. This relies on itemlist holding each species' items together in
-                    // SelectedSpeciesList order, which the loops above produce by adding one
-                    // species at a time per plot. If several plots are selected, the same species
-                    // comes back after a different one, so column moves past the species count and
-                    // the loop stops.
+                    // The year minus YearMin gives the row, and column is the species' place in
+                    // SelectedSpeciesList. The loops above add one species at a time per plot, so
+                    // with several plots the same species comes back after a different one.
                     graphData.DataItems[itemlist[data_index].year - YearMin, column] = itemlist[data_index].var;           
 
                     Deviations[itemlist[data_index].year - YearMin, column - 1] = itemlist[data_index].stddev;
