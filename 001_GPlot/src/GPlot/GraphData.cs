@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.Serialization;
 
 namespace GPlot
@@ -72,9 +73,9 @@ namespace GPlot
                 throw new SerializationException("Unsupported file version");
             }
 
-            // dataItems is written by GetObjectData but not read back here, so it stays null after
-            // this constructor.
-            dataLabels = (string[])si.GetValue("dataLabels", dataLabels.GetType());
+            // Init leaves dataLabels and dataItems null, so their types are named here.
+            dataLabels = (string[])si.GetValue("dataLabels", typeof(string[]));
+            dataItems = (double[,])si.GetValue("dataItems", typeof(double[,]));
             // GetType is called on the instance Init just created, which is why Init must precede
             // these reads.
             graphDetails = (GraphDetails)si.GetValue(
@@ -374,9 +375,8 @@ namespace GPlot
 
 
 
-                // Uses the current culture, so the separator may not be '.'; in that case the
-                // whole string length is counted.
-                sMaxDataValue = maxDataValue.ToString();
+                // The invariant culture makes the separator '.' whatever the user's culture.
+                sMaxDataValue = maxDataValue.ToString(CultureInfo.InvariantCulture);
 
                 dotIndex = sMaxDataValue.IndexOf('.');
 
