@@ -335,6 +335,7 @@ namespace GPlot
                 this.GraphDetails.AllocateLeftMarg();
                 this.GraphDetails.YrsIntrvls = lipnForm.YrsIntrvl;
                 this.GraphDetails.Details.TitleOfForm = title;
+                lipnForm.Dispose();
             }// End if
             else
             {
@@ -344,6 +345,7 @@ namespace GPlot
                     this.lipnForm = null;
                     return 0;
                 }
+                lipnForm.Dispose();
                 return -1;
             }
             // This is reached only after new data was built. Each early return above leaves
@@ -433,14 +435,14 @@ namespace GPlot
             foreach (string p in FileList)//[1]
             {
                 path = p;
-                // The reader is closed only if ReadLine succeeds. An empty file gives a null line,
-                // and Matches then throws.
-                sr = new StreamReader(path);
-                // Only the first line, the header, of each file is read. It is split into tokens
-                // on whitespace.
-                collections.Add(r.Matches(sr.ReadLine()));
-
-                sr.Close();
+                // An empty file gives a null line, and Matches then throws; the reader is closed
+                // either way.
+                using (sr = new StreamReader(path))
+                {
+                    // Only the first line, the header, of each file is read. It is split into tokens
+                    // on whitespace.
+                    collections.Add(r.Matches(sr.ReadLine()));
+                }
             }
 
             var ListHeaders = new List<List<string>>();
@@ -484,10 +486,10 @@ namespace GPlot
             foreach (string p in FileList)//[1]
             {
                 path = p;
-                sr = new StreamReader(path);
-                collections.Add(r.Matches(sr.ReadLine()));
-
-                sr.Close();
+                using (sr = new StreamReader(path))
+                {
+                    collections.Add(r.Matches(sr.ReadLine()));
+                }
             }
 
             var ListHeaders = new List<List<string>>();
@@ -612,8 +614,9 @@ namespace GPlot
             // run_average_tempfile.txt. The path must contain a dot, or Insert throws on index -1.
             flName = flName.Insert(flName.LastIndexOf("."), "_average_tempfile");
 
-            // An existing temporary file with the same name is overwritten.
-            StreamWriter writer = new StreamWriter(flName);
+            // An existing temporary file with the same name is overwritten. The writer and each
+            // reader are closed even when a row throws.
+            using StreamWriter writer = new StreamWriter(flName);
 
             //**********
             string str2 = "";
@@ -628,12 +631,10 @@ namespace GPlot
             writer.WriteLine(str2);
 
             //**********
-            StreamReader sr;
-
             for (int y = 0; y < ListFiles.Count; y++)
             {
                 //The match header becomes a reference for the rest of the file.
-                sr = new StreamReader(ListFiles[y]);
+                using StreamReader sr = new StreamReader(ListFiles[y]);
                 // Each file's own header is skipped. Its column order, kept in col[y], maps merged
                 // columns to source tokens.
                 sr.ReadLine();
