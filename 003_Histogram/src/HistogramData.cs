@@ -62,16 +62,15 @@ namespace Histogram
 		public List<List<string>> secondStrat;
 		
 		/// <summary>
-		/// Fixed at 50 rows, one per index of firstStrat, so more than 50 distinct first values
-		/// would index past the array.
+		/// One row per index of firstStrat, added with it.
 		/// </summary>
-		public List<string>[] deuxiemeStrat;
+		public List<List<string>> deuxiemeStrat;
 		
 		/// <summary>
-		/// Indexed [first][second]: 50 by 50 lists, each holding third stratification values seen
-		/// under that pair.
+		/// Indexed [first][second]: lists, each holding third stratification values seen under that
+		/// pair, added with the pair.
 		/// </summary>
-		public List<string>[][] troisiemeStrat;
+		public List<List<List<string>>> troisiemeStrat;
 		
 		private List<Item> items;
 		private List<Item> selectedItems;
@@ -231,6 +230,10 @@ namespace Histogram
 			this.timeValues = new SortedSet<float>(instance.timeValues);
 			this.stratificationValues = new Dictionary<string, SortedSet<string>>(instance.stratificationValues);
             this.categoryValues = new Dictionary<string, SortedSet<string>>(instance.categoryValues);
+			this.firstStrat = new List<string>(instance.firstStrat);
+			this.secondStrat = instance.secondStrat.Select(l => new List<string>(l)).ToList();
+			this.deuxiemeStrat = instance.deuxiemeStrat.Select(l => new List<string>(l)).ToList();
+			this.troisiemeStrat = instance.troisiemeStrat.Select(r => r.Select(l => new List<string>(l)).ToList()).ToList();
 		}
 
 		/// <summary>
@@ -244,19 +247,16 @@ namespace Histogram
 			this.stratificationValues = new Dictionary<string, SortedSet<string>>();
 			this.timeValues = new SortedSet<float>();
 			this.selectedItems = new List<Item>();
-			// Default pair with a null key; IsItemSelected calls Key.Equals, so a category must be
-			// selected before any item having categories is added or filtered.
+			// Default pair with a null key, which matches no category key, so no category restricts
+			// the selection until one is chosen.
 			this.selectedCategoryValues = new KeyValuePair<string, SortedSet<string>>();
 			this.selectedStratificationValues = new Dictionary<string, SortedSet<string>>();
 			// Starts empty, so no item is selected until time values are chosen.
 			this.selectedTimeValues = new SortedSet<float>();
             firstStrat = new List<string>();
             secondStrat = new List<List<string>>();
-            deuxiemeStrat = new List<string>[50];
-            for (int i = 0; i < 50; ++i) deuxiemeStrat[i] = new List<string>();
-            troisiemeStrat = new List<string>[50][];
-            for (int i = 0; i < 50; ++i) troisiemeStrat[i] = new List<string>[50];
-            for (int i = 0; i < 50; ++i) for (int j = 0; j < 50; ++j) troisiemeStrat[i][j] = new List<string>();
+            deuxiemeStrat = new List<List<string>>();
+            troisiemeStrat = new List<List<List<string>>>();
 		}
 
 		/// <summary>
@@ -301,6 +301,8 @@ namespace Histogram
 							if (!firstStrat.Contains(sv.Value))
 							{
 								firstStrat.Add(sv.Value);
+								deuxiemeStrat.Add(new List<string>());
+								troisiemeStrat.Add(new List<List<string>>());
 								i = firstStrat.IndexOf(sv.Value);
 								x = 1;
 							}
@@ -321,21 +323,22 @@ namespace Histogram
 
 					}
                     // Three stratifications: values fall into firstStrat, deuxiemeStrat[i] and
-                    // troisiemeStrat[i][j] in turn. A value already present at a level is found by
-                    // lookup and only advances x, so the same string occurring at two levels is
-                    // taken as belonging to the earlier one.
+                    // troisiemeStrat[i][j] in turn. A value already present at its level is found by
+                    // lookup and only advances x.
                     if (item.stratifications.Count > 2 && item.stratifications.Count < 4)
                     {
 
                         if (x == 0 && !firstStrat.Contains(sv.Value))
                         {
                             firstStrat.Add(sv.Value);
+                            deuxiemeStrat.Add(new List<string>());
+                            troisiemeStrat.Add(new List<List<string>>());
                             i = firstStrat.IndexOf(sv.Value);
                             x = 1;
                         }
-                        else if (firstStrat.Contains(sv.Value)) { i = firstStrat.IndexOf(sv.Value); x++; }
-                        else if (x == 1 && !deuxiemeStrat[i].Contains(sv.Value)) { deuxiemeStrat[i].Add(sv.Value); j = deuxiemeStrat[i].IndexOf(sv.Value); x = 2; }
-                        else if (deuxiemeStrat[i].Contains(sv.Value)) { j = deuxiemeStrat[i].IndexOf(sv.Value); x++; }
+                        else if (x == 0 && firstStrat.Contains(sv.Value)) { i = firstStrat.IndexOf(sv.Value); x++; }
+                        else if (x == 1 && !deuxiemeStrat[i].Contains(sv.Value)) { deuxiemeStrat[i].Add(sv.Value); troisiemeStrat[i].Add(new List<string>()); j = deuxiemeStrat[i].IndexOf(sv.Value); x = 2; }
+                        else if (x == 1 && deuxiemeStrat[i].Contains(sv.Value)) { j = deuxiemeStrat[i].IndexOf(sv.Value); x++; }
                         else if (x == 2 && !troisiemeStrat[i][j].Contains(sv.Value)) { troisiemeStrat[i][j].Add(sv.Value); x = 0; }
                         else x = 0;
                     }
@@ -468,7 +471,7 @@ namespace Histogram
 
 			foreach (var c in item.categories)
 			{
-				if (this.selectedCategoryValues.Key.Equals(c.Key))
+				if (c.Key.Equals(this.selectedCategoryValues.Key))
 				{
 					or = false;
 					foreach (var value in this.selectedCategoryValues.Value)

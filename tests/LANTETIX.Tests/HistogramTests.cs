@@ -322,6 +322,45 @@ namespace LANTETIX.Tests
 			Assert.Empty(data.SelectedItems);
 		}
 
+		// HistogramData: times chosen before any category, stratification lists past fifty
+		// values and at three levels, and a copy that takes further items.
+
+		[Fact]
+		public void TimesChosenBeforeAnyCategorySelectTheItemsOfThoseTimes()
+		{
+			var data = DataUtilities.ReadDataHist(Sample("dist_two_plots.txt"));
+			data.SelectedTimeValues = new[] { 2000f };
+			Assert.Equal(4, data.SelectedItems.Count());
+		}
+
+		[Fact]
+		public void StratificationListsKeepEachValueAtItsLevelPastFiftyValuesAndInACopy()
+		{
+			string path = Path.GetTempFileName();
+			File.WriteAllLines(path, new[] { "Year Plot$ Zone$ Stand$ Species& DBH@ 10-15 stems/ha", "2000 P0 P0 P0 SAB 1" }
+				.Concat(Enumerable.Range(1, 50).Select(k => "2000 P" + k + " Z T SAB 1")));
+			try
+			{
+				var data = DataUtilities.ReadDataHist(path);
+				Assert.Equal(51, data.firstStrat.Count);
+				Assert.Equal(new[] { "P0" }, data.deuxiemeStrat[0]);
+				Assert.Equal(new[] { "P0" }, data.troisiemeStrat[0][0]);
+				Assert.Equal(new[] { "T" }, data.troisiemeStrat[50][0]);
+
+				var copy = new HistogramData(data);
+				copy.AddItem(DataUtilities.GetItemFromDataLine("2010 P0 Z T SAB 1", copy.StratificationVariables.ToList(),
+					copy.CategoryVariables.ToList(), copy.Intervals.ToList()));
+				Assert.Equal(new[] { "P0", "Z" }, copy.deuxiemeStrat[0]);
+				Assert.Equal(new[] { "P0" }, data.deuxiemeStrat[0]);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		// End of the HistogramData group.
+
 		[Fact]
 		public void AverageGivesMeanAndPopulationStdPerGroupWithoutNaNForEqualValues()
 		{
