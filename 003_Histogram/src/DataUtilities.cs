@@ -200,6 +200,7 @@ namespace Histogram
 				chosenStrats = null;
 				chosenCat = null;
 			}
+			hdp.Dispose();
 		}
 
 		public static HistogramData ReadDataHist(string path)
