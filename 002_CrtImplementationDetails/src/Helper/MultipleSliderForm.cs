@@ -17,11 +17,10 @@ namespace Helper
         /// Each slider is docked to the top and added after the button panel, so the sliders stack
         /// above the OK/Cancel panel docked at the bottom.
         /// </summary>
-        public MultipleSliderForm(IEnumerable<SliderSelector> sliders)
+        public MultipleSliderForm(IEnumerable<SliderSelector> sliders) : this()
         {
             try
             {
-                InitializeComponent();
                 foreach (SliderSelector slider in sliders)
                 {
                     slider.Dock = DockStyle.Top;
@@ -42,8 +41,7 @@ namespace Helper
         }
 
         /// <summary>
-        /// This private constructor is the only place the button captions are localized; the public
-        /// constructor does not call it.
+        /// Builds the form and localizes the button captions; the public constructor calls it first.
         /// </summary>
         MultipleSliderForm()
         {
