@@ -177,6 +177,94 @@ namespace LANTETIX.Tests
 			}
 		}
 
+		// The saved Plot_ID is gone and C has no plot numbers: the dialog opens, and OK passes on the
+		// saved selection instead of failing.
+		[Fact]
+		public void SvsSetupOkWithNoPlotNumberKeepsTheSavedSelection()
+		{
+			string plots = TempFile("Plot_ID Plot Years\nC -999 5\n");
+			SVSSetup.InfoTrees info = new SVSSetup.InfoTrees();
+			info.Plot_ID = "A";
+			info.Plot = 1;
+			info.YearList.AddRange(new[] { 0, 5 });
+			try
+			{
+				using (SVSSetup form = new SVSSetup(new Trees(Path.Combine(Data, "treeDBH.txt"), plots), info))
+				{
+					form.Show();
+					Find<Button>(form, "svsBtnOk").PerformClick();
+					Assert.Equal(DialogResult.OK, form.DialogResult);
+				}
+				Assert.Equal("A", info.Plot_ID);
+				Assert.Equal(new List<int> { 0, 5 }, info.YearList);
+			}
+			finally
+			{
+				File.Delete(plots);
+			}
+		}
+
+		// A tree form file in a workspace subfolder, saved by an earlier setup, is kept on OK.
+		[Fact]
+		public void SvsSetupKeepsATreeFormFileInAWorkspaceSubfolder()
+		{
+			string ws = Path.Combine(Path.GetTempPath(), "ws-" + Guid.NewGuid().ToString("N"));
+			string trf = Path.Combine(ws, "sub", "forms.trf");
+			Directory.CreateDirectory(Path.GetDirectoryName(trf));
+			File.WriteAllText(trf, "");
+			File.WriteAllText(Path.Combine(ws, "data.txt"), "");
+			try
+			{
+				using (SvsSetupForm_1 files = new SvsSetupForm_1())
+				{
+					files.Workspace = ws;
+					files.SelectedSVSDirectory = ws;
+					files.SelectedSVSFilePath = trf;
+					files.SelectedPlotsInfoFile = files.SelectedSVStreeDBHFile = Path.Combine(ws, "data.txt");
+					files.Show();
+					Assert.Equal(Path.Combine("sub", "forms.trf"), Find<TextBox>(files, "textBoxTrfFile").Text);
+					Find<Button>(files, "buttonOK").PerformClick();
+					Assert.Equal(DialogResult.OK, files.DialogResult);
+					Assert.Equal(trf, files.SelectedSVSFilePath);
+				}
+			}
+			finally
+			{
+				Directory.Delete(ws, true);
+			}
+		}
+
+		// A stand file written by SVS Start reads back with its trees and tree form file.
+		[Fact]
+		public void SvsStandFileReadsBackWithItsTreeForm()
+		{
+			string path = Path.GetTempFileName();
+			try
+			{
+				SampleTrees().GetSVSTrees("A", 1, 5, "/my ws/forms.trf").CreateFile(path);
+				SVSTrees stand = new SVSTrees();
+				stand.Initialize(path);
+				Assert.Equal(3, stand.TreeNumber);
+				Assert.Equal("/my ws/forms.trf", stand.TREEFORM);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		// Lookups describe the tree list given last; the tree table keeps the plot it was built for.
+		[Fact]
+		public void TreeLookupsFollowANewTreeListAndTheTableKeepsItsPlot()
+		{
+			Trees trees = SampleTrees();
+			Assert.Contains("A", trees.GetPlot_IDList());
+			trees.Initialize(trees.GetTreeList("B"));
+			Assert.Equal(new[] { "B" }, trees.GetPlot_IDList());
+			TBLTrees table = new TBLTrees(SampleTrees(), "A", 2, 5);
+			Assert.Equal(2, table.Plot);
+		}
+
 		[Fact]
 		public void PlotsInfoReaderKeepsFileOrderAndDefaultsOrRejectsTheStep()
 		{

@@ -80,7 +80,8 @@ namespace GPlot
                     
                     // The loop has no end-of-file test. At end of input ReadLine returns null, the
                     // Split throws, and the empty catch below ends the read, so that exception is
-                    // the normal exit.
+                    // the normal exit. Any other exception, such as a malformed number or a missing
+                    // column, reaches the outer catch.
                     while (Double.Parse(str[1]) >= 0)
                     {
                         newPlotArea = new PlotArea();
@@ -131,7 +132,7 @@ namespace GPlot
 
                     }
                 }
-                catch(Exception)
+                catch(NullReferenceException)
                 {
 
                 }
@@ -141,14 +142,19 @@ namespace GPlot
                 QGIS.plotAreaList = plotAreaList;
 
                 
-                file.Close();
-                
             }
             catch (Exception e)
             {
                 customExp = e;
                 System.Diagnostics.Debug.WriteLine(customExp.Message);
                 MessageBox.Show("getPlotAreaList " + customExp.Message);
+            }
+            finally
+            {
+                if (file != null)
+                {
+                    file.Close();
+                }
             }
         }
 

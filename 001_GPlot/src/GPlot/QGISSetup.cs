@@ -242,6 +242,7 @@ namespace GPlot
 					_NewSelectedDirPathQGISProg = myFolderBrowser.SelectedPath;
 					QGISDirTb.Text = _NewSelectedDirPathQGISProg;
 				}
+				myFolderBrowser.Dispose();
 				
 			}
 			catch (Exception ex)
@@ -284,6 +285,7 @@ namespace GPlot
 					_NewSelectedFilePathQGISProject = myOpenFileDialog.FileName;
 					QGISProjectTb.Text = _NewSelectedFilePathQGISProject;
 				}
+				myOpenFileDialog.Dispose();
 			}
 			catch (Exception ex)
 			{

@@ -117,11 +117,11 @@ namespace GPlot
             // limit.
             int longLintMax = 100;
             // Every panel is emptied before the rows are rebuilt, so a new plot number never shows
-            // rows from the previous one.
-            speciesPnl.Controls.Clear();
-            seedPnl.Controls.Clear();
-            stockingPnl.Controls.Clear();
-            sproutingPnl.Controls.Clear();
+            // rows from the previous one; disposing a control also removes it from its panel.
+            foreach (Panel pnl in new Panel[] { speciesPnl, seedPnl, stockingPnl, sproutingPnl })
+            {
+                while (pnl.Controls.Count > 0) pnl.Controls[0].Dispose();
+            }
 
             Label specLbl=null;
             NumericUpDown specNumericUp=null;

@@ -228,10 +228,10 @@ namespace GPlot
 
         private void SVSSetup_Load(object sender, EventArgs e)
         {
-            // The lists are filled first so the saved ID can be selected; setting it fires the
-            // same chain for that ID.
+            // The lists are filled first so the saved ID can be selected when it is still listed;
+            // setting it fires the same chain for that ID.
             RefreshTrees();                    
-            if (infoTrees.Plot_ID != "")
+            if (infoTrees.Plot_ID != "" && comboBox3.Items.Contains(infoTrees.Plot_ID))
             {
                 comboBox3.SelectedItem = infoTrees.Plot_ID;
             }
@@ -244,7 +244,7 @@ namespace GPlot
         string ID = null;
         int pltNnmbr;
         
-        if (trs != null)
+        if (trs != null && comboBox1.SelectedItem != null)
         {
             //SVS PLot configuration
             ID = comboBox3.SelectedItem.ToString();
@@ -264,8 +264,8 @@ namespace GPlot
                     infoTrees.YearList.Add(i);                    
                 }
         }
-            // With no tree data the year list is left untouched, so OK can still pass on a list
-            // saved earlier.
+            // With no tree data, or no plot ID and number to choose, the year list is left
+            // untouched, so OK can still pass on a list saved earlier.
             if (infoTrees.YearList.Count > 0)
             {
                 this.DialogResult = DialogResult.OK;

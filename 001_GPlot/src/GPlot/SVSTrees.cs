@@ -82,8 +82,9 @@ namespace GPlot
         /// <summary>
         /// Reads FileName into this object. Expected layout: a first line that is skipped unread,
         /// then the PLOTORIGIN, PLOTSIZE, UNITS and FORMAT lines in that order, each possibly
-        /// preceded by empty or ';' lines, then tree rows. Any exception is shown in a message box
-        /// and not rethrown; values read before it stay set.
+        /// preceded by empty or ';' lines, then tree rows, before which a #TREEFORM line gives
+        /// TREEFORM. Any exception is shown in a message box and not rethrown; values read before
+        /// it stay set.
         /// </summary>
         public void Initialize(string FileName)
         {
@@ -319,8 +320,8 @@ namespace GPlot
 
 
                     // Every remaining line that is not empty and does not start with ';' or '#'
-                    // (such as the #TREEFORM line CreateFile writes) becomes a Tree, whatever its
-                    // first token.
+                    // becomes a Tree, whatever its first token. The #TREEFORM line CreateFile
+                    // writes sets TREEFORM to the rest of the line, spaces included.
                     while (!myfile.EndOfStream)
                     {
                         
@@ -333,7 +334,11 @@ namespace GPlot
                         line = myfile.ReadLine();
                         // If comment or blank lines run to end of file, line is null and the loop
                         // ends without adding an empty Tree.
-                        while (line != null && (line.Length == 0 || line[0] == ';' || line[0] == '#')) { line = myfile.ReadLine(); }
+                        while (line != null && (line.Length == 0 || line[0] == ';' || line[0] == '#'))
+                        {
+                            if (line.StartsWith("#TREEFORM")) { TREEFORM = line.Substring(9).Trim(); }
+                            line = myfile.ReadLine();
+                        }
                         if (line == null) break;
 
 
@@ -494,7 +499,7 @@ namespace GPlot
         public void CreateFile(string FileName)
         {
             // A null UNITS or TREEFORM is written as the keyword with no value after it. Reading
-            // that back leaves the property unassigned.
+            // that back leaves UNITS unassigned and TREEFORM empty.
             using (System.IO.StreamWriter file = new System.IO.StreamWriter(FileName))
             {
                 //ligne #SVS

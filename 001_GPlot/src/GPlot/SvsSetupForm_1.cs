@@ -97,8 +97,8 @@ namespace GPlot
         }
 
         /// <summary>
-        /// Returns the chosen full path, or null when the user cancels; callers put the result
-        /// straight into a text box, so cancelling clears it.
+        /// Returns the chosen full path, or null when the user cancels; callers then keep the text
+        /// box as it was.
         /// </summary>
         private String openFileDialog(String InitialDirectory)
         {
@@ -113,9 +113,12 @@ namespace GPlot
             openFileDialogFile.Multiselect = false;
             openFileDialogFile.RestoreDirectory = true;
             openFileDialogFile.Title = "Select a file";
-            if (openFileDialogFile.ShowDialog(this) == DialogResult.OK)
+            using (openFileDialogFile)
             {
-                return openFileDialogFile.FileName;
+                if (openFileDialogFile.ShowDialog(this) == DialogResult.OK)
+                {
+                    return openFileDialogFile.FileName;
+                }
             }
             return null;
         }
@@ -340,12 +343,12 @@ namespace GPlot
                 this.textBoxDirectory.Text = this.SelectedSVSDirectory;
             }
 
-            // The trf box shows only the file name, which is only meaningful relative to the
-            // workspace, so a path whose text does not contain the workspace path is left out and
-            // the box stays empty.
+            // The trf box shows the path relative to the workspace, the only place it is meaningful,
+            // so a path whose text does not contain the workspace path is left out and the box
+            // stays empty.
             if (this.SelectedSVSFilePath != null && this.SelectedSVSFilePath.Contains(_WorkspacePath))
             {
-                this.textBoxTrfFile.Text = System.IO.Path.GetFileName(this.SelectedSVSFilePath);
+                this.textBoxTrfFile.Text = RelativeToWorkspace(this.SelectedSVSFilePath);
             }
 
             this.textBoxPlotsInfos.Text = _selectedPlotsInfoFile;
@@ -358,12 +361,12 @@ namespace GPlot
         /// </summary>
         private void buttonBrwsePlotsInfos_Click(object sender, EventArgs e)
         {
-            this.textBoxPlotsInfos.Text = this.openFileDialog(_WorkspacePath);
+            this.textBoxPlotsInfos.Text = this.openFileDialog(_WorkspacePath) ?? this.textBoxPlotsInfos.Text;
         }
 
         private void buttonBrwseTreeDBH_Click(object sender, EventArgs e)
         {
-            this.textBoxTreeDBH.Text = this.openFileDialog(_WorkspacePath);
+            this.textBoxTreeDBH.Text = this.openFileDialog(_WorkspacePath) ?? this.textBoxTreeDBH.Text;
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
@@ -377,8 +380,8 @@ namespace GPlot
             { success += this.textBoxDirectory.Text + "\n"; }
 
 
-            // The text box holds only the file name, so the full path is rebuilt against the
-            // workspace here and again when the result is stored. A rooted text wins in
+            // The text box holds the path relative to the workspace, so the full path is rebuilt
+            // against the workspace here and again when the result is stored. A rooted text wins in
             // Path.Combine, so a full path typed by the user is used as it stands.
             trfpath = System.IO.Path.Combine(_WorkspacePath, this.textBoxTrfFile.Text);
             if (!File.Exists(trfpath))
@@ -448,6 +451,7 @@ namespace GPlot
                 _selectedSVSDirectory = folderDialog.SelectedPath;
                 this.textBoxDirectory.Text = _selectedSVSDirectory;
             }
+            folderDialog.Dispose();
 
         }
 
@@ -472,17 +476,27 @@ namespace GPlot
             {
                 Fullpath = openFileDialogFile.FileName;
                 // A file outside the workspace is refused and the earlier choice is kept, because
-                // only the file name is stored in the box and it is later combined with the
-                // workspace path.
+                // only the path relative to the workspace is stored in the box and it is later
+                // combined with the workspace path.
                 if (Fullpath.Contains(_WorkspacePath))
                 {
-                    this.textBoxTrfFile.Text = System.IO.Path.GetFileName(Fullpath);
+                    this.textBoxTrfFile.Text = RelativeToWorkspace(Fullpath);
                     _selectedSVSFilePath = Fullpath;
                 }
                 else
                 { MessageBox.Show("Please select a file in the workspace : \n" + _WorkspacePath); }
             }
+            openFileDialogFile.Dispose();
 
+        }
+
+        /// <summary>
+        /// The part of a path after the workspace path in it, e.g. "sub/forms.trf" for
+        /// "/data/ws/sub/forms.trf" in the workspace "/data/ws".
+        /// </summary>
+        private String RelativeToWorkspace(String path)
+        {
+            return path.Substring(path.IndexOf(_WorkspacePath) + _WorkspacePath.Length).TrimStart('/', '\\');
         }
 
 

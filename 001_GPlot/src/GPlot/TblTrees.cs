@@ -91,8 +91,9 @@ namespace GPlot
                     treeList.Add(newTree);
                     
                 }
-                // year is set only after every tree converts. plot is never assigned and stays 0.
+                // year and plot are set only after every tree converts.
                 year = yr;
+                plot = PN;
             }
 
             catch (Exception ex)
@@ -127,8 +128,8 @@ namespace GPlot
             StreamWriter file = null;
             Tree curTree = null;
 
-            StreamWriter sw = new StreamWriter(FileName);
-
+            using (StreamWriter sw = new StreamWriter(FileName))
+            {
 
                 file = sw;
 
@@ -148,9 +149,10 @@ namespace GPlot
                     file.WriteLine(curTree.ExpansionFactor + "");
                 }               
 
-                // The writer is closed only on success. An exception in the loop leaves it open
-                // with part of the file written.
+                // An exception in the loop leaves part of the file written; the using block
+                // still closes it.
                 file.Close();
+            }
 
         }
 

@@ -103,12 +103,13 @@ namespace GPlot
         }
         /// <summary>
         /// Copies the references into a new list; the Tree objects themselves are shared with the
-        /// caller. SortFlag is not cleared, so lookup tables built by an earlier Sort stay as they
-        /// were.
+        /// caller. SortFlag is cleared, so the next accessor rebuilds the lookup tables from the
+        /// new list.
         /// </summary>
         public void Initialize(List<Tree> _treeList)
         {
             
+            this.SortFlag = false;
             this.treeList = new List<Tree>();
             foreach (Tree o in _treeList)
             {
