@@ -78,10 +78,11 @@ namespace GPlot
 
 
                     
-                    // The loop has no end-of-file test. At end of input ReadLine returns null, the
-                    // Split throws, and the empty catch below ends the read, so that exception is
-                    // the normal exit. Any other exception, such as a malformed number or a missing
-                    // column, reaches the outer catch.
+                    // The loop has no end-of-file test. At end of input ReadLine returns null (or a
+                    // blank line gives one empty field), the next read throws, and the empty catch
+                    // below ends the read, so that exception is the normal exit. Any other
+                    // exception, such as a malformed number or a missing column, reaches the outer
+                    // catch.
                     while (Double.Parse(str[1]) >= 0)
                     {
                         newPlotArea = new PlotArea();
@@ -132,7 +133,7 @@ namespace GPlot
 
                     }
                 }
-                catch(NullReferenceException)
+                catch(Exception) when (strLine == null || strLine.Trim().Length == 0)
                 {
 
                 }
