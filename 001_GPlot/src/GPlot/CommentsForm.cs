@@ -33,6 +33,8 @@ namespace GPlot
         private Panel panel1;
         private Button button1;
         private Container components;
+        private Font titleFont = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Underline, GraphicsUnit.Point, ((byte)(0)));
+        private Font kindFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
 
 
@@ -53,8 +55,8 @@ namespace GPlot
         /// </summary>
         public void Reload(object sender, EventArgs e)
         {
-            // Each call re-adds _listOFComment to _listlistOfComment when it is not empty, so
-            // repeated reloads can add the same list more than once.
+            // _listOFComment is added to _listlistOfComment only once, so repeated reloads show
+            // each comment once.
             CommentsForm_Load(sender, e);
         }
 
@@ -175,7 +177,7 @@ namespace GPlot
                         lblTitle.Name = "labelSimulationName" + list[0].Component_Text;
                         lblTitle.Text = list[0].SimulationName;
                         lblTitle.Anchor = AnchorStyles.Top;
-                        lblTitle.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Underline, GraphicsUnit.Point, ((byte)(0)));
+                        lblTitle.Font = titleFont;
 
                         panel1.Controls.Add(lblTitle);
                         parite++;
@@ -198,7 +200,7 @@ namespace GPlot
                             lbl2.Size = new Size(157, 17);
                             lbl2.Location = new Point(0, positionY);
                             lbl2.Text = listOfTypeName[comment.ComponentType];
-                            lbl2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                            lbl2.Font = kindFont;
                             panel1.Controls.Add(lbl2);
 
                             tempTypeSave = comment.ComponentType;
@@ -250,6 +252,7 @@ namespace GPlot
                                 maxLengthControl  = panel1.Controls[index].Width;
                             }
                             panel1.Controls.RemoveAt(index);
+                            lbl2.Dispose();
                         }
                         else
                         {
@@ -360,8 +363,10 @@ namespace GPlot
         /// </summary>
         private void CommentsForm_Load(object sender, EventArgs e)
         {
+            for (int i = panel1.Controls.Count - 1; i >= 0; i--)
+                panel1.Controls[i].Dispose();
             panel1.Controls.Clear();
-            if (_listOFComment.Count > 0)
+            if (_listOFComment.Count > 0 && !_listlistOfComment.Contains(_listOFComment))
             {
                 _listlistOfComment.Add(_listOFComment);
             }
@@ -505,6 +510,8 @@ namespace GPlot
                     // Called in finally so the base form is disposed even if disposing the
                     // components throws.
                     base.Dispose(true);
+                    titleFont.Dispose();
+                    kindFont.Dispose();
                 }
             }
             else
