@@ -477,7 +477,8 @@ namespace GPlot
 			{
 				e = f;
 				System.Diagnostics.Debug.WriteLine(e.Message);
-				System.Windows.Forms.MessageBox.Show(e.Message);
+				// The caller shows the message and keeps the dialog and its revert point.
+				throw;
 			}
 		}
 		
@@ -667,6 +668,7 @@ namespace GPlot
 					//after save it's keep current
 					simDataOriginalList.Clear();
 					foreach (String tempUPFile in simDataTempList){temp = tempUPFile;simDataOriginalList.Add(temp);}
+					CommentsListListData = _commentsListList;
 					Close();
 				}
 			}
@@ -689,10 +691,10 @@ namespace GPlot
 			foreach (String tempFile in simDataOriginalList){temp = tempFile;simDataTempList.Add(temp);}
 			
 			_commentsListList.Clear();
-			// The inner comment lists are reused from the snapshot rather than copied. Further
-			// edits after a cancel therefore change the snapshot too.
+			// The inner comment lists are copied from the snapshot, so further edits after a cancel
+			// leave the snapshot alone.
 			foreach (List<Comment> CommentList in _commentsOriginalListList) {
-				_comments = CommentList;
+				_comments = new List<Comment>(CommentList);
 				_commentsListList.Add(_comments);
 			}
 			displayData();
