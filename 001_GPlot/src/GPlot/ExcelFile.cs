@@ -29,7 +29,8 @@ namespace GPlot
 			{
 				Debug.WriteLine(ex.Message);
 
-				MessageBox.Show(ex.Message);
+				// The caller shows the message: a workbook that did not open has no sheet to read.
+				throw;
 			}
 		}
 		
@@ -37,9 +38,9 @@ namespace GPlot
 		public string GetCell(int row, int column)
 		{
 			string cell = null;
-			// Row and column are 1-based, as Excel counts them. An empty cell has a null Value2,
-			// and ToString then throws.
-			cell = (string)(((Excel.Range)this.worksheet.Cells[row, column]).Value2).ToString();
+			// Row and column are 1-based, as Excel counts them. An empty cell has a null Value2
+			// and gives null.
+			cell = (string)(((Excel.Range)this.worksheet.Cells[row, column]).Value2)?.ToString();
 
 			return cell;
 		}
