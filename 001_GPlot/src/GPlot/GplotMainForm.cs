@@ -665,6 +665,7 @@ namespace GPlot
 				IntPtr ipt = Marshal.StringToHGlobalAnsi(tempFile);
 				sbyte* chr = (sbyte*)ipt.ToPointer();
 				Module1.remove(chr);
+				Marshal.FreeHGlobal(ipt);
 			}
 			listPath.Clear();
 			Trace.WriteLine(form.Text + " closed.");
@@ -999,7 +1000,7 @@ namespace GPlot
 		/// </summary>
 		public void volumeAveragePlotGraphTsItem_Click(object sender, EventArgs e)
 		{
-			OpenGraphForm(GraphDetails.GraphTypeType.Line, GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeComputation.Average, workspacePath);
+			OpenGraphForm(GraphDetails.GraphTypeType.Line, GraphDetails.GraphTypeParameter.biomass, GraphDetails.GraphTypeComputation.Average, workspacePath);
 		}
 		
 		public void StopToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -1059,7 +1060,6 @@ namespace GPlot
 				proc.StartInfo.UseShellExecute = false;
 				proc.StartInfo.CreateNoWindow = true;
 				proc.Start();
-				proc.WaitForExit();
 			}catch(Exception ex){
 				Debug.WriteLine(ex.Message);
 				MessageBox.Show("QGISstartToolStripMenuItem_Click "+ex.Message);
@@ -1191,7 +1191,6 @@ namespace GPlot
 			tempProc.StartInfo.UseShellExecute = false;
 			tempProc.StartInfo.CreateNoWindow = true;
 			tempProc.Start();
-			tempProc.WaitForExit();
 			} catch(Exception ex){
 				Debug.WriteLine(ex.Message);
 				MessageBox.Show("EXTENSIONstartToolStripMenuItem_Click"+ex.Message);

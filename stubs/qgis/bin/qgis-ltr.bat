@@ -2,8 +2,8 @@
 # Stand-in for QGIS (bin/qgis-ltr.bat), so that LANTETIX's QGIS › Start can be run without QGIS.
 # Pick the folder holding bin/ (or bin/ itself) in QGIS › Setup. LANTETIX starts it as
 #   <QGISProgPath>\qgis-ltr.bat --project "<QGISProjectPath>"
-# (Mono turns the backslashes of the program path into '/'), without a shell, and WAITS for it to
-# exit, so it returns at once. It logs its arguments and whether the project file exists to
+# (Mono turns the backslashes of the program path into '/'), without a shell, and does not wait for
+# it. It returns at once. It logs its arguments and whether the project file exists to
 # qgis-standin.log beside itself (or $QGIS_STANDIN_LOG).
 log="${QGIS_STANDIN_LOG:-$(dirname "$0")/qgis-standin.log}"
 {
