@@ -109,6 +109,7 @@ namespace GPlot
                         // list is added again as a second entry.
                         extensionsTEMP_List.Add(System.IO.Path.GetFileName(_openFileDialog.FileName)); 
                     }
+                    _openFileDialog.Dispose();
 
                     // Refreshes the list box and rebuilds the Delete menu whether or not a file
                     // was chosen.

@@ -220,7 +220,6 @@ namespace GPlot
 				base.Name = "GraphFileForm";
 				this.Text = "Graph Files";
 				base.Load += new EventHandler(this.GraphFileForm_Load);
-				base.Click += new EventHandler(this.btnSelectInputHist_Click);
 				this.ResumeLayout(false);
 				this.PerformLayout();
 			}
