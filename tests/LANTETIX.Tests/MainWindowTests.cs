@@ -175,6 +175,37 @@ namespace LANTETIX.Tests
 			Assert.Equal("\n 1 SAB 200 60 25\n 2 EPN 250 50 22", File.ReadAllText(Path.Combine(ws, "init_species.txt")).Replace("\r", ""));
 		}
 
+		// init_species.csv through the workbook reader: a cell left empty reads as null.
+		[Fact]
+		public void WorkbookCellLeftEmptyReadsAsNull()
+		{
+			string csv = Path.Combine(NewFolder(), "species.csv");
+			File.WriteAllText(csv, "specCode,species\n1,\n");
+			var sheet = new ExcelFile(csv);
+			Assert.Equal("1", sheet.GetCell(2, 1));
+			Assert.Null(sheet.GetCell(2, 2));
+		}
+
+		// QGIS > Start and Extensions > Run start their program and give the window back while it runs.
+		[Fact]
+		public void QgisAndExtensionStartReturnWhileTheProgramRuns()
+		{
+			string bin = NewFolder();
+			string program = Path.Combine(bin, "qgis-ltr.bat"), exits = program + ".exits";
+			File.WriteAllText(program, "#!/bin/sh\nsleep 3\necho exited >> \"$0.exits\"\n");
+			Process.Start("chmod", "+x " + program).WaitForExit();
+			using (var form = new GPlotMainForm(null))
+			{
+				form.QGISProgPath = bin;
+				form.QGISstartToolStripMenuItem_Click(null, EventArgs.Empty);
+				form.EXTENSIONstartToolStripMenuItem_Click(new ToolStripMenuItem { Name = program }, EventArgs.Empty);
+			}
+			Assert.False(File.Exists(exits));
+			for (int i = 0; i < 100 && !(File.Exists(exits) && File.ReadAllLines(exits).Length == 2); i++)
+				System.Threading.Thread.Sleep(100);
+			Assert.Equal(2, File.ReadAllLines(exits).Length);
+		}
+
 		[Fact]
 		public void ClosingAGraphDeletesOnlyItsOwnAverageFile()
 		{

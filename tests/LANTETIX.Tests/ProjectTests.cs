@@ -123,12 +123,65 @@ namespace LANTETIX.Tests
 				dialog.Editable = true;
 				OnNextTick(() =>
 				{
+					// A reload shows each comment once: no second text box still holding the old text.
+					dialog.Reload(null, null);
 					dialog.Controls.Find("Sim1\n1\n0\n", true)[0].Text = "Stand-in model";
 					Find<Button>(dialog, "button1").PerformClick();
 				});
 				Assert.Equal(DialogResult.OK, dialog.ShowDialog());
 			}
 			Assert.Equal("Stand-in model", model.Text);
+		}
+
+		// Save to a project file that cannot be written (here a folder has its name): the message shows, and the
+		// dialog stays open with its revert point. A save that works keeps the saved comments for a later Cancel.
+		[Fact]
+		public void SaveKeepsTheDialogOnFailureAndCancelRevertsToTheSavedProject()
+		{
+			string workspace = NewWorkspace();
+			try
+			{
+				File.WriteAllText(Path.Combine(workspace, "StandInModel.exe"), "");
+				File.Delete(Path.Combine(workspace, "Demo.pro"));
+				Directory.CreateDirectory(Path.Combine(workspace, "Demo.pro"));
+				List<List<Comment>> comments = new List<List<Comment>> { new List<Comment>(), new List<Comment>() };
+				using (SimFileFormData project = new SimFileFormData())
+				{
+					project.CommentsListListData = comments;
+					project.listTempFromData = DemoSimulations();
+					project.SelectedDirectory = workspace;
+					project.SelectedProjName = "Demo";
+					MethodInfo cancel = typeof(SimFileFormData).GetMethod("btnCANCEL_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+					bool openAfterSave = false;
+					OnNextTick(() =>
+					{
+						// Sim2 deleted, as the simulation dialog does on the shared list.
+						project.listTempFromData.RemoveRange(5, 5);
+						OnNextTick(() => Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "MessageBoxForm").Close());
+						Find<Button>(project, "simdatabtnSAVE").PerformClick();
+						openAfterSave = project.Visible;
+						cancel.Invoke(project, new object[] { null, EventArgs.Empty });
+						project.Close();
+					});
+					project.ShowDialog();
+					Assert.True(openAfterSave);
+					Assert.Equal(DemoSimulations(), project.listTempFromData);
+
+					// A comment stored as the simulation dialog does, saved, then the project opened again (Edit current
+					// project) and cancelled: the saved comment stays.
+					Directory.Delete(Path.Combine(workspace, "Demo.pro"));
+					comments[0] = new List<Comment> { new Comment { Component_Text = "StandInModel.exe", Text = "Stand-in" } };
+					OnNextTick(() => Find<Button>(project, "simdatabtnSAVE").PerformClick());
+					project.ShowDialog();
+					OnNextTick(() => { cancel.Invoke(project, new object[] { null, EventArgs.Empty }); project.Close(); });
+					project.ShowDialog();
+					Assert.Equal("Stand-in", comments[0].Single().Text);
+				}
+			}
+			finally
+			{
+				Directory.Delete(workspace, true);
+			}
 		}
 	}
 }

@@ -97,6 +97,9 @@ namespace LANTETIX.Tests
 					form.QGISProjectPath = project;
 					form.QGISstartToolStripMenuItem_Click(null, EventArgs.Empty);
 				}
+				// Start does not wait for QGIS.
+				for (int i = 0; i < 100 && !File.ReadAllText(log).Contains("PROJECT "); i++)
+					Thread.Sleep(100);
 				string text = File.ReadAllText(log);
 				Assert.Contains("arg1=[--project]", text);
 				Assert.Contains("PROJECT " + project + " (found", text);
