@@ -437,5 +437,32 @@ namespace LANTETIX.Tests
 				Assert.True(red.Max(p => p.Y) - red.Min(p => p.Y) <= 3);
 			}
 		}
+
+		// Change graph parameters: a scale that is no number keeps the dialog open and changes nothing.
+		// (The buttons are pressed after the timer's tick, so that it can close the message box.)
+		[Fact]
+		public void GraphParametersRefuseAScaleThatIsNoNumber()
+		{
+			using (var user = new User(new[] { "BasalArea" }))
+			using (var form = Open(GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeComputation.Default, new List<string> { Sample("simple_run1.txt") }))
+			{
+				bool open = false;
+				user.OtherDialog = f =>
+				{
+					Find<CheckBox>(f, "chkScaleAutoY1").Checked = false;
+					Find<TextBox>(f, "tbScaleMinY1").Text = "abc";
+					f.BeginInvoke((Action)(() =>
+					{
+						Find<Button>(f, "graphdetBtnOK").PerformClick();
+						open = f.Visible;
+						Find<Button>(f, "graphdetBtnCancel").PerformClick();
+					}));
+				};
+				Menu(form, "graphChangeGraphParametersTsItem").PerformClick();
+				Assert.True(open);
+				Assert.Equal(new[] { "Please put only numbers" }, user.Messages);
+				Assert.True(form.GraphDetails.Details.Items[1].AutoScaling);
+			}
+		}
 	}
 }

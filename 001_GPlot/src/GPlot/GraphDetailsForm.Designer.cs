@@ -173,6 +173,19 @@ namespace GPlot
             GraphItemDetails item = null;
             int index;
             string temp = "";
+            double scale;
+
+            // A scale box holding no number keeps the dialog open before any item is changed.
+            foreach (ItemsUIControl controls in itemsUIControls)
+            {
+                if ((controls.tbScaleMin.Text.Trim().Length > 0 && !double.TryParse(controls.tbScaleMin.Text, out scale))
+                    || (controls.tbScaleMax.Text.Trim().Length > 0 && !double.TryParse(controls.tbScaleMax.Text, out scale)))
+                {
+                    AppGlobals.ShowErrorMessage(this, "Please put only numbers");
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
+            }
 
             index = 0;
 
