@@ -464,5 +464,51 @@ namespace LANTETIX.Tests
 				Assert.True(form.GraphDetails.Details.Items[1].AutoScaling);
 			}
 		}
+
+		// Print options (as Print > Options opens them) in a comma-decimal culture: X and Y are
+		// shown and read with the dot the key filter lets through, and an OK refused for an empty
+		// Y leaves the sizes as they were when the dialog is then cancelled.
+		[Fact]
+		public void PrintOptionsReadADotAndChangeNothingUntilOkSucceeds()
+		{
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				var settings = new PrintProperties { Height = 1, Width = 1, X = 2.5, Position = 1 };
+				var shown = new List<string>();
+				using (var user = new User(new string[0]))
+				{
+					user.OtherDialog = f =>
+					{
+						shown.Add(Find<TextBox>(f, "textBox1").Text);
+						Find<NumericUpDown>(f, "numericUpDown1").Value = 80;
+						Find<TextBox>(f, "textBox1").Text = "12.5";
+						Find<TextBox>(f, "textBox2").Text = shown.Count == 1 ? "" : "3";
+						f.BeginInvoke((Action)(() =>
+						{
+							Find<Button>(f, "printformBtnOK").PerformClick();
+							if (f.Visible)
+								Find<Button>(f, "printformBtnCancel").PerformClick();
+						}));
+					};
+					using (var dialog = new PrintForm(settings))
+						dialog.ShowDialog();
+					Assert.Equal(new[] { "Please put only numbers" }, user.Messages);
+					Assert.Equal(1, settings.Height);
+					Assert.Equal(2.5, settings.X);
+					using (var dialog = new PrintForm(settings))
+						dialog.ShowDialog();
+				}
+				Assert.Equal(new[] { "2.5", "2.5" }, shown);
+				Assert.Equal(0.8, settings.Height);
+				Assert.Equal(12.5, settings.X);
+				Assert.Equal(3, settings.Y);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
 	}
 }

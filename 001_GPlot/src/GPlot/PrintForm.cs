@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace GPlot
@@ -398,6 +399,10 @@ namespace GPlot
         {
             try
             {
+                // X and Y are read first, with the dot the key filter lets through, so nothing is
+                // written back if either fails to parse.
+                double x = Convert.ToDouble(textBox1.Text, CultureInfo.InvariantCulture);
+                double y = Convert.ToDouble(textBox2.Text, CultureInfo.InvariantCulture);
                 // The spinners hold whole percentages and the settings hold fractions, so each is
                 // divided by 100; for example 80 becomes 0.8. PrintForm_Load multiplies by 100 to
                 // undo this.
@@ -405,10 +410,8 @@ namespace GPlot
                 printProperties.Height = (double)temp / 100;
                 temp = numericUpDown2.Value;
                 printProperties.Width = (double)temp / 100;
-                printProperties.X = Convert.ToDouble(textBox1.Text);
-                printProperties.Y = Convert.ToDouble(textBox2.Text);
-                // Nothing is written back until the steps above succeed, but Height and Width are
-                // already stored if X or Y fails to parse.
+                printProperties.X = x;
+                printProperties.Y = y;
                 if (printformAutochkbx.Checked)
                 {
                     printProperties.Automatic = true;
@@ -486,11 +489,11 @@ namespace GPlot
             // for example 0.75 becomes 75. A value below the spinner minimum (30 here, 50 for
             // width) or above its default maximum of 100 throws ArgumentOutOfRangeException during
             // Load.
-            numericUpDown1.Value = (int)(100 * printProperties.Height);
-            temp = (int)(100 * printProperties.Width);
+            numericUpDown1.Value = (int)Math.Round(100 * printProperties.Height);
+            temp = (int)Math.Round(100 * printProperties.Width);
             numericUpDown2.Value = temp;
-            textBox1.Text = printProperties.X.ToString();
-            textBox2.Text = printProperties.Y.ToString();
+            textBox1.Text = printProperties.X.ToString(CultureInfo.InvariantCulture);
+            textBox2.Text = printProperties.Y.ToString(CultureInfo.InvariantCulture);
             if (printProperties.Automatic == true)
             {
                 printformAutochkbx.Checked = true;
