@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace GPlot
 {
     /// <summary>
-    /// Owns penCurrent and fontCurrent, which Dispose releases; fontTitle is created here as well.
+    /// Owns penCurrent, fontCurrent and fontTitle, which Dispose releases.
     /// </summary>
     public abstract class BaseGraph : IDisposable
     {
@@ -162,7 +162,7 @@ namespace GPlot
             g.RotateTransform(270);
 
             //Draw the string along the rotated coordinate system
-            g.DrawString(msg, fontCurrent, brText, 0, (float)(this.graphicX));
+            g.DrawString(msg, font, brText, 0, (float)(this.graphicX));
 
             // Must run even on the path that draws; skipping it would leave later output rotated.
             g.Restore(gs);		//Return the co-ordinates to normal
@@ -177,9 +177,7 @@ namespace GPlot
         {
             //Изчисляваме дължината на низа и изписваме 
             SizeF szMesure = g.MeasureString(msg, font);
-            // Measured with the given font but drawn with fontCurrent, so the alignment is exact
-            // only when the two match.
-            g.DrawString(msg, fontCurrent, brText, (float)(this.graphicX - szMesure.Width), (float)graphicY);
+            g.DrawString(msg, font, brText, (float)(this.graphicX - szMesure.Width), (float)graphicY);
         }
 
         /// <summary>
@@ -206,6 +204,8 @@ namespace GPlot
                     penCurrent.Dispose();
                 if (fontCurrent != null)
                     fontCurrent.Dispose();
+                if (fontTitle != null)
+                    fontTitle.Dispose();
             }
         }
 

@@ -153,6 +153,8 @@ namespace GPlot {
                 else if ( FilterIndex == 7 ) {
                     result.Save(imagePath, ImageFormat.Wmf);
                 }
+                result.Dispose();
+                myimage.Dispose();
             }
             catch (Exception e) {
                 System.Diagnostics.Debug.WriteLine(e.Message);
