@@ -1,5 +1,5 @@
 // Stand-in for the Excel interop assembly Microsoft.Office.Interop.Excel: Excel cannot run here. It holds only the
-// members 001_GPlot/src/GPlot/ExcelFile.cs calls, and reads the workbook for real through ExcelDataReader
+// members src/GPlot/ExcelFile.cs calls, and reads the workbook for real through ExcelDataReader
 // (.xls/.xlsx, and .csv or other text files through its CSV reader). Rows and columns count from 1, as in Excel.
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 // The part of the global Module1 that managed code calls. The rest of Module1 is the native library fragment
-// (Module1.cs, Module1.2.cs to Module1.4.cs), which stays outside the build.
+// (the other Module1 files in src and src/LANTETIX/Module1.FlowMarkers.cs), which stays outside the build.
 internal partial class Module1
 {
 	/// <summary>

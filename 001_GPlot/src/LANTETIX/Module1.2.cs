@@ -1,6 +1,0 @@
-namespace LANTETIX
-{
-    internal partial class Module1
-    {
-    }
-}
