@@ -74,9 +74,9 @@ namespace Histogram
 			Regex option = new Regex(@"\S+");
 			List<string> values = new List<string>();
 			
-			foreach (Match matchs in option.Matches(dataLine))
+			foreach (Match match in option.Matches(dataLine))
 			{
-			    values.Add(matchs.Value);
+			    values.Add(match.Value);
 			}
 			
             float time;
@@ -134,9 +134,9 @@ namespace Histogram
 			Regex option = new Regex(@"\S+");
 			List<string> values = new List<string>();
 			
-			foreach (Match matchs in option.Matches(dataLine))
+			foreach (Match match in option.Matches(dataLine))
 			{
-			    values.Add(matchs.Value);
+			    values.Add(match.Value);
 			}
 			
             float time;

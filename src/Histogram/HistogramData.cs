@@ -362,8 +362,7 @@ namespace Histogram
 		/// </summary>
 		public void ComputeAverage()
 		{
-			List<Item> nc = new List<Item>();
-			Dictionary<string, List<Item>> dit = new Dictionary<string, List<Item>>();
+			Dictionary<string, List<Item>> groups = new Dictionary<string, List<Item>>();
 			foreach (var it in this.items)
 			{
 				// Key order follows dictionary order, which matches for items built from the same
@@ -379,42 +378,42 @@ namespace Histogram
 				}
 				key += it.time.ToString();
 
-				if (dit.ContainsKey(key))
+				if (groups.ContainsKey(key))
 				{
-					dit[key].Add(it);
+					groups[key].Add(it);
 				}
 				else
 				{
-					var i = new List<Item>();
-					i.Add(it);
-					dit.Add(key, i);
+					var group = new List<Item>();
+					group.Add(it);
+					groups.Add(key, group);
 				}
 			}
 			List<Item> newItems = new List<Item>();
-			foreach (var k in dit.Keys)
+			foreach (var k in groups.Keys)
 			{
-				Item i = new Item();
-				var its = dit[k];
-				i.stratifications = its[0].stratifications;
-				i.categories = its[0].categories;
-				i.time = its[0].time;
+				Item average = new Item();
+				var group = groups[k];
+				average.stratifications = group[0].stratifications;
+				average.categories = group[0].categories;
+				average.time = group[0].time;
 				// Summed in double: in float, equal values such as 0.1 and 0.1 leave a trace of
 				// variance and a false standard deviation.
 				List<double>values = new List<double>();
 				List<double> squarevalues = new List<double>();
 				// Slots are sized from the first item's intervals and filled by position, so every
 				// item in the group must have the same intervals in the same order.
-				foreach(var intervalle in its[0].intervals.Keys)
+				foreach(var intervalle in group[0].intervals.Keys)
 				{
 					values.Add(0);
 					squarevalues.Add(0);
 				}
-				foreach(var its1 in its)
+				foreach(var member in group)
 				{
 					int j = 0;
-					foreach(var intervalle in its1.intervals.Keys)
+					foreach(var intervalle in member.intervals.Keys)
 					{
-						var val = its1.intervals[intervalle];
+						var val = member.intervals[intervalle];
 						values[j] += val;
 						squarevalues[j] = Math.Pow(val, 2) + squarevalues[j];
 						j++;
@@ -422,21 +421,18 @@ namespace Histogram
 				}
 				for (int i1 = 0; i1 < values.Count; i1++)
 				{
-					var val = values[i1];
-					values[i1] = val / its.Count;
-					var squareVal = squarevalues[i1];
-					squarevalues[i1] = squareVal / its.Count;
+					values[i1] = values[i1] / group.Count;
+					squarevalues[i1] = squarevalues[i1] / group.Count;
 				}
 				int l = 0;
-				foreach (var intervalle in its[0].intervals.Keys)
+				foreach (var intervalle in group[0].intervals.Keys)
 				{
-					i.intervals.Add(intervalle, (float)values[l]);
-					var val = squarevalues[l];
+					average.intervals.Add(intervalle, (float)values[l]);
 					// Rounding can still make the difference slightly negative, which counts as 0.
-					i.stdvalues.Add(intervalle, (float)Math.Sqrt(Math.Max(0, val - Math.Pow(values[l],2))));
+					average.stdvalues.Add(intervalle, (float)Math.Sqrt(Math.Max(0, squarevalues[l] - Math.Pow(values[l],2))));
 					l++;
 				}
-				newItems.Add(i);
+				newItems.Add(average);
 			}
 			// Only items is replaced; SelectedItems still holds the old items until a selection is
 			// set again.
