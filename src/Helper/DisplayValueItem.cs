@@ -5,14 +5,14 @@ namespace Helper
     /// </summary>
     public class DisplayValueItem<T>
     {
-        public T @object;
+        public T value;
 
         public DisplayValueItem(T value)
         {
-            @object = value;
+            this.value = value;
         }
 
-        public string DisplayText => @object?.ToString();
-        public T Value => @object;
+        public string DisplayText => value?.ToString();
+        public T Value => value;
     }
 }

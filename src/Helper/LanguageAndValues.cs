@@ -134,7 +134,6 @@ namespace Helper
 
 		public MultipleValues()
 		{
-			values = null;
 			values = Enumerable.Empty<T>();
 		}
 		/// <summary>

@@ -47,7 +47,7 @@ namespace Helper
                 // selectedValues is still null.
                 foreach (DisplayValueItem<T> item in selectedValues)
                 {
-                    vals.Add(item.@object);
+                    vals.Add(item.value);
                 }
                 return vals;
             }
@@ -345,13 +345,13 @@ namespace Helper
             // maximum of 3 and 3 items selected, the add is ignored.
             if (AvailableValuesList.SelectedItem != null && SelectedValuesList.Items != null && SelectedValuesList.Items.Count < maxSelection)
             {
-                DisplayValueItem<T> alpha = AvailableValuesList.SelectedItem as DisplayValueItem<T>;
-                if (alpha != null)
+                DisplayValueItem<T> item = AvailableValuesList.SelectedItem as DisplayValueItem<T>;
+                if (item != null)
                 {
                     // Add first, then remove. Removing from the available list changes its current
                     // item.
-                    selectedValues.Add(alpha);
-                    availableValues.Remove(alpha);
+                    selectedValues.Add(item);
+                    availableValues.Remove(item);
                 }
             }
         }
@@ -360,11 +360,11 @@ namespace Helper
         {
             if (SelectedValuesList.SelectedItem != null && AvailableValuesList.Items != null)
             {
-                DisplayValueItem<T> lambda = SelectedValuesList.SelectedItem as DisplayValueItem<T>;
-                if (lambda != null)
+                DisplayValueItem<T> item = SelectedValuesList.SelectedItem as DisplayValueItem<T>;
+                if (item != null)
                 {
-                    availableValues.Add(lambda);
-                    selectedValues.Remove(lambda);
+                    availableValues.Add(item);
+                    selectedValues.Remove(item);
                 }
             }
         }
@@ -374,10 +374,8 @@ namespace Helper
         /// </summary>
         void MaximumLabel_TextChanged(object sender, EventArgs e)
         {
-            Point pA = MaximumLabel.Location;
-            Point pB = MaximumLabel.Location;
-            Point alpha = new Point(pB.X, pA.Y);
-            MaximumLabel.Location = alpha;
+            Point location = MaximumLabel.Location;
+            MaximumLabel.Location = new Point(location.X, location.Y);
         }
     }
 }
