@@ -192,7 +192,7 @@ namespace Histogram
 
 			if (hdp.ShowDialog(owner) == DialogResult.OK)
 			{
-				chosenStrats = new List<string>(hdp.SelectedStartVars);
+				chosenStrats = new List<string>(hdp.SelectedStratVars);
 				chosenCat = hdp.SelectedCatVar;
 			}
 			else

@@ -39,7 +39,7 @@ namespace Histogram
 			}
 		}
 
-		public IEnumerable<string> SelectedStartVars
+		public IEnumerable<string> SelectedStratVars
 		{
 			get { return stratList.CheckedItems.Cast<string>(); }
 		}
