@@ -14,35 +14,29 @@ internal partial class Module1
 	[STAThread]
 	internal static int Main(string[] args)
 	{
-		string name;
-		int nRetVal = 0;
-		name = null;
+		string name = null;
 		Application.EnableVisualStyles();
 		// This must run before the first window is created, or Windows Forms throws.
 		Application.SetCompatibleTextRenderingDefault(false);
-		name = null;
 		// Only the first argument is used as a file to open. Any others are ignored.
 		if (args.Length > 0)
 		{
 			name = args[0];
 		}
 		Application.Run(new GPlotMainForm(name));
-		nRetVal = 0;
-		int num = nRetVal;
-		return num;
+		return 0;
 	}
 
 	internal static double pow(double _X, int _Y)
 	{
-		double num = svp(_X, _Y);
-		return num;
+		return IntegerPower(_X, _Y);
 	}
 
 	/// <summary>
 	/// This is exponentiation by squaring. For 3^5, the exponent bits 101 multiply in 3 and 81,
 	/// giving 243. A negative _Y returns the reciprocal, and _Y 0 gives 1 even when _X is 0.
 	/// </summary>
-	internal static double svp(double _X, int _Y)
+	internal static double IntegerPower(double _X, int _Y)
 	{
 		uint exponent;
 		if (_Y >= 0)
@@ -68,16 +62,11 @@ internal partial class Module1
 			}
 			_X *= _X;
 		}
-		double result;
 		if (_Y < 0)
 		{
-			result = 1 / value;
+			return 1 / value;
 		}
-		else
-		{
-			result = value;
-		}
-		return result;
+		return value;
 	}
 
 	/// <summary>

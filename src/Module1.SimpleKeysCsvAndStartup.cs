@@ -848,20 +848,20 @@ internal partial class Module1 {
         return ((__native_dllmain_reason != 1u) && (__native_dllmain_reason != 0u));
     }
 
-    internal static void aajp(System.Exception innerException, System.Exception nestedException) {
-        throw new h.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) {
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException(CrtImplementationDetails.ModuleLoadException.Nested, innerException, nestedException);
     }
 
-    internal static void aajq(string errorMessage) {
-        throw new h.ModuleLoadException(errorMessage);
+    internal static void ThrowModuleLoadException(string errorMessage) {
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
-    internal static void aajq(string errorMessage, System.Exception innerException) {
-        throw new h.ModuleLoadException(errorMessage, innerException);
+    internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException) {
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void aajr(System.EventHandler handler) {
-        h.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    internal static void RegisterModuleUninitializer(System.EventHandler handler) {
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [System.Security.SecuritySafeCritical]
@@ -908,32 +908,32 @@ internal partial class Module1 {
     }
 
     internal static void aake() {
-        nxl = default(h.Progress.State);
+        nxl = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void aakf() {
-        nxg = default(h.Progress.State);
+        nxg = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void aakg() {
-        nxo = default(h.Progress.State);
+        nxo = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void aakh() {
-        nxb = default(h.Progress.State);
+        nxb = default(CrtImplementationDetails.Progress.State);
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void aakj(h.LanguageSupport* self) {
+    internal static unsafe void aakj(CrtImplementationDetails.LanguageSupport* self) {
         aakz(((to*)self), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         aaka();
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void aakn(h.LanguageSupport* self) {
+    internal static unsafe void aakn(CrtImplementationDetails.LanguageSupport* self) {
         aakz(((to*)self), "The C++ module failed to load during registration for the unload events.\n");
-        aajr(new System.EventHandler(aaks));
+        RegisterModuleUninitializer(new System.EventHandler(aaks));
     }
 
     [System.Security.SecurityCritical]
@@ -979,8 +979,8 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void aakt(h.LanguageSupport* self, System.Exception innerException) {
-        // Undoes one nxt count after a failed load. If the cleanup itself throws, aajp throws an
+    internal static unsafe void aakt(CrtImplementationDetails.LanguageSupport* self, System.Exception innerException) {
+        // Undoes one nxt count after a failed load. If the cleanup itself throws, ThrowNestedModuleLoadException throws an
         // exception that carries both the original and the nested exception.
         try {
             bool lastReference = (System.Threading.Interlocked.Decrement(ref nxt) == 0);
@@ -990,28 +990,28 @@ internal partial class Module1 {
             }
         }
         catch (System.Exception nestedException) {
-            aajp(innerException, nestedException);
+            ThrowNestedModuleLoadException(innerException, nestedException);
         }
         catch {
-            aajp(innerException, null);
+            ThrowNestedModuleLoadException(innerException, null);
         }
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe h.LanguageSupport* aaku(h.LanguageSupport* self) {
+    internal static unsafe CrtImplementationDetails.LanguageSupport* aaku(CrtImplementationDetails.LanguageSupport* self) {
         aakx(((to*)self));
         return self;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void aakv(h.LanguageSupport* self) {
+    internal static unsafe void aakv(CrtImplementationDetails.LanguageSupport* self) {
         aaky(((to*)self));
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void aakw(h.LanguageSupport* self) {
+    internal static unsafe void aakw(CrtImplementationDetails.LanguageSupport* self) {
         // The increment of nxt is in a finally block inside a constrained region. The increment
         // and the setting of counted therefore cannot be separated by an asynchronous abort, and
         // aakt undoes exactly the increments that happened.
@@ -1034,14 +1034,14 @@ internal partial class Module1 {
             if (counted) {
                 aakt(self, exception);
             }
-            // aajq always throws, so a failed load never returns normally from this method.
-            aajq(aala(((to*)self)), exception);
+            // ThrowModuleLoadException always throws, so a failed load never returns normally from this method.
+            ThrowModuleLoadException(aala(((to*)self)), exception);
         }
         catch {
             if (counted) {
                 aakt(self, null);
             }
-            aajq(aala(((to*)self)), (System.Exception)null);
+            ThrowModuleLoadException(aala(((to*)self)), (System.Exception)null);
         }
     }
 

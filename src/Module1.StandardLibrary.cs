@@ -228,7 +228,7 @@ internal partial class Module1
 
 	internal static double pow(double _X, int _Y)
 	{
-		double num = svp(_X, _Y);
+		double num = IntegerPower(_X, _Y);
 		return num;
 	}
 
@@ -236,7 +236,7 @@ internal partial class Module1
 	/// This is exponentiation by squaring. For 3^5, the exponent bits 101 multiply in 3 and 81,
 	/// giving 243. A negative _Y returns the reciprocal, and _Y 0 gives 1 even when _X is 0.
 	/// </summary>
-	internal static double svp(double _X, int _Y)
+	internal static double IntegerPower(double _X, int _Y)
 	{
 		uint exponent;
 		if (_Y >= 0)
