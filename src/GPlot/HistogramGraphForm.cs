@@ -63,7 +63,7 @@ namespace GPlot {
                 }
                 // Printing is set up only when the data loaded fully (status 1). With no details
                 // or a failed load, the form is returned without print setup.
-                if (DataLoadStatus != 1) {
+                if (DataLoadStatus != DataLoadStatusType.Ok) {
                     return;
                 }
 
@@ -97,7 +97,7 @@ namespace GPlot {
                 if (this.GraphDetails == null) {
                     return;
                 }
-                if (DataLoadStatus != 1) {
+                if (DataLoadStatus != DataLoadStatusType.Ok) {
                     return;
                 }
 
@@ -491,7 +491,7 @@ namespace GPlot {
             // An empty result marks the load as failed and throws, so callers must expect an
             // exception and not an empty panel.
             if (!valuesDict.Any()) {
-                this.DataLoadStatus = -1;
+                this.DataLoadStatus = DataLoadStatusType.Error;
                 throw (new Exception(NoValuesText.Value));
             }
 
