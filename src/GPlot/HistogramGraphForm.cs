@@ -53,8 +53,7 @@ namespace GPlot {
             try {
                 InitializeComponent();
                 AddComponentsToLanguageManager();
-                Color color = Color.Black;
-                pencil = new Pen(color);
+                pencil = new Pen(Color.Black);
 
                 InitializeGraph(listPath, speciesNameType);
 
@@ -89,8 +88,7 @@ namespace GPlot {
             try {
                 InitializeComponent();
                 AddComponentsToLanguageManager();
-                Color color = Color.Black;
-                pencil = new Pen(color);
+                pencil = new Pen(Color.Black);
 
                 InitializeGraph(listPath, speciesNameType);
 
@@ -119,8 +117,7 @@ namespace GPlot {
             try {
                 InitializeComponent();
                 AddComponentsToLanguageManager();
-                Color color = Color.Black;
-                pencil = new Pen(color);
+                pencil = new Pen(Color.Black);
                 // The base constructor read the file before the menus and the panel existed.
                 if (this.GraphDetails is HistogramDisplayData) {
                     RefreshMenus();
@@ -144,8 +141,7 @@ namespace GPlot {
             try {
                 InitializeComponent();
                 AddComponentsToLanguageManager();
-                Color color = Color.Black;
-                pencil = new Pen(color);
+                pencil = new Pen(Color.Black);
             }
             catch {
 
@@ -200,14 +196,12 @@ namespace GPlot {
             string plotId = null;
             string species = null;
             int year = 0;
-            int returnVal;
 
             indata = new InputDataHist();
             dlg = new HistInputParmsForm(indata, this.typeComputation);
             dlg.ShowDialog();
 
             plotNums = new List<int>();
-            year = 0;
             species = string.Empty;
 
             if (dlg.Plot_ID != null) {
@@ -221,14 +215,12 @@ namespace GPlot {
                 this.GraphDetails = indata.GetGraphData(plotId, plotNums, year, species, this.typeComputation);
             } else {
                 dlg.Dispose();
-                returnVal = -1;
-                return returnVal;
+                return -1;
             }
 
             this.GraphDetails.Details.GraphType = GraphTypeType.Histogram;
-            returnVal = 1;
 
-            return returnVal;
+            return 1;
         }
 
         /// <summary>
@@ -298,7 +290,6 @@ namespace GPlot {
         /// </summary>
         public override void PrintPage(Object sender, PrintPageEventArgs e) {
             HistogramGraph histGraph = null;
-            IDisposable tmpHistGrah;
             Rectangle imageRectangle = e.MarginBounds;
 
             imageRectangle = this.AdjustRectangleForPrinting(imageRectangle);
@@ -306,9 +297,8 @@ namespace GPlot {
             histGraph = new HistogramGraph();
             histGraph.DrawGraphic(e.Graphics, imageRectangle, this.GraphDetails);
             
-            tmpHistGrah = histGraph;
-            if (tmpHistGrah != null) {
-                tmpHistGrah.Dispose();
+            if (histGraph != null) {
+                histGraph.Dispose();
             }
         }
 
@@ -325,7 +315,6 @@ namespace GPlot {
         {
             Regex firstLineSpliter = null;
             List<MatchCollection> allFirstLines = null;
-            string tempString = null;
             StreamReader sr = null;
             List<List<string>> allHeaders = null;
             MatchCollection mc = null;
@@ -338,8 +327,7 @@ namespace GPlot {
             //fscanf header 
             foreach (string oneFile in inputFiles)
             {
-                tempString = oneFile;
-                using (sr = new StreamReader(tempString))
+                using (sr = new StreamReader(oneFile))
                 {
                     allFirstLines.Add(firstLineSpliter.Matches(sr.ReadLine()));
                 }
@@ -452,15 +440,13 @@ namespace GPlot {
 
 
         private Histogram.HistogramData GetHistogramData(string path, List<List<double>> ListStd) {
-            Histogram.HistogramData histdata = null;
-            histdata = Histogram.DataUtilities.ReadDataHist(path, ListStd);
+            Histogram.HistogramData histdata = Histogram.DataUtilities.ReadDataHist(path, ListStd);
             Histogram.DataUtilities.ChooseValues(this, ref histdata);
             return (histdata);
         }
 
         private Histogram.HistogramData GetHistogramData(string path) {
-            Histogram.HistogramData histdata = null;
-            histdata = Histogram.DataUtilities.ReadDataHist(path);
+            Histogram.HistogramData histdata = Histogram.DataUtilities.ReadDataHist(path);
             Histogram.DataUtilities.ChooseValues(this, ref histdata);
             return (histdata);
         }
@@ -472,12 +458,9 @@ namespace GPlot {
             IDictionary<Point, GraphData> valuesDict = null;
             IEnumerator<KeyValuePair<Point, GraphData>> histogramEnumer = null;
             Bitmap bmp = null;
-            IDisposable tmpEnumer;
-            Exception exc;
             Graphics grph = null;
             generatedHisto = null;
             histoPic = null;
-            exc = null;
 
             data = this.GraphDetails as HistogramDisplayData;
             // A reopened file that did not load leaves the window with nothing to draw.
@@ -529,16 +512,14 @@ namespace GPlot {
                         histogramControl.Controls.Add(histoPic);
 
                     } catch (Exception err) {
-                        exc = err;
-                        MessageBox.Show(exc.Message);
+                        MessageBox.Show(err.Message);
                     }
                     grph.Dispose();
                 }
 
             } finally {
-                tmpEnumer = histogramEnumer;
-                if (tmpEnumer != null) {
-                    tmpEnumer.Dispose();
+                if (histogramEnumer != null) {
+                    histogramEnumer.Dispose();
                 }
             }
         }
