@@ -541,10 +541,9 @@ namespace GPlot {
             Helper.SliderSelector graphWidth;
             Helper.SliderSelector graphHeight;
             Helper.MultipleSliderForm multiGraphSliderDlg;
-            Helper.RangeValues<int> heightRange = null;
+            Helper.RangeValues<int> sliderRange = null;
 
             graphWidth = null;
-            heightRange = null;
             graphHeight = null;
             sliders = null;
             multiGraphSliderDlg = null;
@@ -552,11 +551,11 @@ namespace GPlot {
             // The width range runs from the minimum to the current client width, and the height
             // range below does the same with the client height. A tile can therefore never be set
             // larger than the window when the dialog opens.
-            heightRange = new Helper.RangeValues<int>(MIN_HISTOGRAM_WIDTH, this.ClientRectangle.Width);
-            graphWidth = new Helper.SliderSelector(WidthText.Value, heightRange);
+            sliderRange = new Helper.RangeValues<int>(MIN_HISTOGRAM_WIDTH, this.ClientRectangle.Width);
+            graphWidth = new Helper.SliderSelector(WidthText.Value, sliderRange);
             graphWidth.SelectedValue = new Helper.SingleValue<int>(histogramWidth);
-            heightRange = new Helper.RangeValues<int>(MIN_HISTOGRAM_HEIGHT, this.ClientRectangle.Height);
-            graphHeight = new Helper.SliderSelector(HeightText.Value, heightRange);
+            sliderRange = new Helper.RangeValues<int>(MIN_HISTOGRAM_HEIGHT, this.ClientRectangle.Height);
+            graphHeight = new Helper.SliderSelector(HeightText.Value, sliderRange);
             graphHeight.SelectedValue = new Helper.SingleValue<int>(histogramHeight);
             sliders = new SliderSelector[2];
             sliders[0] = graphWidth;
@@ -616,10 +615,10 @@ namespace GPlot {
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        bool A_0) {
+        bool disposing) {
             // base.Dispose(true) runs in finally, so the base form is disposed even if aaps
             // throws.
-            if (A_0) {
+            if (disposing) {
                 try {
                     aaps();
                 }
