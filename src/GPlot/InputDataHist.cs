@@ -320,8 +320,7 @@ namespace GPlot
             {
                 Sort();
             }
-            List<Item> itemList = itemListListListListListPlot_IDPlotYearSpecies[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)][speciesListListListListPlot_IDPlotYear[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)].IndexOf (Species)];
-            return itemList;
+            return itemListListListListListPlot_IDPlotYearSpecies[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)][speciesListListListListPlot_IDPlotYear[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)].IndexOf (Species)];
         }
 
         public List<Item> GetItemList(string Plot_ID, int Plot, int Year)
@@ -330,8 +329,7 @@ namespace GPlot
             {
                 Sort();
             }
-            List<Item> itemList = itemListListListListPlot_IDPlotYear[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)];
-            return itemList;
+            return itemListListListListPlot_IDPlotYear[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)];
         }
 
         public List<Item> GetItemList(string Plot_ID, int Plot)
@@ -340,8 +338,7 @@ namespace GPlot
             {
                 Sort();
             }
-            List<Item> itemList = itemListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)];
-            return itemList;
+            return itemListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)];
         }
 
         public List<Item> GetItemList(string Plot_ID)
@@ -350,8 +347,7 @@ namespace GPlot
             {
                 Sort();
             }
-            List<Item> itemList = itemListListPlot_ID[plot_IDList.IndexOf (Plot_ID)];
-            return itemList;
+            return itemListListPlot_ID[plot_IDList.IndexOf (Plot_ID)];
         }
 
         public List<Item> GetItemList()
@@ -365,8 +361,7 @@ namespace GPlot
             {
                 Sort();
             }
-            List<string> speciesList = speciesListListListListPlot_IDPlotYear[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)];
-            return speciesList;
+            return speciesListListListListPlot_IDPlotYear[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)][yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)].IndexOf (Year)];
         }
 
         public List<int> GetYearList(string Plot_ID, int Plot)
@@ -375,8 +370,7 @@ namespace GPlot
             {
                 Sort();
             }
-            List<int> yearList = yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)];
-            return yearList;
+            return yearListListListPlot_IDPlot[plot_IDList.IndexOf (Plot_ID)][plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)].IndexOf (Plot)];
         }
 
         public List<int> GetPlotList(string Plot_ID)
@@ -385,8 +379,7 @@ namespace GPlot
             {
                 Sort();
             }
-            List<int> plotList = plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)];
-            return plotList;
+            return plotListListPlot_ID[plot_IDList.IndexOf (Plot_ID)];
         }
 
         public List<string> GetPlot_IDList()
@@ -427,7 +420,6 @@ namespace GPlot
             string plotS = null;
             Item item = null;
 
-            data = null;
             if (this.itemList.Count != 0)
             {
                 if (!SortFlag)
