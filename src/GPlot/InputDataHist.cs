@@ -137,35 +137,35 @@ namespace GPlot
 
                 plotList = new List<Item> ();
                 itemListListPlot_ID.Add (plotList);
-                string plot = itemList.Count > 0 ? itemList[0].Plot_ID : null;
-                plot_IDList.Add (plot);
+                string plotId = itemList.Count > 0 ? itemList[0].Plot_ID : null;
+                plot_IDList.Add (plotId);
                 foreach (Item I in itemList)
                 {
-                    if (I.Plot_ID != plot)
+                    if (I.Plot_ID != plotId)
                     {
                         plotList = new List<Item> ();
                         itemListListPlot_ID.Add (plotList);
-                        plot = I.Plot_ID;
-                        plot_IDList.Add (plot);
+                        plotId = I.Plot_ID;
+                        plot_IDList.Add (plotId);
                     }
                     plotList.Add (I);
                 }
 
-                foreach (List<Item> L in itemListListPlot_ID)
+                foreach (List<Item> plotIdItems in itemListListPlot_ID)
                 {
-                    for (int i = 1; i < L.Count; i++)
+                    for (int i = 1; i < plotIdItems.Count; i++)
                     {
                         for (int j = i; j > 0; j--)
                         {
-                            if (L[j].plot >= L[j - 1].plot)
+                            if (plotIdItems[j].plot >= plotIdItems[j - 1].plot)
                             {
                                 break;
                             }
                             else
                             {
-                                temp = L[j - 1];
-                                L[j - 1] = L[j];
-                                L[j] = temp;
+                                temp = plotIdItems[j - 1];
+                                plotIdItems[j - 1] = plotIdItems[j];
+                                plotIdItems[j] = temp;
                             }
                         }
                     }
@@ -179,9 +179,9 @@ namespace GPlot
 
                     yearList = new List<Item> ();
                     yearListList.Add (yearList);
-                    int plotNum = L[0].plot;
+                    int plotNum = plotIdItems[0].plot;
                     plotListAux.Add (plotNum);
-                    foreach (Item I in L)
+                    foreach (Item I in plotIdItems)
                     {
                         if (I.plot != plotNum)
                         {
@@ -195,21 +195,21 @@ namespace GPlot
                     itemListListListPlot_IDPlot.Add (yearListList);
                     plotListListPlot_ID.Add (plotListAux);
 
-                    foreach (List<Item> LL in yearListList)
+                    foreach (List<Item> plotItems in yearListList)
                     {
-                        for (int i = 1; i < LL.Count; i++)
+                        for (int i = 1; i < plotItems.Count; i++)
                         {
                             for (int j = i; j > 0; j--)
                             {
-                                if (LL[j].year >= LL[j - 1].year)
+                                if (plotItems[j].year >= plotItems[j - 1].year)
                                 {
                                     break;
                                 }
                                 else
                                 {
-                                    temp = LL[j - 1];
-                                    LL[j - 1] = LL[j];
-                                    LL[j] = temp;
+                                    temp = plotItems[j - 1];
+                                    plotItems[j - 1] = plotItems[j];
+                                    plotItems[j] = temp;
                                 }
                             }
                         }
@@ -220,9 +220,9 @@ namespace GPlot
                         List<List<string>> speciesListAux = new List<List<string>> ();
                         speciesList = new List<Item> ();
                         speciesListListAux2.Add (speciesList);
-                        int year = LL[0].year;
+                        int year = plotItems[0].year;
                         yearListAux.Add (year);
-                        foreach (Item I in LL)
+                        foreach (Item I in plotItems)
                         {
                             if (I.year != year)
                             {
@@ -237,21 +237,21 @@ namespace GPlot
                         yearListListAux.Add (yearListAux);
 
 
-                        foreach (List<Item> LLL in speciesListListAux2)
+                        foreach (List<Item> yearItems in speciesListListAux2)
                         {
-                            for (int i = 1; i < LLL.Count; i++)
+                            for (int i = 1; i < yearItems.Count; i++)
                             {
                                 for (int j = i; j > 0; j--)
                                 {
-                                    if (LLL[j].species == LLL[j - 1].species)
+                                    if (yearItems[j].species == yearItems[j - 1].species)
                                     {
                                         break;
                                     }
                                     else
                                     {
-                                        temp = LLL[j - 1];
-                                        LLL[j - 1] = LLL[j];
-                                        LLL[j] = temp;
+                                        temp = yearItems[j - 1];
+                                        yearItems[j - 1] = yearItems[j];
+                                        yearItems[j] = temp;
                                     }
                                 }
                             }
@@ -261,9 +261,9 @@ namespace GPlot
                             speciesList = new List<Item> ();
                             speciesListListListListAux.Add (speciesList);
 
-                            string species = LLL[0].species;
+                            string species = yearItems[0].species;
                             speciesNameAux.Add (species);
-                            foreach (Item I in LLL)
+                            foreach (Item I in yearItems)
                             {
 
                                 if (I.species != species)
