@@ -318,7 +318,6 @@ namespace GPlot
 
         private void HistInputParmsForm_Load(object sender, EventArgs e)
         {
-            string pl_ID = null;
             List<string> PlotIDs = new List<string>();
             _PlotNums = new List<int>();
             // Data is sorted before any list is read so that combo order matches the index lookups
@@ -340,10 +339,9 @@ namespace GPlot
 
             comboBox4.Items.Clear();
             PlotIDs = inputDataHist.GetPlot_IDList();
-            foreach (string p_id in PlotIDs)
+            foreach (string plotId in PlotIDs)
             {
-                pl_ID = p_id;
-                comboBox4.Items.Add(pl_ID);
+                comboBox4.Items.Add(plotId);
             }
             // Selecting the first group fires comboBox4_SelectedIndexChanged, which fills every
             // other list; an empty group list throws here.
@@ -447,7 +445,7 @@ namespace GPlot
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
             string pl_id = null;
-            string speciesStr = null, specie = null;
+            string specie = null;
             System.Collections.IEnumerator ienumerator = null;
             List<int> PlotNum = null;
             List<string> speciesList = null ;
@@ -477,12 +475,11 @@ namespace GPlot
                         // Species from all checked plots for the chosen year are merged without
                         // duplicates.
                         speciesList = inputDataHist.GetSpeciesList(pl_id, _i, int.Parse(comboBox2.SelectedItem.ToString()));
-                        foreach (string s_i in speciesList)
+                        foreach (string speciesName in speciesList)
                         {
-                            speciesStr = s_i;
-                            if (!comboBox3.Items.Contains(speciesStr))
+                            if (!comboBox3.Items.Contains(speciesName))
                             {
-                                comboBox3.Items.Add(speciesStr);
+                                comboBox3.Items.Add(speciesName);
                             }
                         }
                     }
@@ -508,10 +505,9 @@ namespace GPlot
 
                 comboBox3.Items.Clear();
                 speciesList = inputDataHist.GetSpeciesList(pl_id, PlotNum[comboBox1.SelectedIndex], yearList[comboBox2.SelectedIndex]);
-                foreach (string s_i in speciesList)
+                foreach (string speciesName in speciesList)
                 {
-                    speciesStr = s_i;
-                    comboBox3.Items.Add(speciesStr);
+                    comboBox3.Items.Add(speciesName);
                 }
 
                     
@@ -548,11 +544,9 @@ namespace GPlot
             PlotNum = inputDataHist.GetPlotList(pl_id);
             if (typeComputation == GraphDetails.GraphTypeComputation.StatDistAverage)
             {
-                int PlotNo = 0;
-                foreach (int plot_N in PlotNum)
+                foreach (int plotNum in PlotNum)
                 {
-                    PlotNo = plot_N;
-                    comboBox1.Items.Add(PlotNo);
+                    comboBox1.Items.Add(plotNum);
                 }
                 // Selecting index 0 fires the plot-number handler, which fills the years and then
                 // the species in turn; this throws when the plot group has no plots.
@@ -560,12 +554,10 @@ namespace GPlot
             }
             else if (typeComputation == GraphDetails.GraphTypeComputation.Average)
             {
-                int plotNbm = 0;
                 plotNMBcheckedListBox.Items.Clear();
-                foreach (int _nbm in PlotNum)
+                foreach (int plotNum in PlotNum)
                 {
-                    plotNbm = _nbm;
-                    plotNMBcheckedListBox.Items.Add(plotNbm);
+                    plotNMBcheckedListBox.Items.Add(plotNum);
                 }
                 // Selecting the first entry only highlights it and checks nothing, so the year
                 // list stays empty until the user checks plots.
