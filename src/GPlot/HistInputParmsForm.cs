@@ -13,7 +13,7 @@ namespace GPlot
 
         InputDataHist inputDataHist;
         string plot_ID=null;
-        private List<int> _PlotNums;
+        private List<int> selectedPlotNums;
         int year;
         string species;
         private GraphDetails.GraphTypeComputation typeComputation;
@@ -41,7 +41,7 @@ namespace GPlot
         }
         public List<int> PlotNums
         {
-            get { return _PlotNums; }
+            get { return selectedPlotNums; }
         }
         public int Year
         {
@@ -270,9 +270,9 @@ namespace GPlot
 
         private void button1_Click(object sender, EventArgs e)
         {
-            List<int> _AV_PlotNums = null;
+            List<int> groupPlotNums = null;
             plot_ID = comboBox4.SelectedItem.ToString();
-            _AV_PlotNums = inputDataHist.GetPlotList(plot_ID);
+            groupPlotNums = inputDataHist.GetPlotList(plot_ID);
 
             // The standard deviation box is on the form only when it was added on load or a
             // nonzero error was found, so an absent box leaves showErrorBars false.
@@ -281,16 +281,16 @@ namespace GPlot
                 showErrorBars = histStdDevchb.Checked;
             }
 
-            if (_AV_PlotNums.Count != 0)
+            if (groupPlotNums.Count != 0)
             {
 
-                // In Average mode _PlotNums has already been filled from the checked items by
+                // In Average mode selectedPlotNums has already been filled from the checked items by
                 // comboBox1_SelectedIndexChanged.
                 if (typeComputation == GraphDetails.GraphTypeComputation.StatDistAverage)
                 {
                     // StatDistAverage reads the plot number by the combo index, which relies on
                     // comboBox1 being filled in GetPlotList order.
-                    _PlotNums.Add(_AV_PlotNums[comboBox1.SelectedIndex]);
+                    selectedPlotNums.Add(groupPlotNums[comboBox1.SelectedIndex]);
                 }
 
                 if (comboBox2.SelectedIndex != -1)
@@ -319,7 +319,7 @@ namespace GPlot
         private void HistInputParmsForm_Load(object sender, EventArgs e)
         {
             List<string> PlotIDs = new List<string>();
-            _PlotNums = new List<int>();
+            selectedPlotNums = new List<int>();
             // Data is sorted before any list is read so that combo order matches the index lookups
             // in the handlers.
             inputDataHist.Sort();
@@ -353,7 +353,7 @@ namespace GPlot
             string pl_id = null;
             // minYear starts above any year and maxYear at 0, so with nothing checked the loop
             // below adds no years.
-            int maxYear = 0, minYear = int.MaxValue, rng;
+            int maxYear = 0, minYear = int.MaxValue, yearStep;
             System.Collections.IEnumerator ienumerator = null;
             List<int> pl_num = null;
 
@@ -372,24 +372,24 @@ namespace GPlot
 
             if (typeComputation == GraphDetails.GraphTypeComputation.Average)
             {
-                _PlotNums.Clear();
+                selectedPlotNums.Clear();
                 ienumerator = plotNMBcheckedListBox.CheckedItems.GetEnumerator();
                 try
                 {
                     while (ienumerator.MoveNext())
                     {
-                        int i_x = (int) ienumerator.Current;
-                        _PlotNums.Add(i_x);
+                        int plot = (int) ienumerator.Current;
+                        selectedPlotNums.Add(plot);
                         // Every checked plot is read, and a plot's last year in the plot info
                         // raises the upper bound when it beats the running maximum, so the range
                         // spans all checked plots.
-                        if (inputDataHist.getPlotsInfos()[pl_id][i_x] > maxYear)
+                        if (inputDataHist.getPlotsInfos()[pl_id][plot] > maxYear)
                         {
-                            maxYear = inputDataHist.getPlotsInfos()[pl_id][i_x];
+                            maxYear = inputDataHist.getPlotsInfos()[pl_id][plot];
                         }
-                        if (inputDataHist.GetYearList(pl_id, i_x)[0] < minYear)
+                        if (inputDataHist.GetYearList(pl_id, plot)[0] < minYear)
                         {
-                            minYear = inputDataHist.GetYearList(pl_id, i_x)[0];
+                            minYear = inputDataHist.GetYearList(pl_id, plot)[0];
                         }
                     }
                 }
@@ -410,12 +410,12 @@ namespace GPlot
 
             // The step between listed years is stored in the same plot info under the key -999; a
             // step of zero or less would make the year loop below never end.
-            rng = inputDataHist.getPlotsInfos()[pl_id][-999];
-            // Years run from minYear to maxYear in steps of rng. Example: min 10, max 30, step 5
+            yearStep = inputDataHist.getPlotsInfos()[pl_id][-999];
+            // Years run from minYear to maxYear in steps of yearStep. Example: min 10, max 30, step 5
             // gives 10, 15, 20, 25, 30.
-            for (int i_y = minYear; i_y <= maxYear; i_y += rng)
+            for (int listedYear = minYear; listedYear <= maxYear; listedYear += yearStep)
             {
-                comboBox2.Items.Add(i_y);
+                comboBox2.Items.Add(listedYear);
             }
 
             if (comboBox2.Items.Count > originalindex)
@@ -445,9 +445,9 @@ namespace GPlot
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
             string pl_id = null;
-            string specie = null;
+            string selectedSpecies = null;
             System.Collections.IEnumerator ienumerator = null;
-            List<int> PlotNum = null;
+            List<int> groupPlotNums = null;
             List<string> speciesList = null ;
             List<int> yearList = null;
 
@@ -460,7 +460,7 @@ namespace GPlot
             // again when it still exists for the new year.
             if (comboBox3.SelectedIndex != -1)
             {
-                specie = comboBox3.SelectedItem.ToString();
+                selectedSpecies = comboBox3.SelectedItem.ToString();
             }
             comboBox3.Items.Clear();
            
@@ -471,10 +471,10 @@ namespace GPlot
                 {
                     while (ienumerator.MoveNext())
                     {
-                        int _i = (int) ienumerator.Current;
+                        int plot = (int) ienumerator.Current;
                         // Species from all checked plots for the chosen year are merged without
                         // duplicates.
-                        speciesList = inputDataHist.GetSpeciesList(pl_id, _i, int.Parse(comboBox2.SelectedItem.ToString()));
+                        speciesList = inputDataHist.GetSpeciesList(pl_id, plot, int.Parse(comboBox2.SelectedItem.ToString()));
                         foreach (string speciesName in speciesList)
                         {
                             if (!comboBox3.Items.Contains(speciesName))
@@ -495,16 +495,16 @@ namespace GPlot
             }
             else
             {
-                PlotNum = inputDataHist.GetPlotList(pl_id);
+                groupPlotNums = inputDataHist.GetPlotList(pl_id);
 
 
                 // The year is looked up by index in this plot's year list, so comboBox2 must list
                 // exactly that plot's years in the same order.
-                yearList = inputDataHist.GetYearList(pl_id, PlotNum[comboBox1.SelectedIndex]);
+                yearList = inputDataHist.GetYearList(pl_id, groupPlotNums[comboBox1.SelectedIndex]);
                 
 
                 comboBox3.Items.Clear();
-                speciesList = inputDataHist.GetSpeciesList(pl_id, PlotNum[comboBox1.SelectedIndex], yearList[comboBox2.SelectedIndex]);
+                speciesList = inputDataHist.GetSpeciesList(pl_id, groupPlotNums[comboBox1.SelectedIndex], yearList[comboBox2.SelectedIndex]);
                 foreach (string speciesName in speciesList)
                 {
                     comboBox3.Items.Add(speciesName);
@@ -515,9 +515,9 @@ namespace GPlot
 
 
             }
-            if (specie != null && comboBox3.Items.Contains(specie))
+            if (selectedSpecies != null && comboBox3.Items.Contains(selectedSpecies))
             {
-                comboBox3.SelectedIndex = comboBox3.Items.IndexOf(specie);
+                comboBox3.SelectedIndex = comboBox3.Items.IndexOf(selectedSpecies);
             }
             else if (comboBox3.Items.Count > 0)
             {
@@ -528,7 +528,7 @@ namespace GPlot
         private void comboBox4_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            List<int> PlotNum = null;
+            List<int> groupPlotNums = null;
             string pl_id = null;
 
 
@@ -541,10 +541,10 @@ namespace GPlot
             comboBox2.Items.Clear();
             comboBox3.Items.Clear();
 
-            PlotNum = inputDataHist.GetPlotList(pl_id);
+            groupPlotNums = inputDataHist.GetPlotList(pl_id);
             if (typeComputation == GraphDetails.GraphTypeComputation.StatDistAverage)
             {
-                foreach (int plotNum in PlotNum)
+                foreach (int plotNum in groupPlotNums)
                 {
                     comboBox1.Items.Add(plotNum);
                 }
@@ -555,7 +555,7 @@ namespace GPlot
             else if (typeComputation == GraphDetails.GraphTypeComputation.Average)
             {
                 plotNMBcheckedListBox.Items.Clear();
-                foreach (int plotNum in PlotNum)
+                foreach (int plotNum in groupPlotNums)
                 {
                     plotNMBcheckedListBox.Items.Add(plotNum);
                 }
@@ -578,12 +578,12 @@ namespace GPlot
             if (typeComputation == GraphDetails.GraphTypeComputation.StatDistAverage)
             {
                 int year;
-                int PlotNum;
+                int plotNum;
                 plot_id = comboBox4.SelectedItem.ToString();
                 species = comboBox3.SelectedItem.ToString();
-                PlotNum = int.Parse(comboBox1.SelectedItem.ToString());
+                plotNum = int.Parse(comboBox1.SelectedItem.ToString());
                 year = int.Parse(comboBox2.SelectedItem.ToString());
-                errlist = inputDataHist.GetErrList(plot_id, PlotNum, year, species);
+                errlist = inputDataHist.GetErrList(plot_id, plotNum, year, species);
                 for (k = 0; k < errlist.Length; k+=1)
                 {
                     if (errlist[k] != 0)
