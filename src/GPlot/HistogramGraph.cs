@@ -64,7 +64,7 @@ namespace GPlot
             Pen pen = null;
             SolidBrush brush = null;
             string label = null;
-            string str = null;
+            string legend = null;
             Rectangle pGraphClientArea;
             SizeF stringSize;
             Color key = new Color();
@@ -138,12 +138,12 @@ namespace GPlot
 
                 // This MoveTo is immediately superseded by the legend position below.
                 MoveTo(position - tickStepX / 3.0, bottom + 14.0);
-                str = graphDetails.Items[0].LabelName + " (Class limits)";
-                SizeF fmt = g.MeasureString(str, this.fontCurrent);
-                double legendX = (left + width / 2.0) - fmt.Width / 2.0;
+                legend = graphDetails.Items[0].LabelName + " (Class limits)";
+                SizeF legendSize = g.MeasureString(legend, this.fontCurrent);
+                double legendX = (left + width / 2.0) - legendSize.Width / 2.0;
                 double legendY = bottom + 30.0;
                 MoveTo(legendX, legendY);
-                DrawString(g, str, brush);
+                DrawString(g, legend, brush);
 
                 stringSize = MeasureString(g, graphData.Details.Title, this.fontTitle);
                 double titleX = (left + width / 2.0) - ((int) stringSize.Width) / 2;
@@ -177,7 +177,7 @@ namespace GPlot
         public HistogramGraph() : base()
         {
             FontFamily family = null;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.penCurrent = new Pen(Color.Red);
@@ -196,13 +196,13 @@ namespace GPlot
                     family.Dispose();
                 }
                 this.pencil = new Pen(Color.Black);
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If any GDI+ allocation throws, the partially built object is disposed before the
                 // exception propagates.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -267,8 +267,8 @@ namespace GPlot
                 }
                 double scaleMax = maxValue;
                 double position = xbase + (distxtics - (factor + offset)) + 1.0;
-                bool[,] flagArray = new bool[numobs, 1];
-                PointF[,] pointArray = new PointF[numobs, 2];
+                bool[,] hasErrorBar = new bool[numobs, 1];
+                PointF[,] errorBarEnds = new PointF[numobs, 2];
                 for (int i = 0; i < numobs; i++)
                 {
                     // Zero-height bars are not drawn at all, and they get no error bar even if a
@@ -285,7 +285,7 @@ namespace GPlot
                         LineTo(g, position + factor, ybase - 1.0, pen);
                         if (deviations[i, 1] != 0.0)
                         {
-                            flagArray[i, 0] = true;
+                            hasErrorBar[i, 0] = true;
                             // The results are clamped to the plot area below.
                             float lower = (float)((datinput[i, (int)colnumy] - deviations[i, 1]) * yaxlen / scaleMax);
                             float upper = (float)((datinput[i, (int)colnumy] + deviations[i, 1]) * yaxlen / scaleMax);
@@ -299,43 +299,41 @@ namespace GPlot
                             {
                                 upper = (float)(ybase - yaxlen);
                             }
-                            pointArray[i, 0] = new PointF((float)(position + factor / 2.0), lower);
-                            pointArray[i, 1] = new PointF((float)(position + factor / 2.0), upper);
+                            errorBarEnds[i, 0] = new PointF((float)(position + factor / 2.0), lower);
+                            errorBarEnds[i, 1] = new PointF((float)(position + factor / 2.0), upper);
                         }
                         // Fill is drawn either as spaced translucent hatch lines every LineStep
                         // pixels, or as a solid fill made from 1 px lines.
                         if (lines == true)
                         {
                             double lineY = ybase - lineStep;
-                            Color color2 = pen.Color;
-                            Pen pen2 = new Pen(Color.FromArgb(90, color2), 1f);
+                            Pen hatchPen = new Pen(Color.FromArgb(90, pen.Color), 1f);
                             while (lineY > barTop)
                             {
                                 MoveTo(position + 1.0, lineY);
-                                LineTo(g, (position + factor) - 1.0, lineY, pen2);
+                                LineTo(g, (position + factor) - 1.0, lineY, hatchPen);
                                 lineY -= lineStep;
                             }
-                            pen2.Dispose();
+                            hatchPen.Dispose();
                         }
                         else
                         {
                             double lineY = ybase;
-                            Color color3 = pen.Color;
-                            Pen pen3 = new Pen(Color.FromArgb(60, color3), 1f);
+                            Pen fillPen = new Pen(Color.FromArgb(60, pen.Color), 1f);
                             while (lineY > barTop)
                             {
                                 MoveTo(position + 1.0, lineY);
-                                LineTo(g, (position + factor) - 1.0, lineY, pen3);
+                                LineTo(g, (position + factor) - 1.0, lineY, fillPen);
                                 lineY -= 1.0;
                             }
-                            pen3.Dispose();
+                            fillPen.Dispose();
                         }
                     }
                     position += distxtics;
                 }
                 if (showErrorBars)
                 {
-                    DrawErrorBars(g, pointArray, pen, flagArray, yaxlen, ybase, (float)(factor / 2.0));
+                    DrawErrorBars(g, errorBarEnds, pen, hasErrorBar, yaxlen, ybase, (float)(factor / 2.0));
                 }
                 double labelY = ybase - 11.0;
                 double labelValue = 0.0;
@@ -364,7 +362,7 @@ namespace GPlot
             }
         }
 
-        public void DrawErrorBars(Graphics g, PointF[,] errorBars, Pen penLine, bool[,] errorQte, double yaxlen, double ybase, float tickSize)
+        public void DrawErrorBars(Graphics g, PointF[,] errorBars, Pen penLine, bool[,] hasErrorBar, double yaxlen, double ybase, float tickSize)
         {
             int index = 0;
             // The pen argument is ignored. Error bars always use the HistogramGraph.pen property,
@@ -374,13 +372,13 @@ namespace GPlot
             {
                 tickSize = 5f;
             }
-            // index advances in step with the flags, so errorBars rows line up with errorQte rows.
+            // index advances in step with the flags, so errorBars rows line up with hasErrorBar rows.
             // The inner dimension has length 1.
-            for (int i = errorQte.GetLowerBound(0); i <= errorQte.GetUpperBound(0); i++)
+            for (int i = hasErrorBar.GetLowerBound(0); i <= hasErrorBar.GetUpperBound(0); i++)
             {
-                for (int j = errorQte.GetLowerBound(1); j <= errorQte.GetUpperBound(1); j++)
+                for (int j = hasErrorBar.GetLowerBound(1); j <= hasErrorBar.GetUpperBound(1); j++)
                 {
-                    if (errorQte[i, j])
+                    if (hasErrorBar[i, j])
                     {
                         // An end that was clamped to the plot edge gets no horizontal cap. This
                         // shows the true range extends past the axis.
