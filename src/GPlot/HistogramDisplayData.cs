@@ -49,8 +49,8 @@ namespace GPlot
         {
             this.isAverage = false;
             this.data = data;
-            KeyValuePair<string, SortedSet<string>> p = data.SelectedCategoryValues;
-            Details.TitleOfForm = string.Format(GraphTitle.Value, p.Key);
+            KeyValuePair<string, SortedSet<string>> category = data.SelectedCategoryValues;
+            Details.TitleOfForm = string.Format(GraphTitle.Value, category.Key);
             possibleTimeValues = new SortedSet<float>(data.SelectedTimeValues);
             // Only the selected values of the category get tiles in GetHistogramDetails.
             possibleCategoryValues = new SortedSet<string>(data.SelectedCategoryValues.Value);
@@ -76,7 +76,7 @@ namespace GPlot
         {
             Dictionary<Point, GraphData> results = null;
             int j;
-            HistogramDisplayData dataForAverage = null;
+            HistogramDisplayData panelData = null;
             results = new Dictionary<Point, GraphData>();
             int i = 0;
 
@@ -88,34 +88,34 @@ namespace GPlot
                     // Must create a new HistogramDisplayData because in 
                     // SetGraphDataForTimeCatValue, SelectedTimeValues
                     // and SelectedCategoryValues is modified
-                    dataForAverage = new HistogramDisplayData(new HistogramData(data));
+                    panelData = new HistogramDisplayData(new HistogramData(data));
 
                     if (isAverage)
                     {
                         // We need to keep the deviation + the average for the provided re/dim/time
-                        dataForAverage.SetGraphDataForTimeCatValue(time, catValue, GraphDetails.GraphTypeComputation.Average);
+                        panelData.SetGraphDataForTimeCatValue(time, catValue, GraphDetails.GraphTypeComputation.Average);
                     }
                     else
                     {
                         // We need to keep the deviation + the value for the provided re/dim/time
-                        dataForAverage.SetGraphDataForTimeCatValue(time, catValue, GraphDetails.GraphTypeComputation.Default);
+                        panelData.SetGraphDataForTimeCatValue(time, catValue, GraphDetails.GraphTypeComputation.Default);
                     }
 
                     // Combinations with no items are skipped without consuming a column index, so
                     // the columns within a row stay contiguous.
-                    if (!dataForAverage.data.SelectedItems.Any())
+                    if (!panelData.data.SelectedItems.Any())
                         continue;
                     
                     Color color = GetColorForCategoryValue(catValue);
                     // Slot 1 is the only series label in a panel, so its color carries the
                     // category's color from this object's label set.
-                    dataForAverage.Details.Items[1].TraceColor = color;
+                    panelData.Details.Items[1].TraceColor = color;
                     // Factor, Lines and LineStep are copied so every panel draws bars the same way
                     // as this object's settings.
-                    dataForAverage.Details.Factor = this.Details.Factor;
-                    dataForAverage.Details.Lines = this.Details.Lines;
-                    dataForAverage.Details.LineStep = this.Details.LineStep;
-                    results.Add(new Point(i, j++), dataForAverage);
+                    panelData.Details.Factor = this.Details.Factor;
+                    panelData.Details.Lines = this.Details.Lines;
+                    panelData.Details.LineStep = this.Details.LineStep;
+                    results.Add(new Point(i, j++), panelData);
                 }
                 if (j != 0)
                 {
@@ -138,19 +138,19 @@ namespace GPlot
         private void SetGraphDataForTimeCatValue(float time, string catValue, GraphDetails.GraphTypeComputation typeComputation)
         {
             int j;
-            List<float> lst = null;
-            SortedSet<string> categoryHashSet = null;
+            List<float> timeValues = null;
+            SortedSet<string> categoryValues = null;
             double[,] deviation = null;
             List<string> listStratificationValue = null;
 
-            lst = new List<float>();
-            lst.Add(time);
-            data.SelectedTimeValues = lst;
+            timeValues = new List<float>();
+            timeValues.Add(time);
+            data.SelectedTimeValues = timeValues;
 
-            categoryHashSet = new SortedSet<string>();
-            categoryHashSet.Add(catValue);
+            categoryValues = new SortedSet<string>();
+            categoryValues.Add(catValue);
 
-            data.SelectedCategoryValues = new KeyValuePair<string, SortedSet<string>>(data.SelectedCategoryValues.Key, categoryHashSet);
+            data.SelectedCategoryValues = new KeyValuePair<string, SortedSet<string>>(data.SelectedCategoryValues.Key, categoryValues);
 
             // With nothing selected, the labels and items are left as they were, and the caller
             // discards this object.
@@ -192,9 +192,9 @@ namespace GPlot
             this.Deviations = deviation;
             this.VarName = data.YUnits;
             listStratificationValue = new List<string>();
-            foreach (var kvp2 in data.SelectedStratificationValues)
+            foreach (var stratification in data.SelectedStratificationValues)
             {
-                listStratificationValue.Add(string.Format("{0} : {1}", kvp2.Key, string.Join(", ", kvp2.Value)));
+                listStratificationValue.Add(string.Format("{0} : {1}", stratification.Key, string.Join(", ", stratification.Value)));
             }
 
             this.Details.Title = data.SelectedCategoryValues.Key + " : " +
@@ -208,10 +208,8 @@ namespace GPlot
         /// </summary>
         private Color GetColorForCategoryValue(string catVal)
         {
-            GraphItemDetails detail = null;
-            foreach (GraphItemDetails details in Details.Items)
+            foreach (GraphItemDetails detail in Details.Items)
             {
-                detail = details;
                 if (catVal.Equals(detail.LabelName))
                 {
                     return detail.TraceColor;
