@@ -128,13 +128,13 @@ namespace GPlot
         private void btnOK_click(object sender, EventArgs e)
         {
            
-                List<int> temp = null;
+                List<int> checkedYears = null;
                 System.Collections.IEnumerator enumerator1;
                 enumerator1 = null;
-                object o1 = null;
+                object checkedItem = null;
                
 
-                temp = new List<int>();
+                checkedYears = new List<int>();
 
               
                 // ShowErrorBars is only turned on here; with nothing checked it keeps whatever
@@ -147,13 +147,13 @@ namespace GPlot
                 for (enumerator1 = clbEB.CheckedItems.GetEnumerator();
                     enumerator1.MoveNext();)
                 {
-                    o1 = enumerator1.Current;
-                    int index = 0;
+                    checkedItem = enumerator1.Current;
+                    int year = 0;
 
                     // Items are boxed ints, so ToString parses back to the same year; a failed
                     // parse would add 0.
-                    int.TryParse(o1.ToString(), out index);
-                    temp.Add(index);
+                    int.TryParse(checkedItem.ToString(), out year);
+                    checkedYears.Add(year);
 
                 }
 
@@ -162,7 +162,7 @@ namespace GPlot
                 graphData.ErrorBarsYear.Clear();
                 // The stored list follows the display order of the checked items, which is
                 // ascending because the list is filled in ascending order.
-                graphData.ErrorBarsYear = temp;
+                graphData.ErrorBarsYear = checkedYears;
                 Close();
 
 
@@ -206,23 +206,23 @@ namespace GPlot
                 "Aucun", "Tous", "1 sur 2", "1 sur 3", "1 sur 4", "1 sur 5", "1 sur 10"});
             }
 
-            List<int> temp =null;
-            temp = new List<int>();
+            List<int> listedYears =null;
+            listedYears = new List<int>();
             int count = 0;
             // Lists every point from YearMin up to and including YearMax in steps of YrsIntrvls;
             // e.g. 2000, 2030, step 10 gives 2000, 2010, 2020, 2030. A step of zero or less (a plot
             // with a single year) and YearMin above YearMax leave the list empty.
             while (graphData.YrsIntrvls > 0 && graphData.YearMin + (count * graphData.YrsIntrvls) <= graphData.YearMax)
             {
-               temp.Add(graphData.YearMin + (count * graphData.YrsIntrvls));
+               listedYears.Add(graphData.YearMin + (count * graphData.YrsIntrvls));
                 count++;
             }	
-            System.Collections.Generic.List<int>.Enumerator enumerator5;
+            System.Collections.Generic.List<int>.Enumerator listedYearEnumerator;
 
-            for (enumerator5 = temp.GetEnumerator();
-            enumerator5.MoveNext();)
+            for (listedYearEnumerator = listedYears.GetEnumerator();
+            listedYearEnumerator.MoveNext();)
             {
-                int item = enumerator5.Current;
+                int item = listedYearEnumerator.Current;
                 clbEB.Items.Add(item);
             }
             System.Collections.Generic.List<int>.Enumerator enumerator;
@@ -230,12 +230,12 @@ namespace GPlot
             for (enumerator= graphData.ErrorBarsYear.GetEnumerator();
             enumerator.MoveNext();)
             {
-                int item1 = enumerator.Current;
+                int chosenYear = enumerator.Current;
                 // Only earlier choices that still fall on a listed point are checked again;
                 // choices outside the current range are dropped.
-                if (clbEB.Items.Contains(item1))
+                if (clbEB.Items.Contains(chosenYear))
                 {
-                    clbEB.SetItemChecked(clbEB.Items.IndexOf(item1), true);
+                    clbEB.SetItemChecked(clbEB.Items.IndexOf(chosenYear), true);
                 }
             }
         }
