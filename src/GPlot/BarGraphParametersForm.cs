@@ -211,8 +211,6 @@ namespace GPlot
 
         private void BarGraphParametersForm_Load(object sender, EventArgs e)
         {
-            bool flagLine = true;
-
             // The inverse of the scale above; a Factor above 1 or below 0 gives a value out of
             // range and TrackBar throws.
             trackBar1.Value = (int)(1000 * graphData.Details.Factor);
@@ -221,7 +219,7 @@ namespace GPlot
 
             // Setting CheckState also raises CheckedChanged, which writes Lines back and refreshes
             // the graph form.
-            if( graphData.Details.Lines == flagLine)
+            if( graphData.Details.Lines)
             {
                 barparamLineschkbx.CheckState = CheckState.Checked;
                 trackBar2.Enabled = true;
