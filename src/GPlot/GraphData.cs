@@ -333,8 +333,6 @@ namespace GPlot
 
 
             int dotIndex;
-            int intergerNumber; 
-            int intergerNumberCount;
             int itemCount;
 
             double[,] graphdata = null;
@@ -347,26 +345,23 @@ namespace GPlot
             // selected, the outer loop does nothing.
             itemCount = this.Details.GetSelectedItemCount;
 
-            int k;
-            int l;
+            int lastItemIndex;
+            int rowCount;
 
-            k = itemCount - 1;
-            l = this.GetDataRowCount;
+            lastItemIndex = itemCount - 1;
+            rowCount = this.GetDataRowCount;
 
             // Index i also addresses IntegerDigitsCountLine, so more than six selected items go
             // past its six slots and throw.
-            for (i = 1; i <= k; i++)
+            for (i = 1; i <= lastItemIndex; i++)
             {
                 // Starting at zero means negative values never win; if every value is negative the
                 // result is the width of "0", which is 1.
                 maxDataValue = 0;
 
-                for (j = 0; j < l; j++)
+                for (j = 0; j < rowCount; j++)
                 {
                     currDataValue = graphdata[j, i];
-                    int cnt;
-                    double dblnbr = currDataValue;
-                    cnt = dblnbr.ToString().Length;
 
                     if (currDataValue > maxDataValue)
                         maxDataValue = currDataValue;
@@ -384,17 +379,12 @@ namespace GPlot
                 // has no dot and gives 3.
                 if (dotIndex == -1)
                 {
-                    intergerNumberCount = sMaxDataValue.Length;
-                    intergerNumber = intergerNumberCount;
-
-                    IntegerDigitsCountLine[i] = intergerNumber;
+                    IntegerDigitsCountLine[i] = sMaxDataValue.Length;
 
                 }
                 else
                 {
-                    intergerNumberCount = sMaxDataValue.Substring(0, dotIndex).Length;
-                    intergerNumber = intergerNumberCount;
-                    IntegerDigitsCountLine[i] = intergerNumber;
+                    IntegerDigitsCountLine[i] = sMaxDataValue.Substring(0, dotIndex).Length;
 
                 }
             }
