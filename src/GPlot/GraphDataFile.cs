@@ -71,7 +71,6 @@ namespace GPlot
         public static OpenFileDialog CreateOpenFileDialog(GraphDetails.GraphTypeType graphType, string workPlace_Path)
         {
             OpenFileDialog oFileDialog = null;
-            string titleStr = null;
 
             oFileDialog = new OpenFileDialog (); 
 
@@ -85,21 +84,20 @@ namespace GPlot
             oFileDialog.RestoreDirectory = true; 
             oFileDialog.Title = "Open GPlot file..."; 
 
-            titleStr = String.Empty;
             if (graphType == GraphDetails.GraphTypeType.Line_and_Histogram)
             { 
-                oFileDialog.DefaultExt = ".gplotline"; 
+                oFileDialog.DefaultExt = lineGraphExt; 
 
                 oFileDialog.Filter = String.Format("GPlot Line Graphs (*{0})|*{0}|" + "GPlot Histograms (*{1})|*{1}", lineGraphExt, histGraphExt);
             } 
             else if (graphType == GraphDetails.GraphTypeType.Line) 
             { 
-                oFileDialog.DefaultExt = ".gplotline"; 
+                oFileDialog.DefaultExt = lineGraphExt; 
                 oFileDialog.Filter = String.Format("GPlot Line Graphs (*{0})|*{0}", lineGraphExt);
             } 
             else if (graphType == GraphDetails.GraphTypeType.Histogram) 
             {
-                oFileDialog.DefaultExt = ".gplothist"; 
+                oFileDialog.DefaultExt = histGraphExt; 
                 oFileDialog.Filter = String.Format("GPlot Histograms (*{0})|*{0}", histGraphExt); 
             }
 
@@ -157,7 +155,7 @@ namespace GPlot
         /// </summary>
         public static int ReadDataFile(ref GraphDetails.GraphTypeParameter graphParam, string filePath, InputDataLine inputData, string speciesNameType, Dictionary<string, float> mtcrloParms, List<string> sourceFiles = null)
         {
-            Regex r = new Regex(@"\S+");
+            Regex tokenPattern = new Regex(@"\S+");
             string[] lines;
             MatchCollection header;
             var stratVars = new List<ModelVariable>();
@@ -179,33 +177,33 @@ namespace GPlot
                 AppGlobals.ShowErrorMessage(null, ex.Message);
                 return -1;
             }
-            if (lines.Length == 0 || r.Matches(lines[0]).Count < 2)
+            if (lines.Length == 0 || tokenPattern.Matches(lines[0]).Count < 2)
             {
                 AppGlobals.ShowErrorMessage(null, "The file " + filePath + " has no valid header line.");
                 return -1;
             }
 
-            header = r.Matches(lines[0]);
+            header = tokenPattern.Matches(lines[0]);
             inputData.TimeVariable = header[0].Value;
             for (int i = 1; i < header.Count; i++)
             {
                 string token = header[i].Value;
-                ModelVariable var = new ModelVariable();
-                var.position = i;
+                ModelVariable variable = new ModelVariable();
+                variable.position = i;
                 if (token.EndsWith("$"))
                 {
-                    var.Name = token.Substring(0, token.Length - 1);
-                    stratVars.Add(var);
+                    variable.Name = token.Substring(0, token.Length - 1);
+                    stratVars.Add(variable);
                 }
                 else if (token.EndsWith("&"))
                 {
-                    var.Name = token.Substring(0, token.Length - 1);
-                    categVars.Add(var);
+                    variable.Name = token.Substring(0, token.Length - 1);
+                    categVars.Add(variable);
                 }
                 else
                 {
-                    var.Name = token;
-                    outputVars.Add(var);
+                    variable.Name = token;
+                    outputVars.Add(variable);
                 }
             }
 
@@ -287,7 +285,7 @@ namespace GPlot
             }
             inputData.VarNameList = names;
 
-            for (int l = 1; l < lines.Length; l++)
+            for (int lineIndex = 1; lineIndex < lines.Length; lineIndex++)
             {
                 MatchCollection tokens;
                 int year;
@@ -295,9 +293,9 @@ namespace GPlot
                 List<ModelVariable> columns = simple ? chosen : outputs;
                 bool valid = true;
 
-                if (lines[l].Trim().Length == 0)
+                if (lines[lineIndex].Trim().Length == 0)
                     continue;
-                tokens = r.Matches(lines[l]);
+                tokens = tokenPattern.Matches(lines[lineIndex]);
                 if (tokens.Count < header.Count || !int.TryParse(tokens[0].Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out year))
                 {
                     skipped++;
@@ -374,7 +372,6 @@ namespace GPlot
 
             fs = null;
             BinaryFormatter binFormatter = null;
-            graphData = null;
 
             fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             try
