@@ -42,9 +42,7 @@ namespace GPlot
 		{
 			get
 			{
-				string sELECTEDFILEPATHLINE;
-				sELECTEDFILEPATHLINE = this._SelectedFilePathLine;
-				return sELECTEDFILEPATHLINE;
+				return this._SelectedFilePathLine;
 			}
 			set
 			{
@@ -56,9 +54,7 @@ namespace GPlot
 		{
 			get
 			{
-				string sELECTEDFILEPATHHIST;
-				sELECTEDFILEPATHHIST = this._SelectedFilePathHist;
-				return sELECTEDFILEPATHHIST;
+				return this._SelectedFilePathHist;
 			}
 			set
 			{
@@ -92,16 +88,16 @@ namespace GPlot
 		/// </summary>
 		public GraphFileForm()
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.InitializeComponent();
 				this.AddComponentsToLanguageManager();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -113,9 +109,9 @@ namespace GPlot
 		/// throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
