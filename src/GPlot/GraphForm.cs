@@ -251,10 +251,10 @@ namespace GPlot {
         public void QueryPrintSettings(object sender, QueryPageSettingsEventArgs e) {
             e.PageSettings = (PageSettings)pageSettings.Clone();
             if ( !printDoc.PrintController.IsPreview ) {
-                e.PageSettings.Margins.Left -= (int)(double)this.pageSettings.HardMarginX;
-                e.PageSettings.Margins.Right += (int)(double)this.pageSettings.HardMarginX;
-                e.PageSettings.Margins.Top -= (int)(double)this.pageSettings.HardMarginY;
-                e.PageSettings.Margins.Bottom += (int)(double)this.pageSettings.HardMarginY;
+                e.PageSettings.Margins.Left -= (int)this.pageSettings.HardMarginX;
+                e.PageSettings.Margins.Right += (int)this.pageSettings.HardMarginX;
+                e.PageSettings.Margins.Top -= (int)this.pageSettings.HardMarginY;
+                e.PageSettings.Margins.Bottom += (int)this.pageSettings.HardMarginY;
             }
         }
 
@@ -477,10 +477,10 @@ namespace GPlot {
             PageSetupDialog pageSetupDialog = new PageSetupDialog();
             pageSetupDialog.Document = printDoc;
             pageSetupDialog.PageSettings = pageSettings;
-            pageSetupDialog.MinMargins.Left = (int)(double)pageSettings.HardMarginX;
-            pageSetupDialog.MinMargins.Top = (int)(double)pageSettings.HardMarginY;
-            pageSetupDialog.MinMargins.Right = (int)(double)pageSettings.HardMarginX;
-            pageSetupDialog.MinMargins.Bottom = (int)(double)pageSettings.HardMarginY;
+            pageSetupDialog.MinMargins.Left = (int)pageSettings.HardMarginX;
+            pageSetupDialog.MinMargins.Top = (int)pageSettings.HardMarginY;
+            pageSetupDialog.MinMargins.Right = (int)pageSettings.HardMarginX;
+            pageSetupDialog.MinMargins.Bottom = (int)pageSettings.HardMarginY;
             pageSetupDialog.EnableMetric = true;
             pageSetupDialog.ShowDialog();
         }
