@@ -86,8 +86,7 @@ namespace GPlot
 
                 for (int i = 0; i < 6; i++)
                 {
-                    decimal val = this.GraphDetails.NumberTypeLine[i];
-                    this.itemsUIControls[i].numUD.Value = val;
+                    this.itemsUIControls[i].numUD.Value = this.GraphDetails.NumberTypeLine[i];
                 }
             }
             catch
@@ -172,7 +171,7 @@ namespace GPlot
         {
             GraphItemDetails item = null;
             int index;
-            string temp = "";
+            string scaleText = "";
             double scale;
 
             // A scale box holding no number keeps the dialog open before any item is changed.
@@ -187,9 +186,7 @@ namespace GPlot
                 }
             }
 
-            index = 0;
-
-            for (int i = 0; i < itemsUIControls.Length; i++, index++)
+            for (int i = 0; i < itemsUIControls.Length; i++)
             {
                 index = this.GraphDetails.Details.GetNthSelectedIndex(i);
 
@@ -206,21 +203,19 @@ namespace GPlot
                 item.AutoScaling = (itemsUIControls[i].chkScaleAuto.CheckState == CheckState.Checked);
                 item.LabelName = itemsUIControls[i].tbItemDesc.Text;
 
-                temp = itemsUIControls[i].tbScaleMin.Text.Trim();
-                double min = (temp.Length > 0) ? double.Parse(itemsUIControls[i].tbScaleMin.Text) : 0;
+                scaleText = itemsUIControls[i].tbScaleMin.Text.Trim();
+                double min = (scaleText.Length > 0) ? double.Parse(itemsUIControls[i].tbScaleMin.Text) : 0;
                 item.ScaleMin = min;
-                temp = itemsUIControls[i].tbScaleMax.Text.Trim();
-                double max = (temp.Length > 0) ? double.Parse(itemsUIControls[i].tbScaleMax.Text) : 0;
+                scaleText = itemsUIControls[i].tbScaleMax.Text.Trim();
+                double max = (scaleText.Length > 0) ? double.Parse(itemsUIControls[i].tbScaleMax.Text) : 0;
                 item.ScaleMax = max;
 
                 this.GraphDetails.NumberTypeLine[i] = decimal.ToInt32(itemsUIControls[i].numUD.Value);
             }
 
             this.GraphDetails.Details.Title = this.tbTitle.Text;
-            Decimal tempVal = this.udIntervalsX.Value;
-            this.GraphDetails.Details.TicksX = (int)tempVal;
-            tempVal = this.udIntervalsY.Value;
-            this.GraphDetails.Details.TicksY = (int)tempVal;
+            this.GraphDetails.Details.TicksX = (int)this.udIntervalsX.Value;
+            this.GraphDetails.Details.TicksY = (int)this.udIntervalsY.Value;
         }
 
         private void chkScaleAuto_CheckedChanged(object sender, EventArgs e)
