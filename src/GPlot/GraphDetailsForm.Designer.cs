@@ -8,7 +8,7 @@ namespace GPlot
 
     public class GraphDetailsForm : Form
     {
-        private GraphData graphDetails;
+        private GraphData graphData;
         private ItemsUIControl[] itemsUIControls;
         private NumericUpDown numericUpDownX;
         private Label graphdetSignDiglbl;
@@ -66,14 +66,14 @@ namespace GPlot
         private ErrorProvider errorProvider1;
         private IContainer components;
 
-        public GraphDetailsForm(GraphData graphDetails)
+        public GraphDetailsForm(GraphData graphData)
         {
             try
             {
                 InitializeComponent();
                 AddComponentsToLanguageManager();
 
-                this.GraphDetails = graphDetails;
+                this.GraphData = graphData;
 
                 this.itemsUIControls = new ItemsUIControl[6];
 
@@ -86,7 +86,7 @@ namespace GPlot
 
                 for (int i = 0; i < 6; i++)
                 {
-                    this.itemsUIControls[i].numUD.Value = this.GraphDetails.NumberTypeLine[i];
+                    this.itemsUIControls[i].numUD.Value = this.GraphData.NumberTypeLine[i];
                 }
             }
             catch
@@ -113,17 +113,17 @@ namespace GPlot
         }
         #endregion
 
-        protected GraphData GraphDetails
+        protected GraphData GraphData
         {
-            get { return this.graphDetails; }
-            set { this.graphDetails = value; }
+            get { return this.graphData; }
+            set { this.graphData = value; }
         }
 
         private void GraphDetailsForm_Load(object sender, EventArgs e)
         {
             for (int i = 0; i < itemsUIControls.Length; i++)
             {
-                GraphItemDetails item = this.GraphDetails.Details.GetNthGraphItemDetails(i);
+                GraphItemDetails item = this.GraphData.Details.GetNthGraphItemDetails(i);
 
                 itemsUIControls[i].labelAxisName.Enabled = item.Selected;
                 itemsUIControls[i].chkScaleAuto.CheckState = (item.AutoScaling) ? CheckState.Checked : CheckState.Unchecked;
@@ -133,7 +133,7 @@ namespace GPlot
                 //Se il grafico non e' a linee, si deve disabilitare l'opzione scala automatica asse x
 
 
-                itemsUIControls[i].chkScaleAuto.Enabled = (item.Selected && (this.graphDetails.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Line || i > 0));
+                itemsUIControls[i].chkScaleAuto.Enabled = (item.Selected && (this.graphData.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Line || i > 0));
                 itemsUIControls[i].tbItemDesc.Text = item.LabelName;
                 itemsUIControls[i].tbItemDesc.Enabled = item.Selected;
                 itemsUIControls[i].tbScaleMin.Text = (item.IsNullScaleMin) ? string.Empty : item.ScaleMin.ToString();
@@ -142,7 +142,7 @@ namespace GPlot
                 itemsUIControls[i].tbScaleMax.Enabled = (item.Selected && !item.AutoScaling);
                 itemsUIControls[i].numUD.Enabled = item.Selected;
 
-                if (this.graphDetails.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Line)
+                if (this.graphData.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Line)
                 {
                     this.graphdetSignDiglbl.Visible = true;
                     this.itemsUIControls[i].numUD.Visible = true;
@@ -155,11 +155,11 @@ namespace GPlot
                 }
             }
 
-            this.tbTitle.Text = this.GraphDetails.Details.Title;
-            this.udIntervalsX.Value = (decimal)this.GraphDetails.Details.TicksX;
-            this.udIntervalsY.Value = (decimal)this.GraphDetails.Details.TicksY;
+            this.tbTitle.Text = this.GraphData.Details.Title;
+            this.udIntervalsX.Value = (decimal)this.GraphData.Details.TicksX;
+            this.udIntervalsY.Value = (decimal)this.GraphData.Details.TicksY;
 
-            if (this.graphDetails.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Histogram)
+            if (this.graphData.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Histogram)
             {
                 this.udIntervalsX.Enabled = false;
             }
@@ -188,11 +188,11 @@ namespace GPlot
 
             for (int i = 0; i < itemsUIControls.Length; i++)
             {
-                index = this.GraphDetails.Details.GetNthSelectedIndex(i);
+                index = this.GraphData.Details.GetNthSelectedIndex(i);
 
                 if (index >= 0)
                 {
-                    item = this.GraphDetails.Details.Items[index];
+                    item = this.GraphData.Details.Items[index];
                 }
                 else
                 {
@@ -210,12 +210,12 @@ namespace GPlot
                 double max = (scaleText.Length > 0) ? double.Parse(itemsUIControls[i].tbScaleMax.Text) : 0;
                 item.ScaleMax = max;
 
-                this.GraphDetails.NumberTypeLine[i] = decimal.ToInt32(itemsUIControls[i].numUD.Value);
+                this.GraphData.NumberTypeLine[i] = decimal.ToInt32(itemsUIControls[i].numUD.Value);
             }
 
-            this.GraphDetails.Details.Title = this.tbTitle.Text;
-            this.GraphDetails.Details.TicksX = (int)this.udIntervalsX.Value;
-            this.GraphDetails.Details.TicksY = (int)this.udIntervalsY.Value;
+            this.GraphData.Details.Title = this.tbTitle.Text;
+            this.GraphData.Details.TicksX = (int)this.udIntervalsX.Value;
+            this.GraphData.Details.TicksY = (int)this.udIntervalsY.Value;
         }
 
         private void chkScaleAuto_CheckedChanged(object sender, EventArgs e)
