@@ -406,10 +406,8 @@ namespace GPlot
                 // The spinners hold whole percentages and the settings hold fractions, so each is
                 // divided by 100; for example 80 becomes 0.8. PrintForm_Load multiplies by 100 to
                 // undo this.
-                decimal temp = numericUpDown1.Value;
-                printProperties.Height = (double)temp / 100;
-                temp = numericUpDown2.Value;
-                printProperties.Width = (double)temp / 100;
+                printProperties.Height = (double)numericUpDown1.Value / 100;
+                printProperties.Width = (double)numericUpDown2.Value / 100;
                 printProperties.X = x;
                 printProperties.Y = y;
                 if (printformAutochkbx.Checked)
@@ -425,27 +423,27 @@ namespace GPlot
                 // so any change to this order must be made in both places.
                 if (printformManualrdb.Checked == true)
                 {
-                    printProperties.Position = 1;
+                    printProperties.Position = (int)PrintPropertyPosition.UpperLeftUser;
                 }
                 else if (printformCenteredrdb.Checked == true)
                 {
-                    printProperties.Position = 2;
+                    printProperties.Position = (int)PrintPropertyPosition.AlignCenter;
                 }
                 else if (printformTopLrdb.Checked == true)
                 {
-                    printProperties.Position = 3;
+                    printProperties.Position = (int)PrintPropertyPosition.UpperLeft;
                 }
                 else if (printformTopRrdb.Checked == true)
                 {
-                    printProperties.Position = 4;
+                    printProperties.Position = (int)PrintPropertyPosition.UpperRight;
                 }
                 else if (printformBotLrdb.Checked == true)
                 {
-                    printProperties.Position = 5;
+                    printProperties.Position = (int)PrintPropertyPosition.LowerLeft;
                 }
                 else if (printformBotRrdb.Checked == true)
                 {
-                    printProperties.Position = 6;
+                    printProperties.Position = (int)PrintPropertyPosition.LowerRight;
                 }
                 Close();
             }
@@ -484,14 +482,12 @@ namespace GPlot
 
         private void PrintForm_Load(object sender, EventArgs e)
         {
-            decimal temp;
             // Height and Width are fractions of 1, so 100 * Height gives the spinner's percent;
             // for example 0.75 becomes 75. A value below the spinner minimum (30 here, 50 for
             // width) or above its default maximum of 100 throws ArgumentOutOfRangeException during
             // Load.
             numericUpDown1.Value = (int)Math.Round(100 * printProperties.Height);
-            temp = (int)Math.Round(100 * printProperties.Width);
-            numericUpDown2.Value = temp;
+            numericUpDown2.Value = (int)Math.Round(100 * printProperties.Width);
             textBox1.Text = printProperties.X.ToString(CultureInfo.InvariantCulture);
             textBox2.Text = printProperties.Y.ToString(CultureInfo.InvariantCulture);
             if (printProperties.Automatic == true)
