@@ -115,7 +115,7 @@ namespace GPlot
         {
             // Upper bound for seed values; stocking and sprouting are given no practical upper
             // limit.
-            int longLintMax = 100;
+            int seedMax = 100;
             // Every panel is emptied before the rows are rebuilt, so a new plot number never shows
             // rows from the previous one; disposing a control also removes it from its panel.
             foreach (Panel pnl in new Panel[] { speciesPnl, seedPnl, stockingPnl, sproutingPnl })
@@ -124,11 +124,10 @@ namespace GPlot
             }
 
             Label specLbl=null;
-            NumericUpDown specNumericUp=null;
+            NumericUpDown seedNumericUp=null;
             NumericUpDown stockNumericUp=null;
             NumericUpDown sproutingNumericUp=null;
 
-            bool flagForSprouting = true;
             int i = 0;
             int posY;
 
@@ -148,27 +147,27 @@ namespace GPlot
                 specLbl.Name = "speciesName" + PlotInfo.species;
 
                 //create NumericUpDown for seed                
-                specNumericUp = new NumericUpDown();
-                specNumericUp.DecimalPlaces = 2;
+                seedNumericUp = new NumericUpDown();
+                seedNumericUp.DecimalPlaces = 2;
                 // This decimal is 1 with a scale of 2 in the flags word, so each arrow click steps
                 // by 0.01.
-                specNumericUp.Increment = new decimal(new int[] { 1, 0, 0, 131072 });
-                specNumericUp.Location = new System.Drawing.Point(1, posY);
-                specNumericUp.Maximum = longLintMax;
+                seedNumericUp.Increment = new decimal(new int[] { 1, 0, 0, 131072 });
+                seedNumericUp.Location = new System.Drawing.Point(1, posY);
+                seedNumericUp.Maximum = seedMax;
                 // The species code doubles as the key back into the plot's species list, so
                 // ValueChanged can find the record this control edits.
-                specNumericUp.AccessibleName = Convert.ToString(PlotInfo.specCode);
-                specNumericUp.Name = "seedValue" + PlotInfo.species;
-                specNumericUp.Size = new System.Drawing.Size(58, 13);
-                specNumericUp.TextAlign = HorizontalAlignment.Right;
+                seedNumericUp.AccessibleName = Convert.ToString(PlotInfo.specCode);
+                seedNumericUp.Name = "seedValue" + PlotInfo.species;
+                seedNumericUp.Size = new System.Drawing.Size(58, 13);
+                seedNumericUp.TextAlign = HorizontalAlignment.Right;
                 // Value is set before the handlers below are attached, so building the rows never
                 // writes back into PlotsInfos. Setting it throws if the stored seed is above
                 // Maximum (100) or below the default Minimum of 0.
-                specNumericUp.Value = new decimal(PlotInfo.seed);
+                seedNumericUp.Value = new decimal(PlotInfo.seed);
 
-                specNumericUp.Enter += new System.EventHandler(this.numericUpDown_Enter);
-                specNumericUp.MouseUp += new System.Windows.Forms.MouseEventHandler(numericUpDown_MouseUp);
-                specNumericUp.ValueChanged += new System.EventHandler(numericUpDown_ValueChanged);
+                seedNumericUp.Enter += new System.EventHandler(this.numericUpDown_Enter);
+                seedNumericUp.MouseUp += new System.Windows.Forms.MouseEventHandler(numericUpDown_MouseUp);
+                seedNumericUp.ValueChanged += new System.EventHandler(numericUpDown_ValueChanged);
 
                 //create NumericUpDown for stocking
                 stockNumericUp = new NumericUpDown();
@@ -189,7 +188,7 @@ namespace GPlot
 
 
                 //if regeneration with sprouting, create NumericUpDown for sprouting
-                if( sproutingPnl.Visible == flagForSprouting   )
+                if( sproutingPnl.Visible )
                 {
                     sproutingNumericUp = new NumericUpDown();
                     sproutingNumericUp.DecimalPlaces = 0;
@@ -213,7 +212,7 @@ namespace GPlot
                 }
 
                 speciesPnl.Controls.Add(specLbl);
-                seedPnl.Controls.Add(specNumericUp);
+                seedPnl.Controls.Add(seedNumericUp);
                 stockingPnl.Controls.Add(stockNumericUp);
 
                 i++;
@@ -237,8 +236,7 @@ namespace GPlot
         
         private void numericUpDown_Enter(object sender, EventArgs e)
         {
-            NumericUpDown numericUpDown = null;
-            numericUpDown = sender as NumericUpDown;
+            NumericUpDown numericUpDown = sender as NumericUpDown;
             // Selecting the text lets typing replace the whole value instead of inserting into it.
             numericUpDown.Select(0, numericUpDown.ToString().Length);
         }
@@ -252,9 +250,7 @@ namespace GPlot
 
         private void numericUpDown_ValueChanged(object sender, EventArgs e)
         {
-            NumericUpDown numericUpDown = null;
-
-            numericUpDown = sender as NumericUpDown;
+            NumericUpDown numericUpDown = sender as NumericUpDown;
             // This assumes the list for a plot number holds species in specCode order starting at
             // 1, so that code n sits at index n-1. A gap or a different order updates the wrong
             // species or throws.
@@ -263,20 +259,17 @@ namespace GPlot
             // built.
             if (numericUpDown.Name.Contains("seed"))
             {
-                decimal speciesSeed = numericUpDown.Value;
-                speciesInf.seed = (double)speciesSeed;
+                speciesInf.seed = (double)numericUpDown.Value;
             }
             else if (numericUpDown.Name.Contains("stocking"))
             {
-                decimal speciesStocking = numericUpDown.Value;
-                speciesInf.stocking = (double)speciesStocking;
+                speciesInf.stocking = (double)numericUpDown.Value;
             }
             else if (numericUpDown.Name.Contains("sprouting"))
             {
-                decimal speciesSprouting = numericUpDown.Value;
                 // The decimal is truncated into the int field; with no decimal places shown it
                 // holds whole numbers.
-                speciesInf.sprouting = (int)speciesSprouting;
+                speciesInf.sprouting = (int)numericUpDown.Value;
             }
         }
 
