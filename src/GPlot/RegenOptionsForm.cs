@@ -133,18 +133,18 @@ namespace GPlot
 
             // Both combo boxes need a selection here; an empty SelectedItem throws. The plot
             // number text must parse as an int key.
-            foreach (speciesInfos PlotInfo in PlotsInfos[plotIDcmbbx.SelectedItem.ToString()][int.Parse(plotNMBcmbbx.SelectedItem.ToString())] )
+            foreach (speciesInfos speciesInfo in PlotsInfos[plotIDcmbbx.SelectedItem.ToString()][int.Parse(plotNMBcmbbx.SelectedItem.ToString())] )
             {
                 // All column panels use the same 25 px row pitch, so row i lines up across
                 // columns, e.g. the fourth species (i = 3) sits at y = 75 in every panel.
                 posY = i * 25;
                 //create label for species
                 specLbl = new Label();
-                specLbl.Text = Languages.getSpeciesName(PlotInfo.species, this.speciesNameType);
+                specLbl.Text = Languages.getSpeciesName(speciesInfo.species, this.speciesNameType);
                 specLbl.Location = new Point(1, posY);
                 specLbl.TextAlign = ContentAlignment.MiddleLeft;
                 specLbl.Size = new System.Drawing.Size(134, 13);
-                specLbl.Name = "speciesName" + PlotInfo.species;
+                specLbl.Name = "speciesName" + speciesInfo.species;
 
                 //create NumericUpDown for seed                
                 seedNumericUp = new NumericUpDown();
@@ -156,14 +156,14 @@ namespace GPlot
                 seedNumericUp.Maximum = seedMax;
                 // The species code doubles as the key back into the plot's species list, so
                 // ValueChanged can find the record this control edits.
-                seedNumericUp.AccessibleName = Convert.ToString(PlotInfo.specCode);
-                seedNumericUp.Name = "seedValue" + PlotInfo.species;
+                seedNumericUp.AccessibleName = Convert.ToString(speciesInfo.specCode);
+                seedNumericUp.Name = "seedValue" + speciesInfo.species;
                 seedNumericUp.Size = new System.Drawing.Size(58, 13);
                 seedNumericUp.TextAlign = HorizontalAlignment.Right;
                 // Value is set before the handlers below are attached, so building the rows never
                 // writes back into PlotsInfos. Setting it throws if the stored seed is above
                 // Maximum (100) or below the default Minimum of 0.
-                seedNumericUp.Value = new decimal(PlotInfo.seed);
+                seedNumericUp.Value = new decimal(speciesInfo.seed);
 
                 seedNumericUp.Enter += new System.EventHandler(this.numericUpDown_Enter);
                 seedNumericUp.MouseUp += new System.Windows.Forms.MouseEventHandler(numericUpDown_MouseUp);
@@ -175,12 +175,12 @@ namespace GPlot
                 stockNumericUp.Increment = new decimal(new int[] { 1, 0, 0, 131072 });
                 stockNumericUp.Location = new System.Drawing.Point(1, posY);
                 stockNumericUp.Maximum = decimal.MaxValue; 
-                stockNumericUp.AccessibleName = Convert.ToString(PlotInfo.specCode);
+                stockNumericUp.AccessibleName = Convert.ToString(speciesInfo.specCode);
 
-                stockNumericUp.Name = "stockingValue" + PlotInfo.species;
+                stockNumericUp.Name = "stockingValue" + speciesInfo.species;
                 stockNumericUp.Size = new System.Drawing.Size(65, 13);
                 stockNumericUp.TextAlign = HorizontalAlignment.Right;
-                stockNumericUp.Value = new decimal(PlotInfo.stocking);
+                stockNumericUp.Value = new decimal(speciesInfo.stocking);
 
                 stockNumericUp.Enter += new System.EventHandler(this.numericUpDown_Enter);
                 stockNumericUp.MouseUp += new System.Windows.Forms.MouseEventHandler(numericUpDown_MouseUp);
@@ -197,12 +197,12 @@ namespace GPlot
                     sproutingNumericUp.Increment = new decimal(new int[] { 100, 0, 0, 131072 });
                     sproutingNumericUp.Location = new System.Drawing.Point(1, posY);
                     sproutingNumericUp.Maximum = decimal.MaxValue;
-                    sproutingNumericUp.AccessibleName = Convert.ToString(PlotInfo.specCode);
-                    sproutingNumericUp.Name = "sproutingValue" + PlotInfo.species;
+                    sproutingNumericUp.AccessibleName = Convert.ToString(speciesInfo.specCode);
+                    sproutingNumericUp.Name = "sproutingValue" + speciesInfo.species;
 
                     sproutingNumericUp.Size = new System.Drawing.Size(65, 13);
                     sproutingNumericUp.TextAlign = HorizontalAlignment.Right;
-                    sproutingNumericUp.Value = new decimal(PlotInfo.sprouting);
+                    sproutingNumericUp.Value = new decimal(speciesInfo.sprouting);
 
                     sproutingNumericUp.Enter += new System.EventHandler(this.numericUpDown_Enter);
                     sproutingNumericUp.MouseUp += new System.Windows.Forms.MouseEventHandler(numericUpDown_MouseUp);
@@ -295,27 +295,27 @@ namespace GPlot
                         continue;
                     }
                     string[] col = line.Split('\t');
-                    speciesInfos PlotInfo = new speciesInfos();
-                    PlotInfo.specCode = int.Parse(col[2], CultureInfo.InvariantCulture);
-                    PlotInfo.ageMax = int.Parse(col[3], CultureInfo.InvariantCulture);
-                    PlotInfo.dmax = double.Parse(col[4], CultureInfo.InvariantCulture);
-                    PlotInfo.htmax = double.Parse(col[5], CultureInfo.InvariantCulture);
-                    PlotInfo.shapeAdjFact = double.Parse(col[6], CultureInfo.InvariantCulture);
-                    PlotInfo.growthRateCoef = double.Parse(col[7], CultureInfo.InvariantCulture);
-                    PlotInfo.ddmin = double.Parse(col[8], CultureInfo.InvariantCulture);
-                    PlotInfo.ddmax = double.Parse(col[9], CultureInfo.InvariantCulture);
-                    PlotInfo.degclass = int.Parse(col[10], CultureInfo.InvariantCulture);
-                    PlotInfo.lightclass = int.Parse(col[11], CultureInfo.InvariantCulture);
-                    PlotInfo.maxdrought = int.Parse(col[12], CultureInfo.InvariantCulture);
-                    PlotInfo.nutriclass = int.Parse(col[13], CultureInfo.InvariantCulture);
-                    PlotInfo.crownShapeCode = int.Parse(col[14], CultureInfo.InvariantCulture);
-                    PlotInfo.seed = double.Parse(col[15], CultureInfo.InvariantCulture);
-                    PlotInfo.stocking = double.Parse(col[16], CultureInfo.InvariantCulture);
-                    PlotInfo.seedlnflZone = double.Parse(col[17], CultureInfo.InvariantCulture);
-                    PlotInfo.sprouting = int.Parse(col[18], CultureInfo.InvariantCulture);
-                    PlotInfo.stressMortProb = double.Parse(col[19], CultureInfo.InvariantCulture);
-                    PlotInfo.natmortfact = double.Parse(col[20], CultureInfo.InvariantCulture);
-                    PlotInfo.species = col[21];
+                    speciesInfos speciesInfo = new speciesInfos();
+                    speciesInfo.specCode = int.Parse(col[2], CultureInfo.InvariantCulture);
+                    speciesInfo.ageMax = int.Parse(col[3], CultureInfo.InvariantCulture);
+                    speciesInfo.dmax = double.Parse(col[4], CultureInfo.InvariantCulture);
+                    speciesInfo.htmax = double.Parse(col[5], CultureInfo.InvariantCulture);
+                    speciesInfo.shapeAdjFact = double.Parse(col[6], CultureInfo.InvariantCulture);
+                    speciesInfo.growthRateCoef = double.Parse(col[7], CultureInfo.InvariantCulture);
+                    speciesInfo.ddmin = double.Parse(col[8], CultureInfo.InvariantCulture);
+                    speciesInfo.ddmax = double.Parse(col[9], CultureInfo.InvariantCulture);
+                    speciesInfo.degclass = int.Parse(col[10], CultureInfo.InvariantCulture);
+                    speciesInfo.lightclass = int.Parse(col[11], CultureInfo.InvariantCulture);
+                    speciesInfo.maxdrought = int.Parse(col[12], CultureInfo.InvariantCulture);
+                    speciesInfo.nutriclass = int.Parse(col[13], CultureInfo.InvariantCulture);
+                    speciesInfo.crownShapeCode = int.Parse(col[14], CultureInfo.InvariantCulture);
+                    speciesInfo.seed = double.Parse(col[15], CultureInfo.InvariantCulture);
+                    speciesInfo.stocking = double.Parse(col[16], CultureInfo.InvariantCulture);
+                    speciesInfo.seedlnflZone = double.Parse(col[17], CultureInfo.InvariantCulture);
+                    speciesInfo.sprouting = int.Parse(col[18], CultureInfo.InvariantCulture);
+                    speciesInfo.stressMortProb = double.Parse(col[19], CultureInfo.InvariantCulture);
+                    speciesInfo.natmortfact = double.Parse(col[20], CultureInfo.InvariantCulture);
+                    speciesInfo.species = col[21];
                     if (!PlotsInfos.ContainsKey(col[0]))
                     {
                         PlotsInfos.Add(col[0], new Dictionary<int, List<speciesInfos>>());
@@ -325,8 +325,8 @@ namespace GPlot
                     {
                         PlotsInfos[col[0]].Add(plotNmb, new List<speciesInfos>());
                     }
-                    PlotsInfos[col[0]][plotNmb].Add(PlotInfo);
-                    if (PlotInfo.sprouting != 0)
+                    PlotsInfos[col[0]][plotNmb].Add(speciesInfo);
+                    if (speciesInfo.sprouting != 0)
                     {
                         withSprouting = true;
                     }
@@ -372,9 +372,9 @@ namespace GPlot
                 {
                     foreach (KeyValuePair<int, List<speciesInfos>> plotNmb in plotID.Value)
                     {
-                        foreach (speciesInfos PlotInfo in plotNmb.Value)
+                        foreach (speciesInfos speciesInfo in plotNmb.Value)
                         {
-                            object[] values = new object[] { plotID.Key, plotNmb.Key, PlotInfo.specCode, PlotInfo.ageMax, PlotInfo.dmax, PlotInfo.htmax, PlotInfo.shapeAdjFact, PlotInfo.growthRateCoef, PlotInfo.ddmin, PlotInfo.ddmax, PlotInfo.degclass, PlotInfo.lightclass, PlotInfo.maxdrought, PlotInfo.nutriclass, PlotInfo.crownShapeCode, PlotInfo.seed, PlotInfo.stocking, PlotInfo.seedlnflZone, PlotInfo.sprouting, PlotInfo.stressMortProb, PlotInfo.natmortfact, PlotInfo.species };
+                            object[] values = new object[] { plotID.Key, plotNmb.Key, speciesInfo.specCode, speciesInfo.ageMax, speciesInfo.dmax, speciesInfo.htmax, speciesInfo.shapeAdjFact, speciesInfo.growthRateCoef, speciesInfo.ddmin, speciesInfo.ddmax, speciesInfo.degclass, speciesInfo.lightclass, speciesInfo.maxdrought, speciesInfo.nutriclass, speciesInfo.crownShapeCode, speciesInfo.seed, speciesInfo.stocking, speciesInfo.seedlnflZone, speciesInfo.sprouting, speciesInfo.stressMortProb, speciesInfo.natmortfact, speciesInfo.species };
                             file.WriteLine(string.Join("\t", Array.ConvertAll(values, v => Convert.ToString(v, CultureInfo.InvariantCulture))));
                         }
                     }
