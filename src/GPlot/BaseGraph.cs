@@ -53,13 +53,13 @@ namespace GPlot
 
             // Font keeps what it needs from the family, so the family can be disposed once the
             // font is built.
-            FontFamily Family = new FontFamily("Arial"); 
-            fontCurrent = new Font(Family, 7.5F);
-            Family.Dispose();
+            FontFamily family = new FontFamily("Arial"); 
+            fontCurrent = new Font(family, 7.5F);
+            family.Dispose();
 
-            Family = new FontFamily("Arial");
-            fontTitle = new Font(Family, 8.5F, System.Drawing.FontStyle.Bold);
-            Family.Dispose();
+            family = new FontFamily("Arial");
+            fontTitle = new Font(family, 8.5F, System.Drawing.FontStyle.Bold);
+            family.Dispose();
         }
 
 
@@ -187,8 +187,7 @@ namespace GPlot
         /// <param name="msg">Низът за изчертаване - в някои случаи може и числа за координатите</param>
         public SizeF MeasureString(Graphics g, String msg, Font font)
         {
-            SizeF szMesure = g.MeasureString(msg, font);
-            return szMesure;            
+            return g.MeasureString(msg, font);
         }
 
 
