@@ -252,157 +252,157 @@ namespace GPlot
                     // entries in plot_IDList.
                     for (q = p; (q != 0) && (this.treeList[q].Plot_ID != this.treeList[q - 1].Plot_ID); q--)
                     {
-                        Tree list1 = this.treeList[q - 1];
+                        Tree swap = this.treeList[q - 1];
                         this.treeList[q - 1] = this.treeList[q];
-                        this.treeList[q] = list1;
+                        this.treeList[q] = swap;
                     }
                 }
-                List<Tree> list = new List<Tree>();
-                this.treeListListPlot_ID.Add(list);
+                List<Tree> plotIDTrees = new List<Tree>();
+                this.treeListListPlot_ID.Add(plotIDTrees);
                 // Throws when treeList is empty; the catch below handles it.
-                string str = this.treeList[0].Plot_ID;
-                this.plot_IDList.Add(str);
+                string plotID = this.treeList[0].Plot_ID;
+                this.plot_IDList.Add(plotID);
                 
                 
                 foreach (Tree o in this.treeList)
                 {
                     
-                    if (o.Plot_ID != str)
+                    if (o.Plot_ID != plotID)
                     {
-                        list = new List<Tree>();
-                        this.treeListListPlot_ID.Add(list);
-                        str = o.Plot_ID;
-                        this.plot_IDList.Add(str);
+                        plotIDTrees = new List<Tree>();
+                        this.treeListListPlot_ID.Add(plotIDTrees);
+                        plotID = o.Plot_ID;
+                        this.plot_IDList.Add(plotID);
                     }
                    
-                    list.Add(o);
+                    plotIDTrees.Add(o);
                 }
 
                 
 
                 // Adds the last group a second time, so treeListListPlot_ID ends with one more
                 // entry than plot_IDList.
-                this.treeListListPlot_ID.Add(list);
+                this.treeListListPlot_ID.Add(plotIDTrees);
                 
-                foreach (List<Tree> list3 in this.treeListListPlot_ID)
+                foreach (List<Tree> treesOfPlotID in this.treeListListPlot_ID)
                 {      
-                    for (int num3 = 1; num3 < list3.Count; num3++)
+                    for (int i = 1; i < treesOfPlotID.Count; i++)
                     {                        
-                        int num2;
+                        int j;
                         // A stable insertion sort by Plot, done in place on the group's list.
                         // Records with equal Plot keep their earlier order. treeList itself keeps
                         // the order set by the loop above.
-                        for (num2 = num3; (num2 != 0) && (list3[num2].Plot < list3[num2 - 1].Plot); num2--)
+                        for (j = i; (j != 0) && (treesOfPlotID[j].Plot < treesOfPlotID[j - 1].Plot); j--)
                         {
-                            Tree list9 = list3[num2 - 1];
-                            list3[num2 - 1] = list3[num2];
-                            list3[num2] = list9;
+                            Tree swap = treesOfPlotID[j - 1];
+                            treesOfPlotID[j - 1] = treesOfPlotID[j];
+                            treesOfPlotID[j] = swap;
                         }                        
                     }
-                    List<int> list2 = new List<int>();
-                    List<List<Tree>> list4 = new List<List<Tree>>();
-                    List<List<List<Tree>>> list5 = new List<List<List<Tree>>>();
-                    List<List<int>> list6 = new List<List<int>>();
-                    List<List<List<List<Tree>>>> list7 = new List<List<List<List<Tree>>>>();
-                    List<List<List<int>>> list8 = new List<List<List<int>>>();
-                    List<Tree> list10 = new List<Tree>();
-                    list4.Add(list10);
-                    // list3[0] is always there, because every group gets at least one record
+                    List<int> plots = new List<int>();
+                    List<List<Tree>> treesByPlot = new List<List<Tree>>();
+                    List<List<List<Tree>>> treesByPlotYear = new List<List<List<Tree>>>();
+                    List<List<int>> yearsByPlot = new List<List<int>>();
+                    List<List<List<List<Tree>>>> treesByPlotYearSpecies = new List<List<List<List<Tree>>>>();
+                    List<List<List<int>>> speciesByPlotYear = new List<List<List<int>>>();
+                    List<Tree> plotTrees = new List<Tree>();
+                    treesByPlot.Add(plotTrees);
+                    // treesOfPlotID[0] is always there, because every group gets at least one record
                     // before it is added.
-                    int num4 = list3[0].Plot;
-                    list2.Add(num4);               
-                    foreach (Tree o in list3)
+                    int plot = treesOfPlotID[0].Plot;
+                    plots.Add(plot);               
+                    foreach (Tree o in treesOfPlotID)
                     {                        
-                        if (o.Plot != num4)
+                        if (o.Plot != plot)
                         {
-                            list10 = new List<Tree>();
-                            list4.Add(list10);
-                            num4 = o.Plot;
-                            list2.Add(num4);
+                            plotTrees = new List<Tree>();
+                            treesByPlot.Add(plotTrees);
+                            plot = o.Plot;
+                            plots.Add(plot);
                         }
-                        list10.Add(o);
+                        plotTrees.Add(o);
                     }
                     // The outer index is the position in the group list and the inner index is the
-                    // position in list2. GetPlotList and GetYearList rely on these indexes lining
+                    // position in plots. GetPlotList and GetYearList rely on these indexes lining
                     // up with plot_IDList and plotListListPlot_ID.
-                    this.treeListListListPlot_IDPlot.Add(list4);                    
-                    this.plotListListPlot_ID.Add(list2);
-                    foreach (List<Tree> list12 in list4)
+                    this.treeListListListPlot_IDPlot.Add(treesByPlot);                    
+                    this.plotListListPlot_ID.Add(plots);
+                    foreach (List<Tree> treesOfPlot in treesByPlot)
                     {                        
-                        for (int num5 = 1; num5 < list12.Count; num5++)
+                        for (int i = 1; i < treesOfPlot.Count; i++)
                         {
-                            int num2;
+                            int j;
                             // A stable insertion sort by Year within one plot, so the year groups
                             // below come out in ascending order.
-                            for (num2 = num5; (num2 != 0) && (list12[num2].Year < list12[num2 - 1].Year); num2--)
+                            for (j = i; (j != 0) && (treesOfPlot[j].Year < treesOfPlot[j - 1].Year); j--)
                             {
-                                Tree list13 = list12[num2 - 1];
-                                list12[num2 - 1] = list12[num2];
-                                list12[num2] = list13;
+                                Tree swap = treesOfPlot[j - 1];
+                                treesOfPlot[j - 1] = treesOfPlot[j];
+                                treesOfPlot[j] = swap;
                             }                           
                         }
-                        List<int> list11 = new List<int>();
-                        List<List<Tree>> list16 = new List<List<Tree>>();
-                        List<List<List<Tree>>> list14 = new List<List<List<Tree>>>();
-                        List<List<int>> list15 = new List<List<int>>();
-                        List<Tree> list17 = new List<Tree>();
-                        list16.Add(list17);
-                        int num6 = list12[0].Year;
-                        list11.Add(num6);
-                        foreach (Tree o in list12)
+                        List<int> years = new List<int>();
+                        List<List<Tree>> treesByYear = new List<List<Tree>>();
+                        List<List<List<Tree>>> treesByYearSpecies = new List<List<List<Tree>>>();
+                        List<List<int>> speciesByYear = new List<List<int>>();
+                        List<Tree> yearTrees = new List<Tree>();
+                        treesByYear.Add(yearTrees);
+                        int year = treesOfPlot[0].Year;
+                        years.Add(year);
+                        foreach (Tree o in treesOfPlot)
                         {
-                            if (o.Year != num6)
+                            if (o.Year != year)
                             {
-                                list17 = new List<Tree>();
-                                list16.Add(list17);
-                                num6 = o.Year;
-                                list11.Add(num6);
+                                yearTrees = new List<Tree>();
+                                treesByYear.Add(yearTrees);
+                                year = o.Year;
+                                years.Add(year);
                             }
-                            list17.Add(o);
+                            yearTrees.Add(o);
                         }
-                        list5.Add(list16);
-                        list6.Add(list11);
-                        foreach (List<Tree> list18 in list16)
+                        treesByPlotYear.Add(treesByYear);
+                        yearsByPlot.Add(years);
+                        foreach (List<Tree> treesOfYear in treesByYear)
                         {
-                            for (int num7 = 1; num7 < list18.Count; num7++)
+                            for (int i = 1; i < treesOfYear.Count; i++)
                             {
-                                int num2;
+                                int j;
                                 // A stable insertion sort by Species within one plot-year, so the
                                 // species lists come out in ascending order.
-                                for (num2 = num7; (num2 != 0) && (list18[num2].Species < list18[num2 - 1].Species); num2--)
+                                for (j = i; (j != 0) && (treesOfYear[j].Species < treesOfYear[j - 1].Species); j--)
                                 {
-                                    Tree tree1 = list18[num2 - 1];
-                                    list18[num2 - 1] = list18[num2];
-                                    list18[num2] = tree1;
+                                    Tree swap = treesOfYear[j - 1];
+                                    treesOfYear[j - 1] = treesOfYear[j];
+                                    treesOfYear[j] = swap;
                                 }
                             }
-                            List<int> list19 = new List<int>();
-                            List<List<Tree>> list20 = new List<List<Tree>>();
-                            List<Tree> list21 = new List<Tree>();
-                            list20.Add(list21);
-                            int num8 = list18[0].Species;
-                            list19.Add(num8);
-                            foreach (Tree o in list18)
+                            List<int> speciesOfYear = new List<int>();
+                            List<List<Tree>> treesBySpecies = new List<List<Tree>>();
+                            List<Tree> speciesTrees = new List<Tree>();
+                            treesBySpecies.Add(speciesTrees);
+                            int species = treesOfYear[0].Species;
+                            speciesOfYear.Add(species);
+                            foreach (Tree o in treesOfYear)
                             {
-                                if (o.Species != num8)
+                                if (o.Species != species)
                                 {
-                                    list21 = new List<Tree>();
-                                    list20.Add(list21);
-                                    num8 = o.Species;
-                                    list19.Add(num8);
+                                    speciesTrees = new List<Tree>();
+                                    treesBySpecies.Add(speciesTrees);
+                                    species = o.Species;
+                                    speciesOfYear.Add(species);
                                 }
-                                list21.Add(o);
+                                speciesTrees.Add(o);
                             }
-                            list14.Add(list20);
-                            list15.Add(list19);
+                            treesByYearSpecies.Add(treesBySpecies);
+                            speciesByYear.Add(speciesOfYear);
                         }
-                        list7.Add(list14);
-                        list8.Add(list15);
+                        treesByPlotYearSpecies.Add(treesByYearSpecies);
+                        speciesByPlotYear.Add(speciesByYear);
                     }                
-                    this.treeListListListListPlot_IDPlotYear.Add(list5);
-                    this.yearListListListPlot_IDPlot.Add(list6);
-                    this.treeListListListListListPlot_IDPlotYearSpecies.Add(list7);
-                    this.speciesListListListListPlot_IDPlotYear.Add(list8);
+                    this.treeListListListListPlot_IDPlotYear.Add(treesByPlotYear);
+                    this.yearListListListPlot_IDPlot.Add(yearsByPlot);
+                    this.treeListListListListListPlot_IDPlotYearSpecies.Add(treesByPlotYearSpecies);
+                    this.speciesListListListListPlot_IDPlotYear.Add(speciesByPlotYear);
                 }
 
                 
