@@ -90,13 +90,11 @@ namespace GPlot
         }
 
         /// <summary>
-        /// Keeps a reference to the caller's dictionary; the empty dictionary made first is
-        /// replaced at once.
+        /// Keeps a reference to the caller's dictionary.
         /// </summary>
         public void Initialize(List<Tree> _treeList, Dictionary<string, Dictionary<int, int>> plotsInfos)
         {
 
-            this.PlotsInfos = new Dictionary<string, Dictionary<int, int>>();
             this.PlotsInfos = plotsInfos;
             this.Initialize(_treeList);
 
@@ -427,12 +425,11 @@ namespace GPlot
         /// </summary>
         public List<Tree> GetTreeList(string Plot_ID, int Plot, int Year, int Species)
         {
-            List<Tree> list = null;
             if (!this.SortFlag)
             {
                 this.Sort();
             }
-            list = new List<Tree>();
+            List<Tree> list = new List<Tree>();
             
             foreach (Tree o in this.treeList)
             {                    
@@ -446,12 +443,11 @@ namespace GPlot
 
         public List<Tree> GetTreeList(string Plot_ID, int Plot, int Year)
         {
-            List<Tree> list = null;
             if (!this.SortFlag)
             {
                 this.Sort();
             }
-            list = new List<Tree>();
+            List<Tree> list = new List<Tree>();
             
             foreach (Tree o in this.treeList)
             {                  
@@ -466,12 +462,11 @@ namespace GPlot
 
         public List<Tree> GetTreeList(string Plot_ID, int Plot)
         {
-            List<Tree> list = null;
             if (!this.SortFlag)
             {
                 this.Sort();
             }
-            list = new List<Tree>();
+            List<Tree> list = new List<Tree>();
             
             foreach (Tree o in this.treeList)
             {                 
@@ -486,12 +481,11 @@ namespace GPlot
 
         public List<Tree> GetTreeList(string Plot_ID)
         {
-            List<Tree> list = null;
             if (!this.SortFlag)
             {
                 this.Sort();
             }
-            list = new List<Tree>();
+            List<Tree> list = new List<Tree>();
            
            
             foreach (Tree o in this.treeList)
@@ -525,8 +519,7 @@ namespace GPlot
         /// </summary>
         public List<int> GetSpeciesList(string Plot_ID, int Plot, int Year)
         {
-            List<int> list = this.speciesListListListListPlot_IDPlotYear[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)][this.yearListListListPlot_IDPlot[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)].IndexOf(Year)];
-            return list;
+            return this.speciesListListListListPlot_IDPlotYear[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)][this.yearListListListPlot_IDPlot[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)].IndexOf(Year)];
         }
 
         /// <summary>
@@ -534,8 +527,7 @@ namespace GPlot
         /// </summary>
         public List<int> GetYearList(string Plot_ID, int Plot)
         {
-            List<int> list = this.yearListListListPlot_IDPlot[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)];
-            return list;
+            return this.yearListListListPlot_IDPlot[this.plot_IDList.IndexOf(Plot_ID)][this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)].IndexOf(Plot)];
         }
 
         public List<int> GetPlotList(string Plot_ID)
@@ -545,8 +537,7 @@ namespace GPlot
                 this.Sort();
             }
             // An unknown Plot_ID gives IndexOf -1, which throws ArgumentOutOfRangeException.
-            List<int> list = this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)];
-            return list;
+            return this.plotListListPlot_ID[this.plot_IDList.IndexOf(Plot_ID)];
         }
 
         public List<string> GetPlot_IDList()
@@ -555,8 +546,7 @@ namespace GPlot
             {
                 this.Sort();
             }
-            List<string> list = this.plot_IDList;
-            return list;
+            return this.plot_IDList;
         }
 
         /// <summary>
@@ -728,8 +718,7 @@ namespace GPlot
         {
             get
             {
-                int count = this.treeList.Count;
-                return count;
+                return this.treeList.Count;
             }
         }
 
