@@ -609,9 +609,9 @@ namespace GPlot
         {
             if (p < r)
             {
-                int num = this.treesPartition(trListPlot_ID, p, r);
-                this.quickSortTrees(trListPlot_ID, p, num - 1);
-                this.quickSortTrees(trListPlot_ID, num + 1, r);
+                int pivotIndex = this.treesPartition(trListPlot_ID, p, r);
+                this.quickSortTrees(trListPlot_ID, p, pivotIndex - 1);
+                this.quickSortTrees(trListPlot_ID, pivotIndex + 1, r);
             }
         }
 
@@ -623,23 +623,22 @@ namespace GPlot
         /// </summary>
         public int treesPartition(List<Tree> trListPlot_ID, int p, int r)
         {
-            Tree tree = null;
-            Tree tree2 = null;
-            tree = trListPlot_ID[r];
-            int num = p - 1;
+            Tree swap = null;
+            Tree pivot = trListPlot_ID[r];
+            int lastMoved = p - 1;
             for (int i = p; i < r; i++)
             {
-                if (tree.Plot <= trListPlot_ID[i].Plot)
+                if (pivot.Plot <= trListPlot_ID[i].Plot)
                 {
-                    num++;
-                    tree2 = trListPlot_ID[num];
-                    trListPlot_ID[num] = trListPlot_ID[i];
-                    trListPlot_ID[i] = tree2;
+                    lastMoved++;
+                    swap = trListPlot_ID[lastMoved];
+                    trListPlot_ID[lastMoved] = trListPlot_ID[i];
+                    trListPlot_ID[i] = swap;
                 }
             }
-            trListPlot_ID[r] = trListPlot_ID[num + 1];
-            trListPlot_ID[num + 1] = tree;
-            return (num + 1);
+            trListPlot_ID[r] = trListPlot_ID[lastMoved + 1];
+            trListPlot_ID[lastMoved + 1] = pivot;
+            return (lastMoved + 1);
         }
 
         /// <summary>
