@@ -648,14 +648,10 @@ namespace GPlot
         public SVSTrees GetSVSTrees(string Plot_ID, int Plot, int Year, string initPathSVS)
         {
             SVSTrees.Tree tree;
-            Tree tree2;
-            SVSTrees trees = null;
-            List<Tree> list = null;
-            tree2 = null;
-            tree = null;
+            Tree source;
             
-            trees = new SVSTrees();
-            list = this.GetTreeList(Plot_ID, Plot, Year);
+            SVSTrees trees = new SVSTrees();
+            List<Tree> list = this.GetTreeList(Plot_ID, Plot, Year);
             trees.PLOTORIGINx = 0.0f;
             trees.PLOTORIGINy = 0.0f;
             // Treats the plot as a square whose side is the square root of the area. For example,
@@ -670,34 +666,34 @@ namespace GPlot
             {
                 while (enumerator.MoveNext())
                 {
-                    tree2 = enumerator.Current;
+                    source = enumerator.Current;
                     tree = new SVSTrees.Tree();
                     // Species is reused as the species code, the plant class and the crown class.
-                    tree.SpecCode = tree2.Species;
-                    tree.PlantID = tree2.TreeID;
-                    tree.PlantClass = tree2.Species;
-                    tree.CrownClass = tree2.Species;
+                    tree.SpecCode = source.Species;
+                    tree.PlantID = source.TreeID;
+                    tree.PlantClass = source.Species;
+                    tree.CrownClass = source.Species;
                     tree.Status = 1;
-                    tree.DBH = tree2.DBH;
-                    tree.Height = tree2.Height;
+                    tree.DBH = source.DBH;
+                    tree.Height = source.Height;
                     tree.LeanAngle = 0.0f;
                     tree.FellingAngle = 0.0f;
                     tree.SmallEndDia = 0.0f;
                     // One radius and one ratio go into all four crown directions, so every crown
                     // is symmetric.
-                    tree.CrownRadius1 = tree2.CrRadius;
-                    tree.CrownRatio1 = tree2.CrRatio;
-                    tree.CrownRadius2 = tree2.CrRadius;
-                    tree.CrownRatio2 = tree2.CrRatio;
-                    tree.CrownRadius3 = tree2.CrRadius;
-                    tree.CrownRatio3 = tree2.CrRatio;
-                    tree.CrownRadius4 = tree2.CrRadius;
-                    tree.CrownRatio4 = tree2.CrRatio;
+                    tree.CrownRadius1 = source.CrRadius;
+                    tree.CrownRatio1 = source.CrRatio;
+                    tree.CrownRadius2 = source.CrRadius;
+                    tree.CrownRatio2 = source.CrRatio;
+                    tree.CrownRadius3 = source.CrRadius;
+                    tree.CrownRatio3 = source.CrRatio;
+                    tree.CrownRadius4 = source.CrRadius;
+                    tree.CrownRatio4 = source.CrRatio;
                     // Each record stands for exactly one tree.
                     tree.ExpansionFactor = 1f;
                     tree.MarkingStatus = 0;
-                    tree.X = tree2.X_Pos;
-                    tree.Y = tree2.Y_Pos;
+                    tree.X = source.X_Pos;
+                    tree.Y = source.Y_Pos;
                     tree.Elev = 0.0f;
                     trees.AddTree(tree);
                 }
