@@ -126,7 +126,7 @@ namespace GPlot
             temp = Languages.getInitLng();
             //list of comment component type name 
 
-            if (temp == "English")
+            if (temp == Languages.English)
             {
                 listOfTypeName.Add("Simulation ");        //0
                 listOfTypeName.Add("Model :");            //1
@@ -134,7 +134,7 @@ namespace GPlot
                 listOfTypeName.Add("Intervention file(s) :");           //3
                 listOfTypeName.Add("Output file(s) :");
             }
-            else if (temp == "Français")
+            else if (temp == Languages.Francais)
             {
                 listOfTypeName.Add("Simulation ");        //0
                 listOfTypeName.Add("Modèle : ");            //1
@@ -376,12 +376,12 @@ namespace GPlot
             // texts stay in place.
             if (_editable == true)
             {
-                if (Languages.getInitLng() == "English")
+                if (Languages.getInitLng() == Languages.English)
                 {
                     button1.Text = "Save";
                     Text = "Edits comments";
                 }
-                else if (Languages.getInitLng() == "Français")
+                else if (Languages.getInitLng() == Languages.Francais)
                 {
                     button1.Text = "Sauvegarder";
                     Text = "Éditer les commentaires";
@@ -390,11 +390,11 @@ namespace GPlot
             }
             else
             {
-                if (Languages.getInitLng() == "English")
+                if (Languages.getInitLng() == Languages.English)
                 {
                     Text = "View comments";
                 }
-                else if (Languages.getInitLng() == "Français")
+                else if (Languages.getInitLng() == Languages.Francais)
                 {
                     Text = "Commentaires enregistrés";
                 }

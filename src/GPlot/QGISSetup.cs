@@ -317,7 +317,7 @@ namespace GPlot
                 {
                     // This message picks its language by hand instead of going through the
                     // Languages component list.
-                    if (Languages.getInitLng() == "Français")
+                    if (Languages.getInitLng() == Languages.Francais)
                         MessageBox.Show("S'il vous plaît rester dans l'espace de travail\n" + _currentWorkspace);
                     else
                         MessageBox.Show("Please stay in the workspace\n" + _currentWorkspace);
