@@ -186,12 +186,12 @@ namespace GPlot
 		public bool QGISProgHasDirPath
 		{
 			// True when a program folder is set, whether from the caller or from a confirmed OK.
-			get {return ((string.IsNullOrEmpty(_SelectedDirPathQGISProg) == false) == true); }
+			get {return !string.IsNullOrEmpty(_SelectedDirPathQGISProg); }
 		}
 
 		public bool QGISProjectHasFilePath
 		{
-			get {return ((string.IsNullOrEmpty(_SelectedFilePathQGISProject) == false) == true); }
+			get {return !string.IsNullOrEmpty(_SelectedFilePathQGISProject); }
 		}
 
 		public string NewSelectedFilePathQGIS
