@@ -19,7 +19,6 @@ namespace GPlot
         /// </summary>
         public static void InitializeQGIS(string FileName, string FileName2, StreamWriter writerFile)
         {
-            Exception customExp = null;
             List<PlotArea> plotAreaList = null;
             try
             {
@@ -35,9 +34,8 @@ namespace GPlot
             }
             catch (Exception ex)
             {
-                customExp = ex;
-                System.Diagnostics.Debug.WriteLine(customExp.Message);
-                MessageBox.Show("InitializeQGIS" + customExp.Message);
+                System.Diagnostics.Debug.WriteLine(ex.Message);
+                MessageBox.Show("InitializeQGIS" + ex.Message);
             }
         }
 
@@ -52,7 +50,6 @@ namespace GPlot
 
             string ligne = null;
           
-            Exception customExp = null;
             strLine = null;
             str = null;
             newPlotArea = null;
@@ -146,9 +143,8 @@ namespace GPlot
             }
             catch (Exception e)
             {
-                customExp = e;
-                System.Diagnostics.Debug.WriteLine(customExp.Message);
-                MessageBox.Show("getPlotAreaList " + customExp.Message);
+                System.Diagnostics.Debug.WriteLine(e.Message);
+                MessageBox.Show("getPlotAreaList " + e.Message);
             }
             finally
             {
@@ -268,14 +264,12 @@ namespace GPlot
 
         public static Noeud NouveauPlotArea(string spp, double area)
         {
-            Noeud nouveau = null;
-            nouveau = new Noeud();
+            Noeud nouveau = new Noeud();
             nouveau.spp = spp;
             nouveau.area = area;
             nouveau.right = null;
             nouveau.left = null;
-            Noeud ReturnObj = nouveau;
-            return ReturnObj;
+            return nouveau;
         }
 
     }

@@ -223,7 +223,6 @@ namespace GPlot
 		private void QGISSelectDirBtn_Click(object sender, System.EventArgs e)
 		{
 			FolderBrowserDialog myFolderBrowser = null;
-			Exception myException = null;
 			
 			
 			
@@ -247,16 +246,14 @@ namespace GPlot
 			}
 			catch (Exception ex)
 			{
-				myException = ex;
-				Debug.WriteLine(myException.Message);
-				MessageBox.Show("QGISSelectDirBtn_Click  " + myException.Message);
+				Debug.WriteLine(ex.Message);
+				MessageBox.Show("QGISSelectDirBtn_Click  " + ex.Message);
 			}
 		}
 		
 		private void QGISSelectProjectBtn_Click(object sender, System.EventArgs e)
 		{
 			OpenFileDialog myOpenFileDialog = null;
-			Exception myException = null;
 			
 			
 			try
@@ -289,15 +286,13 @@ namespace GPlot
 			}
 			catch (Exception ex)
 			{
-				myException = ex;
-				Debug.WriteLine(myException.Message);
-				MessageBox.Show("QGISSelectProjectBtn_Click   " + myException.Message);
+				Debug.WriteLine(ex.Message);
+				MessageBox.Show("QGISSelectProjectBtn_Click   " + ex.Message);
 			}
 		}
 		
 		private void QGISOkBtn_Click(object sender, System.EventArgs e)
 		{
-			Exception myException = null;
 			
 			
 			try
@@ -327,9 +322,8 @@ namespace GPlot
 			}
 			catch (Exception ex)
 			{
-				myException = ex;
-				Debug.WriteLine(myException.Message);
-				MessageBox.Show("QGISOkBtn_Click   " + myException.Message);
+				Debug.WriteLine(ex.Message);
+				MessageBox.Show("QGISOkBtn_Click   " + ex.Message);
 			}
 		}
 		

@@ -62,7 +62,6 @@ namespace GPlot
             Tree newTree;
             Trees.Tree curTree = null;
             List < Trees.Tree > tempList = null;
-            Exception customExp = null;
             newTree = null;
             try
             {
@@ -98,9 +97,8 @@ namespace GPlot
 
             catch (Exception ex)
             {
-                customExp = ex;
-                System.Diagnostics.Debug.WriteLine(customExp.Message);
-                MessageBox.Show(customExp.Message);
+                System.Diagnostics.Debug.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
         public void Print()
