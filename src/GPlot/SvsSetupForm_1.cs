@@ -371,13 +371,11 @@ namespace GPlot
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            String success = null;
-            String WrongPath = null;
+            String invalidPaths = "";
+            String WrongPath = "";
             string trfpath = null;
-            success = "";
-            WrongPath = "";
             if (!Directory.Exists(this.textBoxDirectory.Text))
-            { success += this.textBoxDirectory.Text + "\n"; }
+            { invalidPaths += this.textBoxDirectory.Text + "\n"; }
 
 
             // The text box holds the path relative to the workspace, so the full path is rebuilt
@@ -385,7 +383,7 @@ namespace GPlot
             // Path.Combine, so a full path typed by the user is used as it stands.
             trfpath = System.IO.Path.Combine(_WorkspacePath, this.textBoxTrfFile.Text);
             if (!File.Exists(trfpath))
-            { success += trfpath + "\n"; }
+            { invalidPaths += trfpath + "\n"; }
 
             // A missing file is reported as invalid and skips the workspace test, so one path
             // never appears in both messages.
@@ -397,19 +395,19 @@ namespace GPlot
                 if (!this.textBoxPlotsInfos.Text.Contains(_WorkspacePath))
                 { WrongPath += this.textBoxPlotsInfos.Text + "\n"; }
             }
-            else { success += this.textBoxPlotsInfos.Text + "\n"; }
+            else { invalidPaths += this.textBoxPlotsInfos.Text + "\n"; }
 
             if (File.Exists(this.textBoxTreeDBH.Text))
             {
                 if (!this.textBoxTreeDBH.Text.Contains(_WorkspacePath))
                 { WrongPath += this.textBoxTreeDBH.Text + "\n"; }
             }
-            else { success += this.textBoxTreeDBH.Text + "\n"; }
+            else { invalidPaths += this.textBoxTreeDBH.Text + "\n"; }
 
 
-            if (success != "")
+            if (invalidPaths != "")
             {
-                MessageBox.Show("Oops, those path is invalid/non-existent : \n\n" + success);
+                MessageBox.Show("Oops, those path is invalid/non-existent : \n\n" + invalidPaths);
             }
             if (WrongPath != "")
             {
@@ -417,7 +415,7 @@ namespace GPlot
             }
             // The properties are only written when every check passed; otherwise the dialog stays
             // open with its earlier values unchanged.
-            if (success == "" && WrongPath == "")
+            if (invalidPaths == "" && WrongPath == "")
             {
                 _selectedSVSDirectory = this.textBoxDirectory.Text;
                 _selectedSVSFilePath = System.IO.Path.Combine(_WorkspacePath, this.textBoxTrfFile.Text);
@@ -460,7 +458,6 @@ namespace GPlot
             OpenFileDialog openFileDialogFile = null;
             String Fullpath = null;
 
-            openFileDialogFile = null;
             Fullpath = "";
             openFileDialogFile = new OpenFileDialog();
             openFileDialogFile.InitialDirectory = _WorkspacePath;
