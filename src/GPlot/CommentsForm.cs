@@ -21,7 +21,7 @@ namespace GPlot
 
      
 
-        private int _simulationPos;
+        private int _componentType;
         private bool _editable;
         private List<Comment> _listOFComment;
         /// <summary>
@@ -410,7 +410,7 @@ namespace GPlot
            
             StringReader tempNameString = null;
             Control controlUsed = null;
-            string tempString = null;
+            string simulationName = null;
             
 
             if (_editable == true)
@@ -426,27 +426,26 @@ namespace GPlot
                         // are skipped.
                         if (LANTETIX.Module1.IsTextBox(controlUsed))
                         {
-                            //take the _simulationPos of the servor user selected form the control name
+                            //take the _componentType of the servor user selected form the control name
                             using (tempNameString = new StringReader(controlUsed.Name))
                             {
                                 //take the simulation_Pos of the textbox
-                                tempString = tempNameString.ReadLine();
-                                // Despite its name, this holds the component type from the second
-                                // line of the control name, not a simulation position.
-                                _simulationPos = Int32.Parse(tempNameString.ReadLine());
+                                simulationName = tempNameString.ReadLine();
+                                // The component type, from the second line of the control name.
+                                _componentType = Int32.Parse(tempNameString.ReadLine());
                                 int pos = Int32.Parse(tempNameString.ReadLine());
 
                             
                                 foreach (List<Comment> list in _listlistOfComment)
                                 {
-                                    if (tempString == list[0].SimulationName)
+                                    if (simulationName == list[0].SimulationName)
                                     {
                                         foreach (Comment comment in list)
                                         {
                                             // A comment is updated only when simulation name, type
                                             // and position all match; several matches all receive
                                             // the same text.
-                                            if (comment.ComponentType == _simulationPos && comment.ComponentPos == pos)
+                                            if (comment.ComponentType == _componentType && comment.ComponentPos == pos)
                                             {
                                                 comment.Text = controlUsed.Text;
                                             }
