@@ -37,12 +37,9 @@ namespace GPlot
 		//Get the text of a cell at a given location
 		public string GetCell(int row, int column)
 		{
-			string cell = null;
 			// Row and column are 1-based, as Excel counts them. An empty cell has a null Value2
 			// and gives null.
-			cell = (string)(((Excel.Range)this.worksheet.Cells[row, column]).Value2)?.ToString();
-
-			return cell;
+			return ((Excel.Range)this.worksheet.Cells[row, column]).Value2?.ToString();
 		}
 
 		//Method used to create a text file from an excel file
@@ -71,7 +68,7 @@ namespace GPlot
                     {
                         if (((Excel.Range)range[row, col]).Value2 != null)
                         {
-                            cell = (string)(((Excel.Range)range[row, col]).Value2).ToString();
+                            cell = ((Excel.Range)range[row, col]).Value2.ToString();
 
                             // A line break is written before the first non-empty cell of each row.
                             // The file starts with an empty line, and fully empty rows add
