@@ -526,20 +526,17 @@ namespace GPlot
                 
 
 
-                //Taille du tableau d'arbres dans le .svs
-                int solt;
                 //Tree to write in the .svs
                 Tree TreeToWrite;
 
                 foreach (Tree t in treeList)
                 {
                     TreeToWrite = t;
-                    solt = TreeToWrite.SpecCode;
 
                     // Initialize treats the spaces after SpecCode and the tabs between the other
                     // columns alike as separators. Numbers are formatted with the current culture,
                     // so reading them back under other settings can change them.
-                    file.Write(solt.ToString() + "                      ");
+                    file.Write(TreeToWrite.SpecCode.ToString() + "                      ");
 
                     file.Write(TreeToWrite.PlantID + "\t");
 
