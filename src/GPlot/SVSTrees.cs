@@ -143,8 +143,6 @@ namespace GPlot
                             // reading data string setting lBegin and lEnd index
                             lBegin = i;
 
-                            char s = line[lBegin];
-
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
                             lEnd = lBegin - i;
@@ -196,8 +194,6 @@ namespace GPlot
                         {
                             // reading data string setting n and lEnd index
                             lBegin = i;
-
-                            char s = line[lBegin];
 
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
@@ -251,8 +247,6 @@ namespace GPlot
                             // reading data string setting n and lEnd index
                             lBegin = i;
 
-                            char s = line[lBegin];
-
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
                             lEnd = lBegin - i;
@@ -293,8 +287,6 @@ namespace GPlot
                         {
                             // reading data string setting lBegin and lEnd index
                             lBegin = i;
-
-                            char s = line[lBegin];
 
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
@@ -353,8 +345,6 @@ namespace GPlot
                             {
                                 // reading data string setting n and lEnd index
                                 lBegin = i;
-
-                                char s = line[lBegin];
 
                                 while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                     lBegin = lBegin + 1;
