@@ -370,15 +370,14 @@ namespace GPlot
 
         private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Dictionary<int, int>.KeyCollection pltNnbr = null;
             string ID = null;
             
             ID = comboBox3.SelectedItem.ToString();
-            pltNnbr = trs.getPlotsInfos()[ID].Keys;
+            Dictionary<int, int>.KeyCollection plotNumbers = trs.getPlotsInfos()[ID].Keys;
 
             comboBox1.Items.Clear();
 
-            foreach (int pltNmbr in pltNnbr)
+            foreach (int pltNmbr in plotNumbers)
             {
                 // -999 holds the year step, so it is kept out of the plot numbers.
                 if (pltNmbr != -999)
