@@ -21,7 +21,7 @@ namespace GPlot
 
      
 
-        private int _simulationPos;
+        private int _componentType;
         private bool _editable;
         private List<Comment> _listOFComment;
         /// <summary>
@@ -126,7 +126,7 @@ namespace GPlot
             temp = Languages.getInitLng();
             //list of comment component type name 
 
-            if (temp == "English")
+            if (temp == Languages.English)
             {
                 listOfTypeName.Add("Simulation ");        //0
                 listOfTypeName.Add("Model :");            //1
@@ -134,7 +134,7 @@ namespace GPlot
                 listOfTypeName.Add("Intervention file(s) :");           //3
                 listOfTypeName.Add("Output file(s) :");
             }
-            else if (temp == "Français")
+            else if (temp == Languages.Francais)
             {
                 listOfTypeName.Add("Simulation ");        //0
                 listOfTypeName.Add("Modèle : ");            //1
@@ -376,12 +376,12 @@ namespace GPlot
             // texts stay in place.
             if (_editable == true)
             {
-                if (Languages.getInitLng() == "English")
+                if (Languages.getInitLng() == Languages.English)
                 {
                     button1.Text = "Save";
                     Text = "Edits comments";
                 }
-                else if (Languages.getInitLng() == "Français")
+                else if (Languages.getInitLng() == Languages.Francais)
                 {
                     button1.Text = "Sauvegarder";
                     Text = "Éditer les commentaires";
@@ -390,11 +390,11 @@ namespace GPlot
             }
             else
             {
-                if (Languages.getInitLng() == "English")
+                if (Languages.getInitLng() == Languages.English)
                 {
                     Text = "View comments";
                 }
-                else if (Languages.getInitLng() == "Français")
+                else if (Languages.getInitLng() == Languages.Francais)
                 {
                     Text = "Commentaires enregistrés";
                 }
@@ -410,7 +410,7 @@ namespace GPlot
            
             StringReader tempNameString = null;
             Control controlUsed = null;
-            string tempString = null;
+            string simulationName = null;
             
 
             if (_editable == true)
@@ -426,27 +426,26 @@ namespace GPlot
                         // are skipped.
                         if (LANTETIX.Module1.IsTextBox(controlUsed))
                         {
-                            //take the _simulationPos of the servor user selected form the control name
+                            //take the _componentType of the servor user selected form the control name
                             using (tempNameString = new StringReader(controlUsed.Name))
                             {
                                 //take the simulation_Pos of the textbox
-                                tempString = tempNameString.ReadLine();
-                                // Despite its name, this holds the component type from the second
-                                // line of the control name, not a simulation position.
-                                _simulationPos = Int32.Parse(tempNameString.ReadLine());
+                                simulationName = tempNameString.ReadLine();
+                                // The component type, from the second line of the control name.
+                                _componentType = Int32.Parse(tempNameString.ReadLine());
                                 int pos = Int32.Parse(tempNameString.ReadLine());
 
                             
                                 foreach (List<Comment> list in _listlistOfComment)
                                 {
-                                    if (tempString == list[0].SimulationName)
+                                    if (simulationName == list[0].SimulationName)
                                     {
                                         foreach (Comment comment in list)
                                         {
                                             // A comment is updated only when simulation name, type
                                             // and position all match; several matches all receive
                                             // the same text.
-                                            if (comment.ComponentType == _simulationPos && comment.ComponentPos == pos)
+                                            if (comment.ComponentType == _componentType && comment.ComponentPos == pos)
                                             {
                                                 comment.Text = controlUsed.Text;
                                             }

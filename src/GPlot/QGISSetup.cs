@@ -186,12 +186,12 @@ namespace GPlot
 		public bool QGISProgHasDirPath
 		{
 			// True when a program folder is set, whether from the caller or from a confirmed OK.
-			get {return ((string.IsNullOrEmpty(_SelectedDirPathQGISProg) == false) == true); }
+			get {return !string.IsNullOrEmpty(_SelectedDirPathQGISProg); }
 		}
 
 		public bool QGISProjectHasFilePath
 		{
-			get {return ((string.IsNullOrEmpty(_SelectedFilePathQGISProject) == false) == true); }
+			get {return !string.IsNullOrEmpty(_SelectedFilePathQGISProject); }
 		}
 
 		public string NewSelectedFilePathQGIS
@@ -223,7 +223,6 @@ namespace GPlot
 		private void QGISSelectDirBtn_Click(object sender, System.EventArgs e)
 		{
 			FolderBrowserDialog myFolderBrowser = null;
-			Exception myException = null;
 			
 			
 			
@@ -247,16 +246,14 @@ namespace GPlot
 			}
 			catch (Exception ex)
 			{
-				myException = ex;
-				Debug.WriteLine(myException.Message);
-				MessageBox.Show("QGISSelectDirBtn_Click  " + myException.Message);
+				Debug.WriteLine(ex.Message);
+				MessageBox.Show("QGISSelectDirBtn_Click  " + ex.Message);
 			}
 		}
 		
 		private void QGISSelectProjectBtn_Click(object sender, System.EventArgs e)
 		{
 			OpenFileDialog myOpenFileDialog = null;
-			Exception myException = null;
 			
 			
 			try
@@ -289,15 +286,13 @@ namespace GPlot
 			}
 			catch (Exception ex)
 			{
-				myException = ex;
-				Debug.WriteLine(myException.Message);
-				MessageBox.Show("QGISSelectProjectBtn_Click   " + myException.Message);
+				Debug.WriteLine(ex.Message);
+				MessageBox.Show("QGISSelectProjectBtn_Click   " + ex.Message);
 			}
 		}
 		
 		private void QGISOkBtn_Click(object sender, System.EventArgs e)
 		{
-			Exception myException = null;
 			
 			
 			try
@@ -317,7 +312,7 @@ namespace GPlot
                 {
                     // This message picks its language by hand instead of going through the
                     // Languages component list.
-                    if (Languages.getInitLng() == "Français")
+                    if (Languages.getInitLng() == Languages.Francais)
                         MessageBox.Show("S'il vous plaît rester dans l'espace de travail\n" + _currentWorkspace);
                     else
                         MessageBox.Show("Please stay in the workspace\n" + _currentWorkspace);
@@ -327,9 +322,8 @@ namespace GPlot
 			}
 			catch (Exception ex)
 			{
-				myException = ex;
-				Debug.WriteLine(myException.Message);
-				MessageBox.Show("QGISOkBtn_Click   " + myException.Message);
+				Debug.WriteLine(ex.Message);
+				MessageBox.Show("QGISOkBtn_Click   " + ex.Message);
 			}
 		}
 		

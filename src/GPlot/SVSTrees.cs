@@ -143,8 +143,6 @@ namespace GPlot
                             // reading data string setting lBegin and lEnd index
                             lBegin = i;
 
-                            char s = line[lBegin];
-
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
                             lEnd = lBegin - i;
@@ -196,8 +194,6 @@ namespace GPlot
                         {
                             // reading data string setting n and lEnd index
                             lBegin = i;
-
-                            char s = line[lBegin];
 
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
@@ -251,8 +247,6 @@ namespace GPlot
                             // reading data string setting n and lEnd index
                             lBegin = i;
 
-                            char s = line[lBegin];
-
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
                             lEnd = lBegin - i;
@@ -293,8 +287,6 @@ namespace GPlot
                         {
                             // reading data string setting lBegin and lEnd index
                             lBegin = i;
-
-                            char s = line[lBegin];
 
                             while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                 lBegin = lBegin + 1;
@@ -353,8 +345,6 @@ namespace GPlot
                             {
                                 // reading data string setting n and lEnd index
                                 lBegin = i;
-
-                                char s = line[lBegin];
 
                                 while (lBegin < line.Length && line[lBegin] != ' ' && line[lBegin] != '\t')
                                     lBegin = lBegin + 1;
@@ -526,20 +516,17 @@ namespace GPlot
                 
 
 
-                //Taille du tableau d'arbres dans le .svs
-                int solt;
                 //Tree to write in the .svs
                 Tree TreeToWrite;
 
                 foreach (Tree t in treeList)
                 {
                     TreeToWrite = t;
-                    solt = TreeToWrite.SpecCode;
 
                     // Initialize treats the spaces after SpecCode and the tabs between the other
                     // columns alike as separators. Numbers are formatted with the current culture,
                     // so reading them back under other settings can change them.
-                    file.Write(solt.ToString() + "                      ");
+                    file.Write(TreeToWrite.SpecCode.ToString() + "                      ");
 
                     file.Write(TreeToWrite.PlantID + "\t");
 
