@@ -670,23 +670,23 @@ namespace GPlot
         /// </summary>
         private void updateLocalData()
         {
-            StringReader modelDirectoryReader = null;
             StringReader initFileReader = null;
+            StringReader thinFileReader = null;
             string modelDirectory = null;
             string initFilePath = null, initFilePathLine = null;
             string thinFilePath = null, thinFilereaderLine = null;
-            StringReader thinFileReader = null;
+            StringReader outputReader = null;
             string outputPlace = null, outputPlaceLine = null;
             wrongNameFlag = false;
             try
             {
                 modelDirectory = textBox3.Text;
-                using (modelDirectoryReader = new StringReader(textBox2.Text))
+                using (initFileReader = new StringReader(textBox2.Text))
                 {
-                    while (modelDirectoryReader.Peek() != -1) // peek () = responsable de vérifier la prochaine ligne
+                    while (initFileReader.Peek() != -1) // peek () = responsable de vérifier la prochaine ligne
                     {
                         // Peek()= if there is nothing to read, then peek reads nothing ( cf. doc )
-                        initFilePathLine = modelDirectoryReader.ReadLine(); // recup du parametre de la ligne actuel ( string )
+                        initFilePathLine = initFileReader.ReadLine(); // recup du parametre de la ligne actuel ( string )
                         if (!string.IsNullOrWhiteSpace(initFilePathLine))
                         {
                             // Only non-blank lines are kept, each ending in "\n". The "\r\n"
@@ -697,28 +697,28 @@ namespace GPlot
                         }
                     }
 
-                    using (initFileReader = new StringReader(textBox5.Text))
+                    using (thinFileReader = new StringReader(textBox5.Text))
                     {
                         thinFilePath = "";
-                        while (initFileReader.Peek() != -1) // peek () = responsable de vérifier la prochaine ligne
+                        while (thinFileReader.Peek() != -1) // peek () = responsable de vérifier la prochaine ligne
                         {
                             // Peek()= if there is nothing to read, then peek reads nothing ( cf. doc )
 
-                            thinFilereaderLine = initFileReader.ReadLine();
+                            thinFilereaderLine = thinFileReader.ReadLine();
                             if (!string.IsNullOrWhiteSpace(thinFilereaderLine))
                             {
                                 thinFilePath = thinFilePath + thinFilereaderLine + "\n";
                             }
                         }
 
-                        using (thinFileReader = new StringReader(textBox4.Text))
+                        using (outputReader = new StringReader(textBox4.Text))
                         {
                             outputPlace = "";
-                            while (thinFileReader.Peek() != -1) // peek () = responsable de vérifier la prochaine ligne
+                            while (outputReader.Peek() != -1) // peek () = responsable de vérifier la prochaine ligne
                             {
                                 // Peek()= if there is nothing to read, then peek read nothing ( cf. doc )
 
-                                outputPlaceLine = thinFileReader.ReadLine();
+                                outputPlaceLine = outputReader.ReadLine();
                                 if (!string.IsNullOrWhiteSpace(outputPlaceLine))
                                 {
                                     outputPlace = outputPlace + outputPlaceLine + "\n";
@@ -823,44 +823,44 @@ namespace GPlot
         /// </summary>
         private void addSimulation()
         {
-            using (var modelDirectoryReader = new StringReader(textBox2.Text))
+            using (var initFileReader = new StringReader(textBox2.Text))
             {
-                string modelDirectoryLine; // to got the value of the line
-                string modelDirectory = null; //who will content the entire path
-                while (modelDirectoryReader.Peek() != -1) // peek () gives -1 if never reach
+                string initFileLine; // to got the value of the line
+                string initFilePath = null; //who will content the entire path
+                while (initFileReader.Peek() != -1) // peek () gives -1 if never reach
                 {
-                    modelDirectoryLine = modelDirectoryReader.ReadLine();
-                    if (!string.IsNullOrWhiteSpace(modelDirectoryLine))
+                    initFileLine = initFileReader.ReadLine();
+                    if (!string.IsNullOrWhiteSpace(initFileLine))
                     {
-                        // modelDirectory actually collects the initialization file lines from
+                        // initFilePath collects the initialization file lines from
                         // textBox2. It stays null when that box has no non-blank lines.
-                        modelDirectory = modelDirectory + modelDirectoryLine + "\n";
+                        initFilePath = initFilePath + initFileLine + "\n";
                     }
                 }
 
-                using (var initFileReader = new StringReader(textBox5.Text))
+                using (var thinFileReader = new StringReader(textBox5.Text))
                 {
-                    string initFileReaderLine; // to got the value of the line
-                    string initFileReaderPath = "";
-                    while (initFileReader.Peek() != -1) // peek () gives -1 if never reach
+                    string thinFileLine; // to got the value of the line
+                    string thinFilePath = "";
+                    while (thinFileReader.Peek() != -1) // peek () gives -1 if never reach
                     {
-                        initFileReaderLine = initFileReader.ReadLine();
-                        if (!string.IsNullOrWhiteSpace(initFileReaderLine))
+                        thinFileLine = thinFileReader.ReadLine();
+                        if (!string.IsNullOrWhiteSpace(thinFileLine))
                         {
-                            initFileReaderPath = initFileReaderPath + initFileReaderLine + "\n";
+                            thinFilePath = thinFilePath + thinFileLine + "\n";
                         }
                     }
 
-                    using (var thinFileReader = new StringReader(textBox4.Text))
+                    using (var outputReader = new StringReader(textBox4.Text))
                     {
-                        string thinFileReaderLine; // to got the value of the line
-                        string thinFileReaderPath = "";
-                        while (thinFileReader.Peek() != -1) // peek () gives -1 if never reach
+                        string outputLine; // to got the value of the line
+                        string outputPath = "";
+                        while (outputReader.Peek() != -1) // peek () gives -1 if never reach
                         {
-                            thinFileReaderLine = thinFileReader.ReadLine();
-                            if (!string.IsNullOrWhiteSpace(thinFileReaderLine))
+                            outputLine = outputReader.ReadLine();
+                            if (!string.IsNullOrWhiteSpace(outputLine))
                             {
-                                thinFileReaderPath = thinFileReaderPath + thinFileReaderLine + "\n";
+                                outputPath = outputPath + outputLine + "\n";
                             }
                         }
                         // The append order defines the record layout used by simNameError,
@@ -869,9 +869,9 @@ namespace GPlot
                         // every record after this one.
                         simDataTempList.Add(textBox1.Text);
                         simDataTempList.Add(textBox3.Text);
-                        simDataTempList.Add(modelDirectory);
-                        simDataTempList.Add(initFileReaderPath);
-                        simDataTempList.Add(thinFileReaderPath);
+                        simDataTempList.Add(initFilePath);
+                        simDataTempList.Add(thinFilePath);
+                        simDataTempList.Add(outputPath);
                         SelectedSimName = textBox1.Text;
 
                         // Appending the comments list here keeps the comment lists one-to-one with
@@ -1150,42 +1150,42 @@ namespace GPlot
 
                     listTempLocal = new List<string>();
 
-                    using (var modelDirectoryReader = new StringReader(textBox2.Text))
+                    using (var initFileReader = new StringReader(textBox2.Text))
                     {
-                        string modelDirectoryLine;
-                        var modelDirectory = "";
-                        while (modelDirectoryReader.Peek() != -1)
+                        string initFileLine;
+                        var initFile = "";
+                        while (initFileReader.Peek() != -1)
                         {
-                            modelDirectoryLine = modelDirectoryReader.ReadLine();
-                            if (!string.IsNullOrWhiteSpace(modelDirectoryLine))
+                            initFileLine = initFileReader.ReadLine();
+                            if (!string.IsNullOrWhiteSpace(initFileLine))
                             {
-                                modelDirectory = modelDirectory + modelDirectoryLine + "\n";
+                                initFile = initFile + initFileLine + "\n";
                             }
                         }
 
-                        using (var initFileReader = new StringReader(textBox5.Text))
+                        using (var thinFileReader = new StringReader(textBox5.Text))
                         {
-                            string initFileLine;
-                            var initFile = "";
-                            while (initFileReader.Peek() != -1)
+                            string thinFileLine;
+                            var thinFile = "";
+                            while (thinFileReader.Peek() != -1)
                             {
-                                initFileLine = initFileReader.ReadLine();
-                                if (!string.IsNullOrWhiteSpace(initFileLine))
+                                thinFileLine = thinFileReader.ReadLine();
+                                if (!string.IsNullOrWhiteSpace(thinFileLine))
                                 {
-                                    initFile = initFile + initFileLine + "\n";
+                                    thinFile = thinFile + thinFileLine + "\n";
                                 }
                             }
 
-                            using (var thinFileReader = new StringReader(textBox4.Text))
+                            using (var outputReader = new StringReader(textBox4.Text))
                             {
-                                string thinFileLine;
-                                var thinFile = "";
-                                while (thinFileReader.Peek() != -1)
+                                string outputLine;
+                                var outputFile = "";
+                                while (outputReader.Peek() != -1)
                                 {
-                                    thinFileLine = thinFileReader.ReadLine();
-                                    if (!string.IsNullOrWhiteSpace(thinFileLine))
+                                    outputLine = outputReader.ReadLine();
+                                    if (!string.IsNullOrWhiteSpace(outputLine))
                                     {
-                                        thinFile = thinFile + thinFileLine + "\n";
+                                        outputFile = outputFile + outputLine + "\n";
                                     }
                                 }
 
@@ -1194,22 +1194,22 @@ namespace GPlot
                                 // initialization, 3 intervention, 4 output.
                                 listTempLocal.Add(textBox1.Text);
                                 listTempLocal.Add(textBox3.Text);
-                                listTempLocal.Add(modelDirectory);
                                 listTempLocal.Add(initFile);
                                 listTempLocal.Add(thinFile);
+                                listTempLocal.Add(outputFile);
 
-                                var simulationComponentTmp = 0;
+                                var componentType = 0;
 
                                 foreach (var line in listTempLocal)
                                 {
                                     // ComponentPos counts lines within one slot. For example, an
                                     // intervention box holding "a.txt\nb.txt\n" gives two comments
                                     // with ComponentType 3 and ComponentPos 0 and 1.
-                                    var componentLength = 0;
+                                    var componentPos = 0;
 
-                                    using (var _br = new StringReader(line))
+                                    using (var lineReader = new StringReader(line))
                                     {
-                                        while (_br.Peek() != -1)
+                                        while (lineReader.Peek() != -1)
                                         {
                                             componentTmp = new Comment();
 
@@ -1219,23 +1219,23 @@ namespace GPlot
                                             // therefore loses or swaps its comment.
                                             foreach (var commentTmp in _commentLocalList)
                                             {
-                                                if (commentTmp.ComponentPos == componentLength &&
-                                                    commentTmp.ComponentType == simulationComponentTmp)
+                                                if (commentTmp.ComponentPos == componentPos &&
+                                                    commentTmp.ComponentType == componentType)
                                                 {
                                                     componentTmp.Text = commentTmp.Text;
                                                 }
                                             }
-                                            componentTmp.ComponentType = simulationComponentTmp;
-                                            componentTmp.Component_Text = _br.ReadLine();
+                                            componentTmp.ComponentType = componentType;
+                                            componentTmp.Component_Text = lineReader.ReadLine();
                                             componentTmp.SimulationName = simulationName;
-                                            componentTmp.ComponentPos = componentLength;
+                                            componentTmp.ComponentPos = componentPos;
                                             _componentLocalList.Add(componentTmp);
-                                            componentLength = componentLength + 1;
+                                            componentPos = componentPos + 1;
                                         }
                                         // This increments once per slot, even when the slot is
                                         // empty. The type numbers therefore always match the slot
                                         // index.
-                                        simulationComponentTmp = simulationComponentTmp + 1;
+                                        componentType = componentType + 1;
                                     }
                                 }
 
