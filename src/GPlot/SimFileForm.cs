@@ -751,8 +751,6 @@ namespace GPlot
         /// <returns> true/false</returns>
         private bool simNameError()
         {
-            Exception _ex = null;
-
             try
             {
                 // The step of 5 visits only the name slot of each five-entry record. For example,
@@ -773,9 +771,8 @@ namespace GPlot
             }
             catch (Exception ex)
             {
-                _ex = ex;
-                Debug.WriteLine(_ex.Message);
-                MessageBox.Show(_ex.Message);
+                Debug.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -1010,9 +1007,6 @@ namespace GPlot
         private void btnSelectModelDirectory_Click(object sender, EventArgs e)
         {
             OpenFileDialog dlgOpenFile;
-            string codebase = null;
-            dlgOpenFile = null;
-            codebase = Path.GetDirectoryName(Application.ExecutablePath);
             dlgOpenFile = new OpenFileDialog();
             _NewSelectedDirectory = string.Empty;
             dlgOpenFile.CheckFileExists = true;
