@@ -118,7 +118,7 @@ namespace GPlot
 		public string SelectedDirectory { get {return _SelectedDirectory;} set{ _SelectedDirectory = value; } }
 		
 		
-		void aapp()
+		void DisposeComponents()
 		{
 			if (this.components != null)
 			{
@@ -702,15 +702,15 @@ namespace GPlot
 		}
 	
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // Managed components are released only on an explicit dispose. The finally block makes
             // sure the base class is disposed even if that release throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
-                	aapp();
+                	DisposeComponents();
                 }
                 finally
                 {
