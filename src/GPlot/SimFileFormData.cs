@@ -237,7 +237,6 @@ namespace GPlot
 			string temp;
 			int tempInt;
 			ToolStripMenuItem tempMenuItem;
-			Exception lel;
 			string tempString;
 			int stringListVariableEnd;
 			string _language = null;
@@ -249,7 +248,6 @@ namespace GPlot
 			tempString = null;
 			str = null;
 			tempString = null;
-			lel = null;
 			tempMenuItem = null;
 			
 			try
@@ -388,11 +386,10 @@ namespace GPlot
 					i = i+5; // 5 Lines By Simulation
 				}
 			}
-			catch (Exception lel2)
+			catch (Exception ex)
 			{
-				lel = lel2;
-				System.Diagnostics.Debug.WriteLine(lel.Message);
-              	System.Windows.Forms.MessageBox.Show(lel.Message);
+				System.Diagnostics.Debug.WriteLine(ex.Message);
+              	System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -403,7 +400,6 @@ namespace GPlot
 			
 			StringReader sr0, sr4, sr       ;
 			StringReader sr1 = null, sr2 = null;
-			Exception e;
 			String temp1, temp2 ;
 			string temp0 = null;
 			sr4=null;
@@ -412,7 +408,6 @@ namespace GPlot
 			sr=null;
 			temp1=null;
 			List<Comment> _list=null;
-			e = null;
 			
 			try
 			{
@@ -473,9 +468,8 @@ namespace GPlot
 					}
 				}
 			}
-			catch (Exception f)
+			catch (Exception e)
 			{
-				e = f;
 				System.Diagnostics.Debug.WriteLine(e.Message);
 				// The caller shows the message and keeps the dialog and its revert point.
 				throw;
@@ -488,7 +482,6 @@ namespace GPlot
 			SimFileForm _tempSimForm;
 			StringReader sr, sr0;
 			StringReader sr2 = null;
-			Exception e;
 			string temp0, temp1 ;
 			string temp2 =null;
 			sr2=null;
@@ -496,7 +489,6 @@ namespace GPlot
 			sr=null;
 			temp0=null;
 			_tempSimForm = null;
-			e = null;
 			
 			try
 			{
@@ -556,9 +548,8 @@ namespace GPlot
 	            if (_tempSimForm.HasBeenUpdated != QQQ){ return;}
 	            simdatabtnCANCEL.Enabled = true;
 			}
-			catch (Exception z)
+			catch (Exception e)
 			{
-				e = z;
 				System.Diagnostics.Debug.WriteLine(e.Message);
               	System.Windows.Forms.MessageBox.Show(e.Message);
 			}
@@ -619,7 +610,6 @@ namespace GPlot
 		void addSim_Click(object sender, EventArgs e)
 		{
 			SimFileForm _simFileForm = null;
-			Exception ex = null;
 			try
 			{
 				_simFileForm = new SimFileForm();
@@ -645,9 +635,8 @@ namespace GPlot
 	            if (!_simFileForm.CANCEL){simDataTempList      = _simFileForm.listTempFromForm;}
 	            displayData();
 			}
-			catch (Exception Q)
+			catch (Exception ex)
 			{
-				ex = Q;
 				System.Diagnostics.Debug.WriteLine(ex.Message);
               	System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
@@ -655,7 +644,6 @@ namespace GPlot
 		
 		void btnSAVE_Click(object sender, EventArgs e)
 		{
-			Exception ex = null;
 			string temp = null;
 			try
 			{
@@ -672,9 +660,8 @@ namespace GPlot
 					Close();
 				}
 			}
-			catch (Exception Q)
+			catch (Exception ex)
 			{
-				ex = Q;
 				System.Diagnostics.Debug.WriteLine(ex.Message);
               	System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
