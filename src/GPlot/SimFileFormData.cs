@@ -67,7 +67,6 @@ namespace GPlot
 			get {return _commentsListList; }
 			set {
 				List<Comment> _list = null;
-				Comment _c = null;
 				_commentsListList = value;
 				_commentsOriginalListList.Clear();
 				// Each inner list is copied into a new list, but the Comment objects inside are
@@ -93,12 +92,11 @@ namespace GPlot
 		{
 			get { return simDataTempList;   }
 			set { 
-				String _string;
 				simDataTempList = value;
 				// The snapshot is taken only when the original list is empty. Later assignments
 				// leave the revert point alone until clearPreviousSim or a save empties it.
 				if (simDataOriginalList.Count == 0) {
-					foreach (String tempString in simDataTempList) { _string = tempString; simDataOriginalList.Add(_string);}
+					foreach (String tempString in simDataTempList) { simDataOriginalList.Add(tempString);}
 				}
 			}
 		}
@@ -235,7 +233,6 @@ namespace GPlot
 			StringReader sr;
 			StringReader sr2;
 			string temp;
-			int tempInt;
 			ToolStripMenuItem tempMenuItem;
 			string tempString;
 			int stringListVariableEnd;
@@ -247,7 +244,6 @@ namespace GPlot
 			sr = null;
 			tempString = null;
 			str = null;
-			tempString = null;
 			tempMenuItem = null;
 			
 			try
@@ -306,8 +302,7 @@ namespace GPlot
 			        {
 			           	temp=sr.ReadLine();
 			           	if (string.IsNullOrWhiteSpace(temp)) continue;
-			           	tempInt = counter;
-			           	listBox1.Items.Add(stringList[2 + languageOffset] + tempInt.ToString() + " : " + temp);
+			           	listBox1.Items.Add(stringList[2 + languageOffset] + counter.ToString() + " : " + temp);
 				        string tempPath = Path.Combine(_SelectedDirectory, temp);
 						if (!File.Exists(tempPath)){_filesWhoDontExist = _filesWhoDontExist + temp + "\n";}
 			         			           
@@ -324,8 +319,7 @@ namespace GPlot
 			        {
 			           	temp=sr2.ReadLine();
 			           	if (string.IsNullOrWhiteSpace(temp)) continue;
-			        	tempInt = counter;
-			           	listBox1.Items.Add(stringList[3 + languageOffset] + tempInt.ToString() + " : " + temp);
+			           	listBox1.Items.Add(stringList[3 + languageOffset] + counter.ToString() + " : " + temp);
 						string tempPath = Path.Combine(_SelectedDirectory, temp);
 						if (!File.Exists(tempPath)){_filesWhoDontExist = _filesWhoDontExist + temp + "\n";}
 
@@ -343,8 +337,7 @@ namespace GPlot
 			           	tempString = str.ReadLine();
 			           	if (!string.IsNullOrWhiteSpace(tempString))
 			           	{
-			            	tempInt    = counter;
-			            	listBox1.Items.Add(stringList[4 + languageOffset] + tempInt.ToString() + " : " + tempString);
+			            	listBox1.Items.Add(stringList[4 + languageOffset] + counter.ToString() + " : " + tempString);
 			           	}
 	           			
 				        counter++;
@@ -478,7 +471,6 @@ namespace GPlot
 		
 		private void editSimulation(string simulationToEdit, int pos)
 		{
-			bool QQQ = true;
 			SimFileForm _tempSimForm;
 			StringReader sr, sr0;
 			StringReader sr2 = null;
@@ -545,7 +537,7 @@ namespace GPlot
 	            }
 	            
 	            // Cancel is enabled only when the edit form reports a change.
-	            if (_tempSimForm.HasBeenUpdated != QQQ){ return;}
+	            if (!_tempSimForm.HasBeenUpdated){ return;}
 	            simdatabtnCANCEL.Enabled = true;
 			}
 			catch (Exception e)
@@ -644,7 +636,6 @@ namespace GPlot
 		
 		void btnSAVE_Click(object sender, EventArgs e)
 		{
-			string temp = null;
 			try
 			{
 				// Saving is blocked while displayData has recorded a missing file. The message
@@ -655,7 +646,7 @@ namespace GPlot
 					update_proFile(Path.Combine(_SelectedDirectory, _SelectedProjName));
 					//after save it's keep current
 					simDataOriginalList.Clear();
-					foreach (String tempUPFile in simDataTempList){temp = tempUPFile;simDataOriginalList.Add(temp);}
+					foreach (String tempUPFile in simDataTempList){simDataOriginalList.Add(tempUPFile);}
 					CommentsListListData = _commentsListList;
 					Close();
 				}
@@ -670,12 +661,11 @@ namespace GPlot
 		void btnCANCEL_Click(object sender, EventArgs e)
 		{
 			List<Comment> _comments = null;
-			string temp = null;
 			
 			// Entries are copied back one by one into the existing list, so any form holding this
 			// list instance sees the restored values.
 			simDataTempList.Clear();
-			foreach (String tempFile in simDataOriginalList){temp = tempFile;simDataTempList.Add(temp);}
+			foreach (String tempFile in simDataOriginalList){simDataTempList.Add(tempFile);}
 			
 			_commentsListList.Clear();
 			// The inner comment lists are copied from the snapshot, so further edits after a cancel
