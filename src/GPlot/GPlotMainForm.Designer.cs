@@ -608,47 +608,46 @@ namespace GPlot
 			string line;
 			Comment com;
 			int listIndex;
-			string readLineResult, readLineResult2;
-			string multiLineSimulation=null;
+			string outputFiles, interFiles;
+			string initFiles=null;
 			List<Comment> commentList=null;
-			multiLineSimulation=null;
-			readLineResult2=null;
-			readLineResult = null;
+			interFiles=null;
+			outputFiles = null;
 			
 			using (StreamReader sread = new StreamReader(Path.Combine(workspacePath, projectName))) {
 				line=sread.ReadLine();
 					while (line=="#####Simulation#####" && sread.EndOfStream==false && line!="######Comments######") {
 					simDataTempList.Add(sread.ReadLine());
 					simDataTempList.Add(sread.ReadLine());
-					multiLineSimulation="";
+					initFiles="";
 					line=sread.ReadLine();
 					while(line!="#######Inter########" && sread.EndOfStream==false) {
-						multiLineSimulation=multiLineSimulation+line+"\n";
+						initFiles=initFiles+line+"\n";
 						line=sread.ReadLine();
 					}
 
-					simDataTempList.Add(multiLineSimulation);
+					simDataTempList.Add(initFiles);
 					line=sread.ReadLine();
-					readLineResult2="";
+					interFiles="";
 					while(line!="#######OutPut#######" && sread.EndOfStream==false)
 						{
-						readLineResult2=readLineResult2+line+"\n";
+						interFiles=interFiles+line+"\n";
 						line=sread.ReadLine();
 					}
-					simDataTempList.Add(readLineResult2);
+					simDataTempList.Add(interFiles);
 					line=sread.ReadLine();
-					readLineResult = "";
+					outputFiles = "";
 					while(line!="#####Simulation#####" && sread.EndOfStream==false && line!= "######Comments######") {
-						readLineResult = readLineResult+line+"\n";
+						outputFiles = outputFiles+line+"\n";
 						line = sread.ReadLine();
 					}
 					if(sread.EndOfStream==true){
 						if(line!=null)
-							readLineResult = readLineResult + line + "\n";
-						simDataTempList.Add(readLineResult);
+							outputFiles = outputFiles + line + "\n";
+						simDataTempList.Add(outputFiles);
 					}
 					if(line=="######Comments######" || line=="#####Simulation#####") {
-						simDataTempList.Add(readLineResult);
+						simDataTempList.Add(outputFiles);
 					}
 				}
 				//Comments part
@@ -704,7 +703,6 @@ namespace GPlot
 		void newGraphForm(GraphDetails.GraphTypeType _graphType, GraphDetails.GraphTypeParameter _graphParam, string filePath, string speciesNameType, GraphDetails.GraphTypeComputation _typeComputation, Dictionary<string, float> mtcrloParms) {
 			GraphForm graphForm = null;
 
-			graphForm = null;
 			switch (_graphType) {
 				case GraphDetails.GraphTypeType.Line:			
 					graphForm = new LineGraphForm(_graphParam, listPath, speciesNameType, _typeComputation, mtcrloParms);
@@ -744,16 +742,16 @@ namespace GPlot
 		{
 			string fileName;
 			StreamWriter swrite = null;
-			StringReader sread;
-			StringReader sreadInter = null;
-			StringReader sreadOutput = null;
+			StringReader outputsReader;
+			StringReader initFilesReader = null;
+			StringReader interFilesReader = null;
 			try {
 				if(simX < simDataTempList.Count) {
 					ProcessList = new List<Process>();
-					modelName = (string)(simDataTempList[simX+1]);
-					using(sreadInter = new StringReader((simDataTempList[simX+2]))) {
-						using(sreadOutput = new StringReader((simDataTempList[simX+3]))) {
-							using(sread = new StringReader((simDataTempList[simX+4]))) {
+					modelName = simDataTempList[simX+1];
+					using(initFilesReader = new StringReader((simDataTempList[simX+2]))) {
+						using(interFilesReader = new StringReader((simDataTempList[simX+3]))) {
+							using(outputsReader = new StringReader((simDataTempList[simX+4]))) {
 								simX = simX+5;
 								if(workspacePath != null) {
 									simulationProcess = new Process();
@@ -787,26 +785,26 @@ namespace GPlot
 									simulationProcess.BeginErrorReadLine();
 									swrite = simulationProcess.StandardInput;
 									//Feeds the input and output file paths as needed by the program toward which the input stream is redirected
-									while(sreadInter.Peek()!=-1) {
-										fileName = Path.Combine(workspacePath,sreadInter.ReadLine());
+									while(initFilesReader.Peek()!=-1) {
+										fileName = Path.Combine(workspacePath,initFilesReader.ReadLine());
 										FileInfo file = new FileInfo(fileName);
 										if(file.Extension != ".txt")
 										{
 											unsafe {
-												sbyte*ii = Module1.toText(fileName);
-												fileName = new string(ii);
+												sbyte*textFilePath = Module1.toText(fileName);
+												fileName = new string(textFilePath);
 											}
 										}
 										swrite.WriteLine(fileName);
 									}
-										while(sread.Peek()!=-1) {
-									string simN = sread.ReadLine();
-									swrite.WriteLine(simN + ".txt");
+										while(outputsReader.Peek()!=-1) {
+									string outputName = outputsReader.ReadLine();
+									swrite.WriteLine(outputName + ".txt");
 									}
-									if(sreadOutput.Peek()!=-1) {
-										while(sreadOutput.Peek()!=-1) {
-											string outNm = Path.Combine(workspacePath,sreadOutput.ReadLine());
-											swrite.WriteLine(outNm);
+									if(interFilesReader.Peek()!=-1) {
+										while(interFilesReader.Peek()!=-1) {
+											string interFilePath = Path.Combine(workspacePath,interFilesReader.ReadLine());
+											swrite.WriteLine(interFilePath);
 										}
 									}
 									else {
@@ -839,7 +837,6 @@ namespace GPlot
 		
 		// Display current project.
 		private void displayCurrentProject() {
-			bool ceLa = true;
 			try {
 				simData.CommentsListListData = _commentListListMain;
 				simData.listTempFromData = simDataTempList;
@@ -848,7 +845,7 @@ namespace GPlot
 				simData.ShowDialog();
 				simDataTempList = simData.listTempFromData;
 
-				if(commentForm.Visible == ceLa){
+				if(commentForm.Visible){
 					UpdateCommentsForm();
 					commentForm.LocalCommentListList = _viewCommmentListList;
 					commentForm.Reload(null,null);
