@@ -411,22 +411,20 @@ namespace GPlot
 		public void UpdateCommentsForm() {
 			int commentListListIndex=0;
 			Comment com;
-			string result;
 			int numberInComponent;
 			int componentNumber;
 			StringReader sread=null;
 			List<Comment> _commentlist=null;
-			string simData=null;
+			string simulationName=null;
 			try {
 				componentNumber=0;
 				_commentlist = new List<Comment>();
 				_viewCommmentListList.Clear();
 				foreach(string textLine in simDataTempList){
-					result = textLine;
 					numberInComponent=0;
 					if(componentNumber==0)
-						simData = result;
-					using (sread = new StringReader(result)) {
+						simulationName = textLine;
+					using (sread = new StringReader(textLine)) {
 						while(sread.Peek()!=-1){
 							com = new Comment();
 							foreach(Comment comt in _commentListListMain[commentListListIndex]){
@@ -436,7 +434,7 @@ namespace GPlot
 							}
 							com.ComponentType=componentNumber;
 							com.Component_Text=sread.ReadLine();
-							com.SimulationName=simData;
+							com.SimulationName=simulationName;
 							com.ComponentPos=numberInComponent;
 							_commentlist.Add(com);
 							numberInComponent++;
@@ -786,7 +784,6 @@ namespace GPlot
 
 		public void SVSStartToolStripMenuItem1_Click(object sender, EventArgs e) {
 			StreamWriter treeListIndexFile = null;
-			int year;
 			Process p;		
 			SVSTrees treeList=null;
 			try {
@@ -797,9 +794,8 @@ namespace GPlot
 					treeListIndexFile.WriteLine("#TREELISTINDEX");
 				
 					if (infoTrees.YearList.Count > 0) {
-						foreach (int y in infoTrees.YearList) {
+						foreach (int year in infoTrees.YearList) {
 							//Generates files: TreeListIndexPrefix + Year + .SVS containing the parameters selected in the dialog
-							year = y;
 							treeList = simulationTrees.GetSVSTrees(infoTrees.Plot_ID,infoTrees.Plot, year,initPathSVS);
 							treeList.CreateFile("SVS/Year" + year + ".SVS");
 							
@@ -1167,9 +1163,8 @@ namespace GPlot
 		/// </summary>
 		public void editCurrentProjectToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			bool ceLa = true;
 			simData.ShowDialog();
-			if(commentForm.Visible == ceLa){
+			if(commentForm.Visible){
 				UpdateCommentsForm();
 				commentForm.LocalCommentListList = _viewCommmentListList;
 				commentForm.Reload(null,null);
