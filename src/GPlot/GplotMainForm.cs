@@ -165,9 +165,7 @@ namespace GPlot
 			windowToolStripMenuItem.DropDownItems.Clear();
 
 			//Add new menu items for each open graph
-			GraphForm graphForm = null;
-			foreach (GraphForm gf in graphFormList) {
-				graphForm = gf;
+			foreach (GraphForm graphForm in graphFormList) {
 				ToolStripMenuItem tsItem = new ToolStripMenuItem(graphForm.Text);
 				tsItem.Click += new EventHandler(WindowGraphTsItem_Click);
 				windowToolStripMenuItem.DropDownItems.Add(tsItem);
@@ -686,11 +684,9 @@ namespace GPlot
 		/// Minimize all open GraphForms Windows
 		/// </summary>
 		public void WindowMinimizeTsItem_Click(object sender, EventArgs e) {
-			Form graphForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				graphForm.WindowState = FormWindowState.Minimized;
 			}
 		}
@@ -699,11 +695,9 @@ namespace GPlot
 		/// Normalize all open GraphForms Windows
 		/// </summary>
 		public void WindowNormalizeTsItem_Click(object sender, EventArgs e) {
-			Form graphForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				graphForm.WindowState = FormWindowState.Normal;
 			}
 		}
@@ -712,11 +706,9 @@ namespace GPlot
 		/// Maximize all open GraphForms Windows
 		/// </summary>
 		public void WindowMaximizeTsItem_Click(object sender, EventArgs e) {
-			Form graphForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				graphForm.WindowState = FormWindowState.Maximized;
 			}
 		}
@@ -727,16 +719,13 @@ namespace GPlot
 		/// </summary>
 		public void WindowCloseTsItem_Click(object sender, EventArgs e) {
 			List<Form> closingFormList = new List<Form>();
-			Form graphForm = null, closeForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				closingFormList.Add(graphForm);
 			}
 
-			foreach (Form cf in closingFormList) {
-				closeForm = cf;
+			foreach (Form closeForm in closingFormList) {
 				closeForm.Close();
 			}
 		}
