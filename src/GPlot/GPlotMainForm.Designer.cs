@@ -746,13 +746,13 @@ namespace GPlot
 			StringReader initFilesReader = null;
 			StringReader interFilesReader = null;
 			try {
-				if(simX < simDataTempList.Count) {
+				if(nextSimulationEntry < simDataTempList.Count) {
 					ProcessList = new List<Process>();
-					modelName = simDataTempList[simX+1];
-					using(initFilesReader = new StringReader((simDataTempList[simX+2]))) {
-						using(interFilesReader = new StringReader((simDataTempList[simX+3]))) {
-							using(outputsReader = new StringReader((simDataTempList[simX+4]))) {
-								simX = simX+5;
+					modelName = simDataTempList[nextSimulationEntry+1];
+					using(initFilesReader = new StringReader((simDataTempList[nextSimulationEntry+2]))) {
+						using(interFilesReader = new StringReader((simDataTempList[nextSimulationEntry+3]))) {
+							using(outputsReader = new StringReader((simDataTempList[nextSimulationEntry+4]))) {
+								nextSimulationEntry = nextSimulationEntry+5;
 								if(workspacePath != null) {
 									simulationProcess = new Process();
 								

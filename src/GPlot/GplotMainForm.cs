@@ -87,7 +87,7 @@ namespace GPlot
 
 		public Process simulationProcess;
 		
-		private int simX;
+		private int nextSimulationEntry;
 		List<Process> ProcessList;
 		private ListBox lbLog;
 		
@@ -617,7 +617,7 @@ namespace GPlot
 		/// </summary>
 		public void startToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			simX = 0;
+			nextSimulationEntry = 0;
 			Trace.WriteLine("");
 			newProjectToolStripMenuItem.Enabled = false;
 			openProjectToolStripMenuItem.Enabled = false;
@@ -995,7 +995,7 @@ namespace GPlot
 						proc.Kill();
 					}
 				}
-				simX = 65535;
+				nextSimulationEntry = 65535;
 			}catch(Exception ex){
 				Debug.WriteLine(ex.Message);
 				MessageBox.Show(ex.Message);
