@@ -391,16 +391,12 @@ namespace GPlot
 			StreamWriter sw = null;
 			int i;
 			
-			StringReader sr0, sr4, sr       ;
-			StringReader sr1 = null, sr2 = null;
-			String temp1, temp2 ;
-			string temp0 = null;
-			sr4=null;
-			temp2=null;
-			sr1=null;
-			sr=null;
-			temp1=null;
-			List<Comment> _list=null;
+			StringReader initFilesReader;
+			StringReader outputsReader = null, interFilesReader = null;
+			String outputFile, interFile ;
+			string initFile = null;
+			interFile=null;
+			outputFile=null;
 			
 			try
 			{
@@ -420,32 +416,32 @@ namespace GPlot
 						i++;
 						sw.WriteLine(simDataTempList[i]);
 						i++;
-						sr0 = new StringReader(simDataTempList[i]);
-						while (sr0.Peek() != -1)
+						initFilesReader = new StringReader(simDataTempList[i]);
+						while (initFilesReader.Peek() != -1)
 						{
-							temp0 = sr0.ReadLine();
-							if (string.IsNullOrEmpty(temp0)){continue;}
-			                sw.WriteLine(temp0);
+							initFile = initFilesReader.ReadLine();
+							if (string.IsNullOrEmpty(initFile)){continue;}
+			                sw.WriteLine(initFile);
 						}
 						sw.WriteLine("#######Inter########");
 						i++;
-						sr2 = new StringReader(simDataTempList[i]);
-						while (sr2.Peek() != -1)
+						interFilesReader = new StringReader(simDataTempList[i]);
+						while (interFilesReader.Peek() != -1)
 						{
-							temp2 = sr2.ReadLine();
-							if (string.IsNullOrEmpty(temp2)){continue;}
-			                sw.WriteLine(temp2);
+							interFile = interFilesReader.ReadLine();
+							if (string.IsNullOrEmpty(interFile)){continue;}
+			                sw.WriteLine(interFile);
 						}
 
 						sw.WriteLine("#######OutPut#######");
 
 						i++;
-						sr1 = new StringReader(simDataTempList[i]);
-						while (sr1.Peek() != -1)
+						outputsReader = new StringReader(simDataTempList[i]);
+						while (outputsReader.Peek() != -1)
 						{
-							temp1 = sr1.ReadLine();
-							if (string.IsNullOrEmpty(temp1)){continue;}
-			                sw.WriteLine(temp1);
+							outputFile = outputsReader.ReadLine();
+							if (string.IsNullOrEmpty(outputFile)){continue;}
+			                sw.WriteLine(outputFile);
 						}
 						i++;
 					}
@@ -472,14 +468,13 @@ namespace GPlot
 		private void editSimulation(string simulationToEdit, int pos)
 		{
 			SimFileForm _tempSimForm;
-			StringReader sr, sr0;
-			StringReader sr2 = null;
-			string temp0, temp1 ;
-			string temp2 =null;
-			sr2=null;
-			temp1=null;
-			sr=null;
-			temp0=null;
+			StringReader interFilesReader, outputsReader;
+			StringReader initFilesReader = null;
+			string outputs, interFiles ;
+			string initFiles =null;
+			interFiles=null;
+			interFilesReader=null;
+			outputs=null;
 			_tempSimForm = null;
 			
 			try
@@ -490,28 +485,28 @@ namespace GPlot
 				pos = (pos-1) * 5;
 
 				//Loading InitFile
-				sr2 = new StringReader(simDataTempList[pos+2]);
-				while (sr2.Peek() != -1)
+				initFilesReader = new StringReader(simDataTempList[pos+2]);
+				while (initFilesReader.Peek() != -1)
 				{
 					// Initialization and intervention paths are passed to the edit form as bare
 					// file names joined with CRLF. Output lines are passed unchanged.
-					temp2 += Path.GetFileName(sr2.ReadLine()) + "\r\n";
+					initFiles += Path.GetFileName(initFilesReader.ReadLine()) + "\r\n";
 				}
 				
 				
 				//Loading InterFile
-				sr = new StringReader(simDataTempList[pos+3]);
-				while (sr.Peek() != -1)
+				interFilesReader = new StringReader(simDataTempList[pos+3]);
+				while (interFilesReader.Peek() != -1)
 				{
-					temp1 += Path.GetFileName(sr.ReadLine()) + "\r\n";
+					interFiles += Path.GetFileName(interFilesReader.ReadLine()) + "\r\n";
 				}
 
 				//Loading Output 
-				sr0 = new StringReader(simDataTempList[pos+4]);
+				outputsReader = new StringReader(simDataTempList[pos+4]);
             	
-	            while (sr0.Peek() != -1)
+	            while (outputsReader.Peek() != -1)
             	{
-            		temp0  = temp0 +    sr0.ReadLine() + "\r\n";
+            		outputs  = outputs +    outputsReader.ReadLine() + "\r\n";
         		}
 	            
            		// Simulation Form.cs
@@ -519,9 +514,9 @@ namespace GPlot
 				_tempSimForm.SelectedDirectory        = SelectedDirectory;
 				_tempSimForm.SelectedSimName          = simulationToEdit;
 				_tempSimForm.SelectedPathModel        = simDataTempList[pos+1];
-	            _tempSimForm.SelectedFilePathInitFile = temp2;
-	            _tempSimForm.SelectedInterFile        = temp1;
-	            _tempSimForm.SelectedOutputRenamed    = temp0;
+	            _tempSimForm.SelectedFilePathInitFile = initFiles;
+	            _tempSimForm.SelectedInterFile        = interFiles;
+	            _tempSimForm.SelectedOutputRenamed    = outputs;
 	            _tempSimForm.listTempFromForm         = simDataTempList;
 	            _tempSimForm.updateFormSelected();
 	            _tempSimForm.AllCommentsToDisplay = _commentsListList;
