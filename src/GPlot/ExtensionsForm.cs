@@ -66,13 +66,10 @@ namespace GPlot
                         extensionsTEMP_List.Clear();
                         extensions_List.Clear();
 
-                        string extName;
-                        
                         foreach (string ext in value )
                         {
-                            extName = ext;
-                            extensionsTEMP_List.Add(extName);
-                            extensions_List.Add(extName);
+                            extensionsTEMP_List.Add(ext);
+                            extensions_List.Add(ext);
                         }
                     
                     }
@@ -138,13 +135,10 @@ namespace GPlot
                 /// </summary>
                 private void btnOK_Click(object sender, System.EventArgs e)
                 {
-                    string extName;
-
                     extensions_List.Clear();
                     foreach (string ext in extensionsTEMP_List)
                     {
-                        extName = ext;
-                        extensions_List.Add(extName);
+                        extensions_List.Add(ext);
                     }
 
                     Close();
