@@ -1095,13 +1095,13 @@ namespace GPlot
 		/// </summary>
 		public void newWorkplaceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			NewWorkspaceForm newWorkiSpaceForm=null;
+			NewWorkspaceForm newWorkspaceForm=null;
 
-			newWorkiSpaceForm = new NewWorkspaceForm();
-			newWorkiSpaceForm.ShowDialog();
-			if(newWorkiSpaceForm.CreatedDirectory != null) {
-				WorkplacePath = newWorkiSpaceForm.CreatedDirectory;
-				Trace.WriteLine("New workspace created :"+newWorkiSpaceForm.CreatedDirectory);
+			newWorkspaceForm = new NewWorkspaceForm();
+			newWorkspaceForm.ShowDialog();
+			if(newWorkspaceForm.CreatedDirectory != null) {
+				WorkplacePath = newWorkspaceForm.CreatedDirectory;
+				Trace.WriteLine("New workspace created :"+newWorkspaceForm.CreatedDirectory);
 				this.SaveParameters();
 				this.LoadExtensions();
 				this.LoadQgisSettings();
