@@ -87,7 +87,7 @@ namespace GPlot
 
 		public Process simulationProcess;
 		
-		private int simX;
+		private int nextSimulationEntry;
 		List<Process> ProcessList;
 		private ListBox lbLog;
 		
@@ -165,9 +165,7 @@ namespace GPlot
 			windowToolStripMenuItem.DropDownItems.Clear();
 
 			//Add new menu items for each open graph
-			GraphForm graphForm = null;
-			foreach (GraphForm gf in graphFormList) {
-				graphForm = gf;
+			foreach (GraphForm graphForm in graphFormList) {
 				ToolStripMenuItem tsItem = new ToolStripMenuItem(graphForm.Text);
 				tsItem.Click += new EventHandler(WindowGraphTsItem_Click);
 				windowToolStripMenuItem.DropDownItems.Add(tsItem);
@@ -411,22 +409,20 @@ namespace GPlot
 		public void UpdateCommentsForm() {
 			int commentListListIndex=0;
 			Comment com;
-			string result;
 			int numberInComponent;
 			int componentNumber;
 			StringReader sread=null;
 			List<Comment> _commentlist=null;
-			string simData=null;
+			string simulationName=null;
 			try {
 				componentNumber=0;
 				_commentlist = new List<Comment>();
 				_viewCommmentListList.Clear();
 				foreach(string textLine in simDataTempList){
-					result = textLine;
 					numberInComponent=0;
 					if(componentNumber==0)
-						simData = result;
-					using (sread = new StringReader(result)) {
+						simulationName = textLine;
+					using (sread = new StringReader(textLine)) {
 						while(sread.Peek()!=-1){
 							com = new Comment();
 							foreach(Comment comt in _commentListListMain[commentListListIndex]){
@@ -436,7 +432,7 @@ namespace GPlot
 							}
 							com.ComponentType=componentNumber;
 							com.Component_Text=sread.ReadLine();
-							com.SimulationName=simData;
+							com.SimulationName=simulationName;
 							com.ComponentPos=numberInComponent;
 							_commentlist.Add(com);
 							numberInComponent++;
@@ -621,7 +617,7 @@ namespace GPlot
 		/// </summary>
 		public void startToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			simX = 0;
+			nextSimulationEntry = 0;
 			Trace.WriteLine("");
 			newProjectToolStripMenuItem.Enabled = false;
 			openProjectToolStripMenuItem.Enabled = false;
@@ -688,11 +684,9 @@ namespace GPlot
 		/// Minimize all open GraphForms Windows
 		/// </summary>
 		public void WindowMinimizeTsItem_Click(object sender, EventArgs e) {
-			Form graphForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				graphForm.WindowState = FormWindowState.Minimized;
 			}
 		}
@@ -701,11 +695,9 @@ namespace GPlot
 		/// Normalize all open GraphForms Windows
 		/// </summary>
 		public void WindowNormalizeTsItem_Click(object sender, EventArgs e) {
-			Form graphForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				graphForm.WindowState = FormWindowState.Normal;
 			}
 		}
@@ -714,11 +706,9 @@ namespace GPlot
 		/// Maximize all open GraphForms Windows
 		/// </summary>
 		public void WindowMaximizeTsItem_Click(object sender, EventArgs e) {
-			Form graphForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				graphForm.WindowState = FormWindowState.Maximized;
 			}
 		}
@@ -729,16 +719,13 @@ namespace GPlot
 		/// </summary>
 		public void WindowCloseTsItem_Click(object sender, EventArgs e) {
 			List<Form> closingFormList = new List<Form>();
-			Form graphForm = null, closeForm = null;
 			ToolStripMenuItem tsItem = (ToolStripMenuItem)sender;
 
-			foreach (Form gf in graphFormList) {
-				graphForm = gf;
+			foreach (Form graphForm in graphFormList) {
 				closingFormList.Add(graphForm);
 			}
 
-			foreach (Form cf in closingFormList) {
-				closeForm = cf;
+			foreach (Form closeForm in closingFormList) {
 				closeForm.Close();
 			}
 		}
@@ -786,7 +773,6 @@ namespace GPlot
 
 		public void SVSStartToolStripMenuItem1_Click(object sender, EventArgs e) {
 			StreamWriter treeListIndexFile = null;
-			int year;
 			Process p;		
 			SVSTrees treeList=null;
 			try {
@@ -797,9 +783,8 @@ namespace GPlot
 					treeListIndexFile.WriteLine("#TREELISTINDEX");
 				
 					if (infoTrees.YearList.Count > 0) {
-						foreach (int y in infoTrees.YearList) {
+						foreach (int year in infoTrees.YearList) {
 							//Generates files: TreeListIndexPrefix + Year + .SVS containing the parameters selected in the dialog
-							year = y;
 							treeList = simulationTrees.GetSVSTrees(infoTrees.Plot_ID,infoTrees.Plot, year,initPathSVS);
 							treeList.CreateFile("SVS/Year" + year + ".SVS");
 							
@@ -1010,7 +995,7 @@ namespace GPlot
 						proc.Kill();
 					}
 				}
-				simX = 65535;
+				nextSimulationEntry = 65535;
 			}catch(Exception ex){
 				Debug.WriteLine(ex.Message);
 				MessageBox.Show(ex.Message);
@@ -1110,13 +1095,13 @@ namespace GPlot
 		/// </summary>
 		public void newWorkplaceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			NewWorkspaceForm newWorkiSpaceForm=null;
+			NewWorkspaceForm newWorkspaceForm=null;
 
-			newWorkiSpaceForm = new NewWorkspaceForm();
-			newWorkiSpaceForm.ShowDialog();
-			if(newWorkiSpaceForm.CreatedDirectory != null) {
-				WorkplacePath = newWorkiSpaceForm.CreatedDirectory;
-				Trace.WriteLine("New workspace created :"+newWorkiSpaceForm.CreatedDirectory);
+			newWorkspaceForm = new NewWorkspaceForm();
+			newWorkspaceForm.ShowDialog();
+			if(newWorkspaceForm.CreatedDirectory != null) {
+				WorkplacePath = newWorkspaceForm.CreatedDirectory;
+				Trace.WriteLine("New workspace created :"+newWorkspaceForm.CreatedDirectory);
 				this.SaveParameters();
 				this.LoadExtensions();
 				this.LoadQgisSettings();
@@ -1167,9 +1152,8 @@ namespace GPlot
 		/// </summary>
 		public void editCurrentProjectToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			bool ceLa = true;
 			simData.ShowDialog();
-			if(commentForm.Visible == ceLa){
+			if(commentForm.Visible){
 				UpdateCommentsForm();
 				commentForm.LocalCommentListList = _viewCommmentListList;
 				commentForm.Reload(null,null);

@@ -67,7 +67,6 @@ namespace GPlot
 			get {return _commentsListList; }
 			set {
 				List<Comment> _list = null;
-				Comment _c = null;
 				_commentsListList = value;
 				_commentsOriginalListList.Clear();
 				// Each inner list is copied into a new list, but the Comment objects inside are
@@ -93,12 +92,11 @@ namespace GPlot
 		{
 			get { return simDataTempList;   }
 			set { 
-				String _string;
 				simDataTempList = value;
 				// The snapshot is taken only when the original list is empty. Later assignments
 				// leave the revert point alone until clearPreviousSim or a save empties it.
 				if (simDataOriginalList.Count == 0) {
-					foreach (String tempString in simDataTempList) { _string = tempString; simDataOriginalList.Add(_string);}
+					foreach (String tempString in simDataTempList) { simDataOriginalList.Add(tempString);}
 				}
 			}
 		}
@@ -118,7 +116,7 @@ namespace GPlot
 		public string SelectedDirectory { get {return _SelectedDirectory;} set{ _SelectedDirectory = value; } }
 		
 		
-		void aapp()
+		void DisposeComponents()
 		{
 			if (this.components != null)
 			{
@@ -235,9 +233,7 @@ namespace GPlot
 			StringReader sr;
 			StringReader sr2;
 			string temp;
-			int tempInt;
 			ToolStripMenuItem tempMenuItem;
-			Exception lel;
 			string tempString;
 			int stringListVariableEnd;
 			string _language = null;
@@ -248,8 +244,6 @@ namespace GPlot
 			sr = null;
 			tempString = null;
 			str = null;
-			tempString = null;
-			lel = null;
 			tempMenuItem = null;
 			
 			try
@@ -308,8 +302,7 @@ namespace GPlot
 			        {
 			           	temp=sr.ReadLine();
 			           	if (string.IsNullOrWhiteSpace(temp)) continue;
-			           	tempInt = counter;
-			           	listBox1.Items.Add(stringList[2 + languageOffset] + tempInt.ToString() + " : " + temp);
+			           	listBox1.Items.Add(stringList[2 + languageOffset] + counter.ToString() + " : " + temp);
 				        string tempPath = Path.Combine(_SelectedDirectory, temp);
 						if (!File.Exists(tempPath)){_filesWhoDontExist = _filesWhoDontExist + temp + "\n";}
 			         			           
@@ -326,8 +319,7 @@ namespace GPlot
 			        {
 			           	temp=sr2.ReadLine();
 			           	if (string.IsNullOrWhiteSpace(temp)) continue;
-			        	tempInt = counter;
-			           	listBox1.Items.Add(stringList[3 + languageOffset] + tempInt.ToString() + " : " + temp);
+			           	listBox1.Items.Add(stringList[3 + languageOffset] + counter.ToString() + " : " + temp);
 						string tempPath = Path.Combine(_SelectedDirectory, temp);
 						if (!File.Exists(tempPath)){_filesWhoDontExist = _filesWhoDontExist + temp + "\n";}
 
@@ -345,8 +337,7 @@ namespace GPlot
 			           	tempString = str.ReadLine();
 			           	if (!string.IsNullOrWhiteSpace(tempString))
 			           	{
-			            	tempInt    = counter;
-			            	listBox1.Items.Add(stringList[4 + languageOffset] + tempInt.ToString() + " : " + tempString);
+			            	listBox1.Items.Add(stringList[4 + languageOffset] + counter.ToString() + " : " + tempString);
 			           	}
 	           			
 				        counter++;
@@ -388,11 +379,10 @@ namespace GPlot
 					i = i+5; // 5 Lines By Simulation
 				}
 			}
-			catch (Exception lel2)
+			catch (Exception ex)
 			{
-				lel = lel2;
-				System.Diagnostics.Debug.WriteLine(lel.Message);
-              	System.Windows.Forms.MessageBox.Show(lel.Message);
+				System.Diagnostics.Debug.WriteLine(ex.Message);
+              	System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -401,18 +391,12 @@ namespace GPlot
 			StreamWriter sw = null;
 			int i;
 			
-			StringReader sr0, sr4, sr       ;
-			StringReader sr1 = null, sr2 = null;
-			Exception e;
-			String temp1, temp2 ;
-			string temp0 = null;
-			sr4=null;
-			temp2=null;
-			sr1=null;
-			sr=null;
-			temp1=null;
-			List<Comment> _list=null;
-			e = null;
+			StringReader initFilesReader;
+			StringReader outputsReader = null, interFilesReader = null;
+			String outputFile, interFile ;
+			string initFile = null;
+			interFile=null;
+			outputFile=null;
 			
 			try
 			{
@@ -432,32 +416,32 @@ namespace GPlot
 						i++;
 						sw.WriteLine(simDataTempList[i]);
 						i++;
-						sr0 = new StringReader(simDataTempList[i]);
-						while (sr0.Peek() != -1)
+						initFilesReader = new StringReader(simDataTempList[i]);
+						while (initFilesReader.Peek() != -1)
 						{
-							temp0 = sr0.ReadLine();
-							if (string.IsNullOrEmpty(temp0)){continue;}
-			                sw.WriteLine(temp0);
+							initFile = initFilesReader.ReadLine();
+							if (string.IsNullOrEmpty(initFile)){continue;}
+			                sw.WriteLine(initFile);
 						}
 						sw.WriteLine("#######Inter########");
 						i++;
-						sr2 = new StringReader(simDataTempList[i]);
-						while (sr2.Peek() != -1)
+						interFilesReader = new StringReader(simDataTempList[i]);
+						while (interFilesReader.Peek() != -1)
 						{
-							temp2 = sr2.ReadLine();
-							if (string.IsNullOrEmpty(temp2)){continue;}
-			                sw.WriteLine(temp2);
+							interFile = interFilesReader.ReadLine();
+							if (string.IsNullOrEmpty(interFile)){continue;}
+			                sw.WriteLine(interFile);
 						}
 
 						sw.WriteLine("#######OutPut#######");
 
 						i++;
-						sr1 = new StringReader(simDataTempList[i]);
-						while (sr1.Peek() != -1)
+						outputsReader = new StringReader(simDataTempList[i]);
+						while (outputsReader.Peek() != -1)
 						{
-							temp1 = sr1.ReadLine();
-							if (string.IsNullOrEmpty(temp1)){continue;}
-			                sw.WriteLine(temp1);
+							outputFile = outputsReader.ReadLine();
+							if (string.IsNullOrEmpty(outputFile)){continue;}
+			                sw.WriteLine(outputFile);
 						}
 						i++;
 					}
@@ -473,9 +457,8 @@ namespace GPlot
 					}
 				}
 			}
-			catch (Exception f)
+			catch (Exception e)
 			{
-				e = f;
 				System.Diagnostics.Debug.WriteLine(e.Message);
 				// The caller shows the message and keeps the dialog and its revert point.
 				throw;
@@ -484,19 +467,15 @@ namespace GPlot
 		
 		private void editSimulation(string simulationToEdit, int pos)
 		{
-			bool QQQ = true;
 			SimFileForm _tempSimForm;
-			StringReader sr, sr0;
-			StringReader sr2 = null;
-			Exception e;
-			string temp0, temp1 ;
-			string temp2 =null;
-			sr2=null;
-			temp1=null;
-			sr=null;
-			temp0=null;
+			StringReader interFilesReader, outputsReader;
+			StringReader initFilesReader = null;
+			string outputs, interFiles ;
+			string initFiles =null;
+			interFiles=null;
+			interFilesReader=null;
+			outputs=null;
 			_tempSimForm = null;
-			e = null;
 			
 			try
 			{
@@ -506,28 +485,28 @@ namespace GPlot
 				pos = (pos-1) * 5;
 
 				//Loading InitFile
-				sr2 = new StringReader(simDataTempList[pos+2]);
-				while (sr2.Peek() != -1)
+				initFilesReader = new StringReader(simDataTempList[pos+2]);
+				while (initFilesReader.Peek() != -1)
 				{
 					// Initialization and intervention paths are passed to the edit form as bare
 					// file names joined with CRLF. Output lines are passed unchanged.
-					temp2 += Path.GetFileName(sr2.ReadLine()) + "\r\n";
+					initFiles += Path.GetFileName(initFilesReader.ReadLine()) + "\r\n";
 				}
 				
 				
 				//Loading InterFile
-				sr = new StringReader(simDataTempList[pos+3]);
-				while (sr.Peek() != -1)
+				interFilesReader = new StringReader(simDataTempList[pos+3]);
+				while (interFilesReader.Peek() != -1)
 				{
-					temp1 += Path.GetFileName(sr.ReadLine()) + "\r\n";
+					interFiles += Path.GetFileName(interFilesReader.ReadLine()) + "\r\n";
 				}
 
 				//Loading Output 
-				sr0 = new StringReader(simDataTempList[pos+4]);
+				outputsReader = new StringReader(simDataTempList[pos+4]);
             	
-	            while (sr0.Peek() != -1)
+	            while (outputsReader.Peek() != -1)
             	{
-            		temp0  = temp0 +    sr0.ReadLine() + "\r\n";
+            		outputs  = outputs +    outputsReader.ReadLine() + "\r\n";
         		}
 	            
            		// Simulation Form.cs
@@ -535,9 +514,9 @@ namespace GPlot
 				_tempSimForm.SelectedDirectory        = SelectedDirectory;
 				_tempSimForm.SelectedSimName          = simulationToEdit;
 				_tempSimForm.SelectedPathModel        = simDataTempList[pos+1];
-	            _tempSimForm.SelectedFilePathInitFile = temp2;
-	            _tempSimForm.SelectedInterFile        = temp1;
-	            _tempSimForm.SelectedOutputRenamed    = temp0;
+	            _tempSimForm.SelectedFilePathInitFile = initFiles;
+	            _tempSimForm.SelectedInterFile        = interFiles;
+	            _tempSimForm.SelectedOutputRenamed    = outputs;
 	            _tempSimForm.listTempFromForm         = simDataTempList;
 	            _tempSimForm.updateFormSelected();
 	            _tempSimForm.AllCommentsToDisplay = _commentsListList;
@@ -553,12 +532,11 @@ namespace GPlot
 	            }
 	            
 	            // Cancel is enabled only when the edit form reports a change.
-	            if (_tempSimForm.HasBeenUpdated != QQQ){ return;}
+	            if (!_tempSimForm.HasBeenUpdated){ return;}
 	            simdatabtnCANCEL.Enabled = true;
 			}
-			catch (Exception z)
+			catch (Exception e)
 			{
-				e = z;
 				System.Diagnostics.Debug.WriteLine(e.Message);
               	System.Windows.Forms.MessageBox.Show(e.Message);
 			}
@@ -619,7 +597,6 @@ namespace GPlot
 		void addSim_Click(object sender, EventArgs e)
 		{
 			SimFileForm _simFileForm = null;
-			Exception ex = null;
 			try
 			{
 				_simFileForm = new SimFileForm();
@@ -645,9 +622,8 @@ namespace GPlot
 	            if (!_simFileForm.CANCEL){simDataTempList      = _simFileForm.listTempFromForm;}
 	            displayData();
 			}
-			catch (Exception Q)
+			catch (Exception ex)
 			{
-				ex = Q;
 				System.Diagnostics.Debug.WriteLine(ex.Message);
               	System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
@@ -655,8 +631,6 @@ namespace GPlot
 		
 		void btnSAVE_Click(object sender, EventArgs e)
 		{
-			Exception ex = null;
-			string temp = null;
 			try
 			{
 				// Saving is blocked while displayData has recorded a missing file. The message
@@ -667,14 +641,13 @@ namespace GPlot
 					update_proFile(Path.Combine(_SelectedDirectory, _SelectedProjName));
 					//after save it's keep current
 					simDataOriginalList.Clear();
-					foreach (String tempUPFile in simDataTempList){temp = tempUPFile;simDataOriginalList.Add(temp);}
+					foreach (String tempUPFile in simDataTempList){simDataOriginalList.Add(tempUPFile);}
 					CommentsListListData = _commentsListList;
 					Close();
 				}
 			}
-			catch (Exception Q)
+			catch (Exception ex)
 			{
-				ex = Q;
 				System.Diagnostics.Debug.WriteLine(ex.Message);
               	System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
@@ -683,12 +656,11 @@ namespace GPlot
 		void btnCANCEL_Click(object sender, EventArgs e)
 		{
 			List<Comment> _comments = null;
-			string temp = null;
 			
 			// Entries are copied back one by one into the existing list, so any form holding this
 			// list instance sees the restored values.
 			simDataTempList.Clear();
-			foreach (String tempFile in simDataOriginalList){temp = tempFile;simDataTempList.Add(temp);}
+			foreach (String tempFile in simDataOriginalList){simDataTempList.Add(tempFile);}
 			
 			_commentsListList.Clear();
 			// The inner comment lists are copied from the snapshot, so further edits after a cancel
@@ -702,15 +674,15 @@ namespace GPlot
 		}
 	
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // Managed components are released only on an explicit dispose. The finally block makes
             // sure the base class is disposed even if that release throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
-                	aapp();
+                	DisposeComponents();
                 }
                 finally
                 {
