@@ -107,9 +107,9 @@ namespace GPlot
 
                 // Return values -1 and -2 mean the file could not be read. In that case the
                 // current data and graph are left exactly as they were.
-                int flag = GraphDataFile.ReadDataFile(ref graphParameter, filePath, inputData, "Not use", this.mtcrloParms);
+                int readResult = GraphDataFile.ReadDataFile(ref graphParameter, filePath, inputData, "Not use", this.mtcrloParms);
 
-                if ( (flag == -2)||(flag == -1) ) 
+                if ( (readResult == -2)||(readResult == -1) ) 
                 {
                 }
                 else
@@ -192,7 +192,7 @@ namespace GPlot
         private void InitializeGraph(string filePath, string speciesNameType, List<string> sourceFiles)
         {
             InputDataLine inputData = null;
-            int flag;
+            int readResult;
             int returnVal;
             string title;
 
@@ -208,13 +208,13 @@ namespace GPlot
                 do
                 {
                     inputData = new InputDataLine();
-                    flag = GraphDataFile.ReadDataFile(ref graphParameter, _dataFilePath, inputData, speciesNameType, this.mtcrloParms, sourceFiles);
-                    if (flag == -1)
+                    readResult = GraphDataFile.ReadDataFile(ref graphParameter, _dataFilePath, inputData, speciesNameType, this.mtcrloParms, sourceFiles);
+                    if (readResult == -1)
                     {
                         DataLoadStatus = DataLoadStatusType.Error;
                         return;
                     }
-                    if (flag == -2)
+                    if (readResult == -2)
                     {
                         DataLoadStatus = DataLoadStatusType.Cancelled;
                         return;
@@ -253,7 +253,7 @@ namespace GPlot
         private void selectvariablesTsItem_Click(object sender, EventArgs e)
         {
             InputDataLine inputData = null;
-            int flag;
+            int readResult;
             int returnVal = 0;
 
             try
@@ -267,8 +267,8 @@ namespace GPlot
                     do
                     {
                         inputData = new InputDataLine();
-                        flag = GraphDataFile.ReadDataFile(ref graphParameter, _dataFilePath, inputData, "Not use", this.mtcrloParms);
-                        if ((flag == -2) || (flag == -1))
+                        readResult = GraphDataFile.ReadDataFile(ref graphParameter, _dataFilePath, inputData, "Not use", this.mtcrloParms);
+                        if ((readResult == -2) || (readResult == -1))
                         {
                             break;
                         }
@@ -295,7 +295,7 @@ namespace GPlot
         }// End AddComponentsToLanguageManager
 
         //****
-        public override unsafe int OpenParmsDlg(int* _errBarsIntrvls, GraphDetails.GraphTypeParameter __unnamed001)
+        public override unsafe int OpenParmsDlg(int* _errBarsIntrvls, GraphDetails.GraphTypeParameter _graphParam)
         {
             // This is compared with Back2Flag. A dialog closed with no Plot_ID and Back2Flag true
             // means "go back", which returns 0. Any other close without a Plot_ID returns -1.
@@ -324,7 +324,7 @@ namespace GPlot
                 title = this.GraphDetails.Details.TitleOfForm; // Stored in order to be re-used ofter GetGraphData instruction
                 // The parameter decides the path. Stratified graphs without categories skip the
                 // species list, and every other type passes it in.
-                if (__unnamed001 == GPlot.GraphDetails.GraphTypeParameter.stratGraphNOcateg)
+                if (_graphParam == GPlot.GraphDetails.GraphTypeParameter.stratGraphNOcateg)
                 {
                     this.GraphDetails = inputData.GetStratNoCategGraphData(thirdStrat, Plot_ID, PlotNums, this.typeComputation);
                 }
@@ -358,8 +358,8 @@ namespace GPlot
         //Initialize menus according to graph type
         public override void RefreshMenus()
         {
-            GraphItemDetails items;
-            ToolStripMenuItem LocalMenuItem;
+            GraphItemDetails item;
+            ToolStripMenuItem menuItem;
 
             AddColorMenuItemForVariables();
 
@@ -375,13 +375,13 @@ namespace GPlot
                 // The loop starts at 1, so item 0 never gets a line-style menu entry.
                 for (int y = 1; y < this.graphDetails.Details.Items.Length; y++)
                 {
-                    items = this.graphDetails.Details.Items[y];
+                    item = this.graphDetails.Details.Items[y];
                     // The Tag carries the GraphItemDetails so that OnSelectLineStyle can find
                     // which series to restyle.
-                    LocalMenuItem = new ToolStripMenuItem(items.LabelName, null, OnSelectLineStyle);
-                    LocalMenuItem.Tag = items;
-                    if (items.Selected)
-                        graphLinePatternsTsItem.DropDownItems.Add(LocalMenuItem);
+                    menuItem = new ToolStripMenuItem(item.LabelName, null, OnSelectLineStyle);
+                    menuItem.Tag = item;
+                    if (item.Selected)
+                        graphLinePatternsTsItem.DropDownItems.Add(menuItem);
                 }
             }
             return;
@@ -406,20 +406,20 @@ namespace GPlot
         public void OnSelectLineStyle(object sender, EventArgs args)
         {
             LineStyleForm frm = null;
-            GraphItemDetails _items;
+            GraphItemDetails item;
 
             frm = new LineStyleForm();
 
             // The sender must be a ToolStripMenuItem whose Tag holds a GraphItemDetails, as set up
             // in RefreshMenus.
-            _items = (GraphItemDetails)((ToolStripMenuItem)sender).Tag;
-            frm.LineStyle = _items.LineStyle;
+            item = (GraphItemDetails)((ToolStripMenuItem)sender).Tag;
+            frm.LineStyle = item.LineStyle;
 
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
                 // The style is written back only when the user confirms with OK, but the form
                 // repaints either way.
-                _items.LineStyle = frm.LineStyle;
+                item.LineStyle = frm.LineStyle;
             }
             this.Refresh();
         }// End OnSelectLineStyle
@@ -429,15 +429,12 @@ namespace GPlot
         {
             Regex r = new Regex(@"\S+");
             var collections = new List<MatchCollection>();
-            string path = null;
-            StreamReader sr = null;
 
-            foreach (string p in FileList)//[1]
+            foreach (string path in FileList)//[1]
             {
-                path = p;
                 // An empty file gives a null line, and Matches then throws; the reader is closed
                 // either way.
-                using (sr = new StreamReader(path))
+                using (StreamReader sr = new StreamReader(path))
                 {
                     // Only the first line, the header, of each file is read. It is split into tokens
                     // on whitespace.
@@ -447,11 +444,9 @@ namespace GPlot
 
             var ListHeaders = new List<List<string>>();
 
-            MatchCollection col;
             List<string> part;
-            foreach (MatchCollection c in collections)//[2]
+            foreach (MatchCollection col in collections)//[2]
             {
-                col = c;
                 part = new List<string>();
 
                 foreach (Match column in col)
@@ -468,25 +463,19 @@ namespace GPlot
             // example, [A B] and [B C] give [A B C].
             newheaders = CreateNewHeaders(ListHeaders);
 
-            string flName2 = "undefined";
             // Stratified and simple merges are identical. Both produce one temporary file whose
             // path is returned.
-            flName2 = CreateTemporaryFile(FileList, newheaders, ListHeaders);
-
-            return flName2;
+            return CreateTemporaryFile(FileList, newheaders, ListHeaders);
         }// End NeoFileMergerStratifiedLineGraph
 
         public string NeoFileMergerSimpleLineGraph(List<string> FileList)
         {
             Regex r = new Regex(@"\S+");
             var collections = new List<MatchCollection>();
-            string path = null;
-            StreamReader sr = null;
 
-            foreach (string p in FileList)//[1]
+            foreach (string path in FileList)//[1]
             {
-                path = p;
-                using (sr = new StreamReader(path))
+                using (StreamReader sr = new StreamReader(path))
                 {
                     collections.Add(r.Matches(sr.ReadLine()));
                 }
@@ -494,11 +483,9 @@ namespace GPlot
 
             var ListHeaders = new List<List<string>>();
             
-            MatchCollection col;
             List<string> part;
-            foreach (MatchCollection c in collections)//[2]
+            foreach (MatchCollection col in collections)//[2]
             {
-                col = c;
                 part = new List<string>();
                 
                 foreach (Match column in col)
@@ -513,10 +500,7 @@ namespace GPlot
             
             newheaders = CreateNewHeaders(ListHeaders);
 
-            string flName2 = "undefined";
-            flName2 = CreateTemporaryFile(FileList, newheaders, ListHeaders);
-
-            return flName2;
+            return CreateTemporaryFile(FileList, newheaders, ListHeaders);
         }// End NeoFileMergerSimpleLineGraph
 
         //*******
@@ -528,7 +512,6 @@ namespace GPlot
             string s = a[0].Value;
             string scal;
             string gt;
-            bool _result;
 
             var yearList = new List<string>();
             var speciesList = new List<string>();
@@ -574,8 +557,7 @@ namespace GPlot
                 }
             }
 
-            _result = true;
-            return _result;
+            return true;
         }// End CompareStratifiedLineGraphHeaders
 
         //**********
@@ -583,19 +565,16 @@ namespace GPlot
         public List<string> CreateNewHeaders(List<List<string>> col)
         {
             List<string> newheaders = new List<string>();
-            string str;
 
             for (int y = 0; y < col.Count; y++)
             {
-                foreach (string x in col[y])
+                foreach (string header in col[y])
                 {
-                    str = x;
-                    
                     // Duplicates are dropped, so a column name shared by several files appears
                     // only once in the merged header.
-                    if (!(newheaders.Contains(str)))
+                    if (!(newheaders.Contains(header)))
                     {
-                        newheaders.Add(str);
+                        newheaders.Add(header);
                     }
                 }
             }
