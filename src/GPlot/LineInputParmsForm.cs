@@ -411,9 +411,6 @@ namespace GPlot
 
 
             List<string> speciesList = null;
-            pl_id = null;
-            speciesList = null;
-            th = null;
             Exception error = null;
             
             int y1 = 0;
@@ -466,8 +463,6 @@ namespace GPlot
 
         private void checkedListBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Boolean b = true;
-
             // The most species allowed is five. A sixth check removes the first checked item,
             // unless that first item is the one just clicked; in that case the last checked item
             // is removed instead.
@@ -492,7 +487,7 @@ namespace GPlot
             {
                 lineBtnOK.Enabled = true;
             }
-            else if (checkedListBox1.Visible == b)
+            else if (checkedListBox1.Visible)
             {
                 lineBtnOK.Enabled = false;
             }
@@ -501,15 +496,11 @@ namespace GPlot
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
             Exception error = null;
-            List<string> pl = null;
+            List<string> plotList = null;
 
             string pl_id = null;
             string th = null;
             
-            pl = null;
-            pl_id = null;
-            th = null;
-            error = null;
             try
             {
                 pl_id = Plot_idComboBox2.SelectedItem.ToString();
@@ -518,13 +509,13 @@ namespace GPlot
                 
                 // Changing the plot ID empties the plot numbers and the species, so no choices
                 // from the earlier plot ID remain.
-                pl = inputData.GetPlotList(th, pl_id);
+                plotList = inputData.GetPlotList(th, pl_id);
 
                 comboBox1.Items.Clear();
                 checkedListBox1.Items.Clear();
-                if (pl.Count != 0)
+                if (plotList.Count != 0)
                 {
-                    foreach (string p in pl)
+                    foreach (string p in plotList)
                     {
                         comboBox1.Items.Add(p);
                     }
@@ -548,20 +539,16 @@ namespace GPlot
         {
             int i;
             string pl_id = null;
-            List<string> spc = null;
+            List<string> speciesList = null;
             IEnumerator selectedItemsE = null;
             List<string> selectedItems = null;
-            string _it = null;
+            string species = null;
             int yr, yrMax;
             
-            String lblName = null;
-            spc = null;
-            selectedItemsE = null;
-            selectedItems = null;
-            _it = null;
+            String thirdStrat = null;
 
 
-            lblName = ThirdStratComboBox.SelectedItem.ToString();
+            thirdStrat = ThirdStratComboBox.SelectedItem.ToString();
             pl_id = Plot_idComboBox2.SelectedItem.ToString();
 
             // The plot numbers are rebuilt from the current checks every time. The checked species
@@ -574,8 +561,8 @@ namespace GPlot
             {
                 while (selectedItemsE.MoveNext())
                 {
-                    _it = (string)selectedItemsE.Current;
-                    selectedItems.Add(_it); //pour mapper sur la nature du labelbel des espèc
+                    species = (string)selectedItemsE.Current;
+                    selectedItems.Add(species); //pour mapper sur la nature du labelbel des espèc
                 }
             }
             finally
@@ -598,14 +585,14 @@ namespace GPlot
                 
                     //Obtenir la liste des plot_numb qui correspondent à la sélection du plot_id
                     //Obtenir les espèces contenues dans chaque parcelle (liée à l'axe stratificateur ici)
-                    spc = inputData.GetSpeciesList(lblName, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString());
+                    speciesList = inputData.GetSpeciesList(thirdStrat, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString());
                     // The year list is read as [first, last]. Each checked plot number overwrites
                     // the span, so the value kept is the one from the last checked plot number.
-                    yr = inputData.GetYearList(lblName, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString())[1] - inputData.GetYearList(lblName, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString())[0];
-                    yrMax = inputData.GetYearList(lblName, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString())[1];
+                    yr = inputData.GetYearList(thirdStrat, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString())[1] - inputData.GetYearList(thirdStrat, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString())[0];
+                    yrMax = inputData.GetYearList(thirdStrat, pl_id, plotNMBcheckedListBox.CheckedItems[i].ToString())[1];
                     yrsIntrvl = yr;
                     //Ajout des espèces à checklistbox
-                    foreach (string it in spc)
+                    foreach (string it in speciesList)
                     {
                         // si l'espèce n'est pas déjà dans la checelistbox
                         if (!checkedListBox1.Items.Contains(it))
@@ -642,27 +629,24 @@ namespace GPlot
         {
             
             Exception error = null;
-            List<string> pl_id = null;
+            List<string> plot_IDList = null;
             string  th = null;
             
-            pl_id = null;
-            th = null;
-            error = null;
             try
             {
                 th = ThirdStratComboBox.SelectedItem.ToString();
                 
 
-                pl_id = inputData.GetPlot_idList(th);
+                plot_IDList = inputData.GetPlot_idList(th);
 
                 // Changing the stratification value clears everything below it, so no plot ID,
                 // plot number or species from the earlier group is left behind.
                 Plot_idComboBox2.Items.Clear();
                 comboBox1.Items.Clear();
                 checkedListBox1.Items.Clear();
-                if (pl_id.Count != 0)
+                if (plot_IDList.Count != 0)
                 {
-                    foreach (string p in pl_id)
+                    foreach (string p in plot_IDList)
                     {
                         Plot_idComboBox2.Items.Add(p);
                     }
