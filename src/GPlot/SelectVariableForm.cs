@@ -162,7 +162,7 @@ namespace GPlot
             Point newPos, newPos2, newPos3, newPos4;
             Size newMinMax, newMinMax2;
 
-            GraphDataFile.ModelVariable var = null;
+            GraphDataFile.ModelVariable variable = null;
             String strvar;
             int i, d, listIndex;
 
@@ -272,22 +272,22 @@ namespace GPlot
                     case 0:
                         for (i = 0; i < d; i++)
                         {
-                            var = liste[i];
-                            this.stratVarListBox.Items.Add(var.Name);
+                            variable = liste[i];
+                            this.stratVarListBox.Items.Add(variable.Name);
                         }
                         break;
                     case 1:
                         for (i = 0; i < d; i++)
                         {
-                            var = liste[i];
-                            this.categVarComboBox.Items.Add(var.Name);
+                            variable = liste[i];
+                            this.categVarComboBox.Items.Add(variable.Name);
                         }
                         break;
                     case 2:
                         for (i = 0; i < d; i++)
                         {
-                            var = liste[i];
-                            this.outputVarCheckListBox.Items.Add(var.Name);
+                            variable = liste[i];
+                            this.outputVarCheckListBox.Items.Add(variable.Name);
                         }
                         break;
                 }
@@ -314,46 +314,45 @@ namespace GPlot
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            bool flag = true;
-            var list = new List<List<string>>();
+            var selectedNames = new List<List<string>>();
 
             try
             {
                 _comboBoxSelectedLList = new List<List<ModelVariable>>();
                 _graphicTitle = graphicTitleBox.Text;
                 //ListBox Array generate
-                var list2 = new List<string>();
-                foreach (object var in this.stratVarSelectListBox.Items)
+                var stratNames = new List<string>();
+                foreach (object item in this.stratVarSelectListBox.Items)
                 {
-                    var nb = var.ToString().Length;
-                    if (nb > 20)
+                    var nameLength = item.ToString().Length;
+                    if (nameLength > 20)
                     {
                         if (Languages.getInitLng() == "English")
                         {
-                            MessageBox.Show("Oops the variable : " + var.ToString() + "\n" + "has reached the limit of 20 character, she will be shortcut");
+                            MessageBox.Show("Oops the variable : " + item.ToString() + "\n" + "has reached the limit of 20 character, she will be shortcut");
                         }
                         else if (Languages.getInitLng() == "Français")
                         {
-                            MessageBox.Show("Attention la variable : " + var.ToString() + "\n" + "à atteint la limite de 20 caratère, elle sera racourci.");
+                            MessageBox.Show("Attention la variable : " + item.ToString() + "\n" + "à atteint la limite de 20 caratère, elle sera racourci.");
                         }
                         // Keeps the last 20 characters of a long name, because the matching in the
                         // inputData loop cuts the same way; both places must change together.
-                        list2.Add(var.ToString().Substring(nb-20,20));
+                        stratNames.Add(item.ToString().Substring(nameLength-20,20));
                     }
                     else
                     {
-                        list2.Add(var.ToString());
+                        stratNames.Add(item.ToString());
                     }
                 }
                 
 
-                list.Add(list2);
+                selectedNames.Add(stratNames);
 
                 //ComboBox Text Generate
-                var list3 = new List<string>();
-                // flag is always true, so this tests only whether the combo box is visible; when
-                // it is hidden list3 stays empty and the category result is an empty list.
-                if (flag == this.categVarComboBox.Visible)
+                var categNames = new List<string>();
+                // This tests only whether the combo box is visible; when it is hidden categNames
+                // stays empty and the category result is an empty list.
+                if (this.categVarComboBox.Visible)
                 {
                     // SelectedItem is only set on load when the combo box has items; with no items
                     // this throws and the catch below keeps the dialog open.
@@ -370,41 +369,41 @@ namespace GPlot
                     }
                     // The category name is added uncut even after the warning, and the match for
                     // list index 1 compares full names, so both sides stay uncut.
-                    list3.Add(this.categVarComboBox.SelectedItem.ToString());
+                    categNames.Add(this.categVarComboBox.SelectedItem.ToString());
                 }
-                list.Add(list3);
+                selectedNames.Add(categNames);
 
-                var list4 = new List<string>();
+                var outputNames = new List<string>();
 
                 //checkboxlist text generation
-                foreach (object var in outputVarCheckListBox.CheckedItems)
+                foreach (object item in outputVarCheckListBox.CheckedItems)
                 {
-                    var nb = var.ToString().Length;
-                    if (nb > 20)
+                    var nameLength = item.ToString().Length;
+                    if (nameLength > 20)
                     {
                         if (Languages.getInitLng() == "English")
                         {
-                            MessageBox.Show("Oops the variable : " + var.ToString() + "\n" + "has reached the limit of 20 character, it will be shortcut");
+                            MessageBox.Show("Oops the variable : " + item.ToString() + "\n" + "has reached the limit of 20 character, it will be shortcut");
                         }
                         else if (Languages.getInitLng() == "Français")
                         {
-                            MessageBox.Show("Attention la variable : " + var.ToString() + "\n" + "à atteint la limite de 20 caratère, elle sera racourci.");
+                            MessageBox.Show("Attention la variable : " + item.ToString() + "\n" + "à atteint la limite de 20 caratère, elle sera racourci.");
                         }
                         // Keeps the first 20 characters, which is the other rule from the
                         // stratified list; the matching step for list index 2 relies on it.
-                        list4.Add(var.ToString().Substring(0, 20));
+                        outputNames.Add(item.ToString().Substring(0, 20));
                     }
                     else
                     {
-                        list4.Add(var.ToString());
+                        outputNames.Add(item.ToString());
                     }
                 }
-                list.Add(list4);
+                selectedNames.Add(outputNames);
 
                 var i = 0;
                 // The inputData lists must stay in the order stratified, category, output: index 0
-                // matches list[0], index 1 matches list[1] and index 2 matches list[2]. Lists past
-                // index 2 are skipped.
+                // matches selectedNames[0], index 1 matches selectedNames[1] and index 2 matches
+                // selectedNames[2]. Lists past index 2 are skipped.
                 foreach (List<ModelVariable> liste in inputData)
                 {
                     var i2 = 0;
@@ -414,21 +413,20 @@ namespace GPlot
                     {
                         //ListBox selected output
                         case 0:
-                            count = list[0].Count;
-                            i2 = 0;
-                            var list5 = new List<ModelVariable>();
+                            count = selectedNames[0].Count;
+                            var stratVariables = new List<ModelVariable>();
                             for (i2 = 0; i2 < count; i2++)
                             {
-                                foreach (ModelVariable var2 in liste)
+                                foreach (ModelVariable variable in liste)
                                 {
                                     // Selected names longer than 20 characters were cut to their
                                     // last 20 characters, so the full name is cut the same way
                                     // here before comparing; a name of 25 characters matches on
                                     // characters 6 to 25.
-                                    string shortName = var2.Name.Length > 20 ? var2.Name.Substring(var2.Name.Length - 20, 20) : var2.Name;
-                                    if (shortName == list[0].ToArray()[i2])
+                                    string shortName = variable.Name.Length > 20 ? variable.Name.Substring(variable.Name.Length - 20, 20) : variable.Name;
+                                    if (shortName == selectedNames[0].ToArray()[i2])
                                     {
-                                        list5.Add(var2);
+                                        stratVariables.Add(variable);
                                         // Only the first variable with a matching name is taken
                                         // for each selected entry, so the output order follows the
                                         // selection order.
@@ -439,18 +437,18 @@ namespace GPlot
                             // Results go out through GetComboBoxSelected as three lists in the
                             // same order as inputData; _listBoxSelectedList is never filled here,
                             // so GetListBoxSelected returns null.
-                            _comboBoxSelectedLList.Add(list5);
+                            _comboBoxSelectedLList.Add(stratVariables);
                             break;
                         //ComboBox selected output
                         case 1:
-                            var list6 = new List<ModelVariable>();
-                            foreach (ModelVariable var2 in liste)
+                            var categVariables = new List<ModelVariable>();
+                            foreach (ModelVariable variable in liste)
                             {
-                                if (list[1].ToArray().Length > 0)
+                                if (selectedNames[1].ToArray().Length > 0)
                                 {
-                                    if (var2.Name == list[1].ToArray()[0])
+                                    if (variable.Name == selectedNames[1].ToArray()[0])
                                     {
-                                        list6.Add(var2);
+                                        categVariables.Add(variable);
                                         break;
                                     }
                                 }
@@ -463,38 +461,38 @@ namespace GPlot
                                 }
                                 
                             }
-                            _comboBoxSelectedLList.Add(list6);
+                            _comboBoxSelectedLList.Add(categVariables);
                             break;
                         //checkboxlist selected output
                         case 2:
-                            count = list[2].Count;
-                            var list7 = new List<ModelVariable>();
+                            count = selectedNames[2].Count;
+                            var outputVariables = new List<ModelVariable>();
                             for (i3 = 0; i3 < count; i3++)
                             {
                                
-                                foreach (ModelVariable var2 in liste)
+                                foreach (ModelVariable variable in liste)
                                 {
-                                    if (var2.Name.Length >= 20)
+                                    if (variable.Name.Length >= 20)
                                     {
                                         // Checked output names were cut to their first 20
                                         // characters, unlike the stratified list, so the
                                         // comparison must take the leading 20 here; changing
                                         // either side alone stops the match.
-                                        if (var2.Name.Substring(0,20) == list[2].ToArray()[i3])
+                                        if (variable.Name.Substring(0,20) == selectedNames[2].ToArray()[i3])
                                         {
-                                            list7.Add(var2);
+                                            outputVariables.Add(variable);
                                         }
                                     }
                                     else
                                     {
-                                        if (var2.Name == list[2].ToArray()[i3])
+                                        if (variable.Name == selectedNames[2].ToArray()[i3])
                                         {
-                                            list7.Add(var2);
+                                            outputVariables.Add(variable);
                                         }
                                     }
                                 }
                             }
-                            _comboBoxSelectedLList.Add(list7);
+                            _comboBoxSelectedLList.Add(outputVariables);
                             break;
                     }
                     i++;
@@ -566,17 +564,17 @@ namespace GPlot
         {
             // Holds the caught exception only so its message can be shown.
             Exception exception = null;
-            int v = 0;
+            int maxSelected = 0;
             try
             {
                 //To manage different number of variable when selecting variable for each type of graph
                 if (graphParam == GraphDetails.GraphTypeParameter.stratifiedGraph || graphParam == GraphDetails.GraphTypeParameter.stratGraphNOcateg)
                 {
-                    v = 3;
+                    maxSelected = 3;
                 }
                 if (graphParam == GraphDetails.GraphTypeParameter.tmpgraph)
                 {
-                    v = 5;
+                    maxSelected = 5;
                 }
 
                 //Condition that allow the function
@@ -586,7 +584,7 @@ namespace GPlot
                 }
                 // A name already in the selected list is not added again, so the selection never
                 // holds duplicates.
-                if (!this.stratVarSelectListBox.Items.Contains(this.stratVarListBox.SelectedItem.ToString()) & this.stratVarListBox.SelectedIndex != -1 && this.stratVarSelectListBox.Items.Count < v)
+                if (!this.stratVarSelectListBox.Items.Contains(this.stratVarListBox.SelectedItem.ToString()) & this.stratVarListBox.SelectedIndex != -1 && this.stratVarSelectListBox.Items.Count < maxSelected)
                 {
                     this.stratVarSelectListBox.Items.Add(this.stratVarListBox.SelectedItem.ToString());
 
