@@ -1597,48 +1597,43 @@ namespace GPlot
         /// Returns the distinct species of a plot across all of its years, in first-seen order.
         /// </summary>
         public List<string> GetSpeciesList(string Third, string Plot_ID, string plot) {
-          List<string> Plot_IDList = null;
-          string species;
+          List<string> speciesNames = null;
           List<int> yearList = null;      
-          int Plot_IDListIndex, plot_ListIndex;
+          int ThirdStratListIndex, plot_ListIndex;
           List<string> speciesList;
-          List<List<string>> speciesListListListListListThirdPlot_IDPlotYear2;
+          List<List<string>> speciesListsByYear;
 
             speciesList = null;
-
-            species =  null;
 
             if (!SortFlag)
                 this.Sort();
                 
-            Plot_IDList = new List<string>();
+            speciesNames = new List<string>();
 
             yearList = GetYearList(Third, Plot_ID, plot);
 
-             Plot_IDListIndex = ThirdStratList.IndexOf(Third);
+             ThirdStratListIndex = ThirdStratList.IndexOf(Third);
             // Plot_ID is reused to hold the Plot_ID index as text and is parsed back below.
-            // Plot_IDListIndex actually holds the stratum index.
+            // ThirdStratListIndex holds the stratum index.
             Plot_ID = plot_IDListListThird[ThirdStratList.IndexOf(Third)].IndexOf(Plot_ID).ToString();
          
-            plot_ListIndex = plotListListListThirdPlot_ID.ToArray()[Plot_IDListIndex][Convert.ToInt32(Plot_ID)].IndexOf(plot);
+            plot_ListIndex = plotListListListThirdPlot_ID.ToArray()[ThirdStratListIndex][Convert.ToInt32(Plot_ID)].IndexOf(plot);
 
 
-             speciesListListListListListThirdPlot_IDPlotYear2 = speciesListListListListListThirdPlot_IDPlotYear[Plot_IDListIndex].ToArray()[Convert.ToInt32(Plot_ID)][plot_ListIndex];
+             speciesListsByYear = speciesListListListListListThirdPlot_IDPlotYear[ThirdStratListIndex].ToArray()[Convert.ToInt32(Plot_ID)][plot_ListIndex];
    		
-   		                    foreach (int i in yearList )
+   		                    foreach (int year in yearList )
                     {
-                        speciesList  = speciesListListListListListThirdPlot_IDPlotYear2[yearList.IndexOf(i)];
+                        speciesList  = speciesListsByYear[yearList.IndexOf(year)];
 
-                        foreach (string j in speciesList) 
+                        foreach (string species in speciesList) 
                         {
-                           species = j;
-
-                           if (Plot_IDList.IndexOf(species) == -1)
-                            Plot_IDList.Add(species);
+                           if (speciesNames.IndexOf(species) == -1)
+                            speciesNames.Add(species);
                         }
                     }
 
-        return Plot_IDList;
+        return speciesNames;
         }
 
         public List<Item> ItemList
