@@ -1232,7 +1232,7 @@ namespace GPlot
         /// </summary>
         public GraphData GetStratNoCategGraphData(string Third, string Second, List<string> First, GraphDetails.GraphTypeComputation TypeComputation)
         {
-            Int32 i = 0, color, index;
+            Int32 seriesCount = 0, varIndex, index;
             GraphData graphData = null;
 
 	        List<Item> itemlist = null;
@@ -1244,7 +1244,7 @@ namespace GPlot
             graphData = new GraphData();
 
             // One series a chosen variable, whatever the first item holds.
-            i = this.varNameList.Count;
+            seriesCount = this.varNameList.Count;
 
             itemlist = new List<Item>();
 
@@ -1271,7 +1271,7 @@ namespace GPlot
             graphData.YearMin = YearMin;
             graphData.YearMax = YearMax;
 
-            graphData.AllocateDataLabels(i + 1);
+            graphData.AllocateDataLabels(seriesCount + 1);
 
             graphData.DataLabels[0] = this.TimeVariable;
             graphData.Details.Items[0].LabelName = graphData.DataLabels[0].ToString();
@@ -1285,7 +1285,7 @@ namespace GPlot
                 graphData.Details.Items[j].Selected = true;
             }
 
-            graphData.AllocateDataItems(YearMax - YearMin + 1, i + 1);
+            graphData.AllocateDataItems(YearMax - YearMin + 1, seriesCount + 1);
 
             for (int j = 0; j <= (YearMax - YearMin); j++)
                 graphData.DataItems[j, 0] = (YearMin + j);
@@ -1294,14 +1294,12 @@ namespace GPlot
 
                 while (index < itemlist.Count)
                 {
-                    for (int j = 0; j <= i; j++)
+                    for (int j = 0; j <= seriesCount; j++)
                     {
 
-                        color = j;
+                        varIndex = j - 1;
 
-                        color = color - 1;
-
-                        switch (color)
+                        switch (varIndex)
                         {
                             case 0:
                                 graphData.DataItems[itemlist[index].year - YearMin, j] = itemlist[index].var1;
@@ -1344,17 +1342,17 @@ namespace GPlot
         /// </summary>
         public GraphData GetSimpleGraphData(GraphDetails.GraphTypeComputation TypeComputation)
         {
-            Int32 i;
+            Int32 seriesCount;
             GraphData graphData;
             double[,] Deviations = null;
-            Int32 YearMin, YearMax, data_index, color;
+            Int32 YearMin, YearMax, data_index, varIndex;
 
             graphData = new GraphData();
 
             Deviations = null;
 
             // One series a chosen variable; a missing value (***) in the first entry leaves its series in.
-            i = varNameList.Count;
+            seriesCount = varNameList.Count;
 
             YearMin = int.MaxValue;
             YearMax = int.MinValue;
@@ -1371,7 +1369,7 @@ namespace GPlot
             graphData.YearMin = YearMin;
             graphData.YearMax = YearMax;
 
-            graphData.AllocateDataLabels(i + 1);
+            graphData.AllocateDataLabels(seriesCount + 1);
 
             graphData.DataLabels[0] = this.TimeVariable;
             graphData.Details.Items[0].LabelName = graphData.DataLabels[0].ToString();
@@ -1385,7 +1383,7 @@ namespace GPlot
                 graphData.Details.Items[j].Selected = true;
             }
 
-            graphData.AllocateDataItems(YearMax - YearMin + 1, i + 1);
+            graphData.AllocateDataItems(YearMax - YearMin + 1, seriesCount + 1);
 
             for (int j = 0; j <= (YearMax - YearMin); j++)
                   graphData.DataItems[j, 0] = (YearMin + j);
@@ -1394,15 +1392,13 @@ namespace GPlot
 
             while (data_index < item2List.Count)
             {
-                // Column j is filled from var(j). At j = 0, color is -1, no case matches, and the
+                // Column j is filled from var(j). At j = 0, varIndex is -1, no case matches, and the
                 // year column keeps its value.
-                for (int j = 0; j <= i; j++)
+                for (int j = 0; j <= seriesCount; j++)
                 {
-                    color = j;
+                    varIndex = j - 1;
 
-                    color = color - 1;
-
-                    switch (color)
+                    switch (varIndex)
                     {
                         case 0:
                             graphData.DataItems[item2List[data_index].year - YearMin, j] = item2List[data_index].var1;
@@ -1428,18 +1424,18 @@ namespace GPlot
             {
                 // The row is the entry's year minus YearMin, as for the data items above.
                 int j = item2List[k].year - YearMin;
-                if (i == 1)
+                if (seriesCount == 1)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                 }
-                if (i == 2)
+                if (seriesCount == 2)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
 
                 }
 
-                if (i == 3)
+                if (seriesCount == 3)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
@@ -1447,7 +1443,7 @@ namespace GPlot
 
                 }
 
-                if (i == 4)
+                if (seriesCount == 4)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
@@ -1456,7 +1452,7 @@ namespace GPlot
 
                 }
 
-                if (i == 5)
+                if (seriesCount == 5)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
