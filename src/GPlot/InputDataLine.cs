@@ -1114,15 +1114,10 @@ namespace GPlot
             List<string> SpeciesSorted;
             Int32 data_index;
             double[,] Deviations = null;
-            string PlotNum;
-            string species;
             string graphData_PlotNum = null;
             string species_plot = "";
 
             SpeciesSorted = null;
-            Deviations = null;
-            species = null;
-            graphData = null;
 
             if (itemList.Count != 0)
             {
@@ -1135,17 +1130,14 @@ namespace GPlot
 
                 foreach (string plotnum in PlotNums)
                 {
-                    PlotNum = plotnum;
-
                     if (!String.IsNullOrEmpty(graphData_PlotNum))
                         graphData_PlotNum = graphData_PlotNum + ", ";
 
-                    graphData_PlotNum = graphData_PlotNum + PlotNum;
+                    graphData_PlotNum = graphData_PlotNum + plotnum;
 
                     foreach (string speciesEntity in SelectedSpeciesList)
                     {   
-                        species = speciesEntity;
-                        itemlist.AddRange(this.GetItemList(Third, Plot_ID, PlotNum, species));
+                        itemlist.AddRange(this.GetItemList(Third, Plot_ID, plotnum, speciesEntity));
                     }
                 }
                 SpeciesSorted = SelectedSpeciesList;
@@ -1239,7 +1231,6 @@ namespace GPlot
 
             Int32 YearMin, YearMax;
             double[,] Deviations = null;
-            string Name;
 
             graphData = new GraphData();
 
@@ -1250,10 +1241,9 @@ namespace GPlot
 
             foreach (string firstentity in First)
             {
-                Name = firstentity;
                 // An empty species string asks GetItemList for the items whose species equals "",
                 // so only records that carry an empty species name are charted.
-                itemlist.AddRange( this.GetItemList(Third, Second, Name, ""));
+                itemlist.AddRange( this.GetItemList(Third, Second, firstentity, ""));
             }
 
             YearMin = int.MaxValue;
@@ -1348,8 +1338,6 @@ namespace GPlot
             Int32 YearMin, YearMax, data_index, varIndex;
 
             graphData = new GraphData();
-
-            Deviations = null;
 
             // One series a chosen variable; a missing value (***) in the first entry leaves its series in.
             seriesCount = varNameList.Count;
