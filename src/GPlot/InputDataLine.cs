@@ -265,18 +265,15 @@ namespace GPlot
             if (!SortFlag)
                 this.Sort();
 
-            Item i  = null;
-
             Trace.WriteLine("itemNumber = " + itemList.Count);
 
             foreach (Item item in itemList) 
             {
-                i = item;
-                Trace.WriteLine("I->plot = " + i.plot);
-                Trace.WriteLine("I->year = " + i.year);
-                Trace.WriteLine("I->species = " + i.species);
-                Trace.WriteLine("I->varName = " + i.varName);
-                Trace.WriteLine("I->var = " + i.var);
+                Trace.WriteLine("I->plot = " + item.plot);
+                Trace.WriteLine("I->year = " + item.year);
+                Trace.WriteLine("I->species = " + item.species);
+                Trace.WriteLine("I->varName = " + item.varName);
+                Trace.WriteLine("I->var = " + item.var);
             }
         }
 
@@ -846,28 +843,28 @@ namespace GPlot
 
             values = new Dictionary<string, List<double>>();
 
-            foreach (Item i in this.itemList)
+            foreach (Item item in this.itemList)
             {
                 string key;
 
                 // The composite key joins the five grouping fields with '@'. It is split back
                 // apart below, so a field value that contains '@' shifts the tokens. A null field
                 // becomes an empty string, so null and "" fall into the same group.
-                key = i.ThirdStratVar + "@" + i.Plot_ID + "@" + i.plot + "@" + i.species + "@" + i.year;
+                key = item.ThirdStratVar + "@" + item.Plot_ID + "@" + item.plot + "@" + item.species + "@" + item.year;
 
                 if (values.ContainsKey(key))
                 {
-                    values[key].Add(i.var);
-                    groups[key].Add(i);
+                    values[key].Add(item.var);
+                    groups[key].Add(item);
                 }
                 else
                 {
                     List<double> newitems;
 
                     newitems = new List<double>();
-                    newitems.Add(i.var);
+                    newitems.Add(item.var);
                     values.Add(key, newitems);
-                    groups.Add(key, new List<Item> { i });
+                    groups.Add(key, new List<Item> { item });
                 }
             }
 
@@ -937,20 +934,20 @@ namespace GPlot
              
             values = new Dictionary<int, List<Item2>>();
 
-            foreach (Item2 i in this.item2List)
+            foreach (Item2 item in this.item2List)
             {
-                key = i.year;
+                key = item.year;
 
                 if (values.ContainsKey(key))
                 {
-                    values[key].Add(i);
+                    values[key].Add(item);
                 }
                 else
                 {
                     List<Item2> newitems;
 
                     newitems = new List<Item2>();
-                    newitems.Add(i);
+                    newitems.Add(item);
                     values.Add(key, newitems);
                 }
             }
@@ -961,7 +958,7 @@ namespace GPlot
             double avvar1_2, avvar2_2, avvar3_2, avvar4_2, avvar5_2;
             int n1, n2, n3, n4, n5;
 
-            foreach (int i in values.Keys)
+            foreach (int year in values.Keys)
             {
                 item2 = new Item2();
 
@@ -983,7 +980,7 @@ namespace GPlot
                 n4 = 0;
                 n5 = 0;
 
-                foreach (Item2 item in values[i])
+                foreach (Item2 item in values[year])
                 {
                     // int.MinValue marks an absent variable, and Item2 fields default to it. Each
                     // mean is taken over the records of the year that hold the variable.
@@ -1077,7 +1074,7 @@ namespace GPlot
                     avvar5 = int.MinValue;
                 }
 
-               item2.year = i;
+               item2.year = year;
                item2.var1 = avvar1;
                item2.var2 = avvar2;
                item2.var3 = avvar3;
@@ -1160,13 +1157,13 @@ namespace GPlot
                 YearMin = int.MaxValue;
                 YearMax = int.MinValue;
 
-                foreach (Item i in itemlist)
+                foreach (Item item in itemlist)
                 {
 
-                    if (i.year > YearMax)
-                        YearMax = i.year;
-                    if (i.year < YearMin)
-                        YearMin = i.year;
+                    if (item.year > YearMax)
+                        YearMax = item.year;
+                    if (item.year < YearMin)
+                        YearMin = item.year;
                 }
 
                 graphData.YearMin = YearMin;
@@ -1249,13 +1246,13 @@ namespace GPlot
             YearMin = int.MaxValue;
             YearMax = int.MinValue;
 
-            foreach( Item j in itemlist)
+            foreach( Item item in itemlist)
             {
 
-                if (j.year > YearMax) 
-                   YearMax = j.year;
-                if (j.year < YearMin)
-                   YearMin = j.year;
+                if (item.year > YearMax) 
+                   YearMax = item.year;
+                if (item.year < YearMin)
+                   YearMin = item.year;
             }
 
             graphData.YearMin = YearMin;
@@ -1345,13 +1342,13 @@ namespace GPlot
             YearMin = int.MaxValue;
             YearMax = int.MinValue;
 
-            foreach (Item2 j in this.item2List)
+            foreach (Item2 entry in this.item2List)
             {
 
-                if (j.year > YearMax)
-                    YearMax = j.year;
-                if (j.year < YearMin)
-                    YearMin = j.year;
+                if (entry.year > YearMax)
+                    YearMax = entry.year;
+                if (entry.year < YearMin)
+                    YearMin = entry.year;
             }
 
             graphData.YearMin = YearMin;
@@ -1506,14 +1503,14 @@ namespace GPlot
 
             speciesList = new List<Item>();
 
-            foreach (Int32 i in yearList)
+            foreach (Int32 year in yearList)
             {
-                int yearListIndex = yearListListListListThirdPlot_IDPlot[ThirdStratListIndex][Plot_IDListIndex][plotListIndex].IndexOf(i);
+                int yearListIndex = yearListListListListThirdPlot_IDPlot[ThirdStratListIndex][Plot_IDListIndex][plotListIndex].IndexOf(year);
 
-                foreach (Item j in itemListListListListListThirdPlot_IDPlotYear[ThirdStratListIndex][Plot_IDListIndex][plotListIndex][yearListIndex])
+                foreach (Item item in itemListListListListListThirdPlot_IDPlotYear[ThirdStratListIndex][Plot_IDListIndex][plotListIndex][yearListIndex])
                 {
-                    if (j.species == Species)
-                        speciesList.Add(j);
+                    if (item.species == Species)
+                        speciesList.Add(item);
                 }
             }
 
