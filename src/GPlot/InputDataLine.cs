@@ -311,29 +311,29 @@ namespace GPlot
                 ThirdStratList.Add(ThirdStratVar_);
                 itemListByThirdList.Add(itemListByThird);
 
-                foreach (Item item2 in itemList)
+                foreach (Item item in itemList)
                 {
                     // Grouping by stratum value keeps first-seen order. ThirdStratList[k] and
                     // itemListByThirdList[k] stay index-aligned, and every lookup method depends
                     // on that pairing. Bucket 0 belongs to the value of the first item.
-                    if (item2.ThirdStratVar != ThirdStratVar_ && (!ThirdStratList.Contains(item2.ThirdStratVar)))
+                    if (item.ThirdStratVar != ThirdStratVar_ && (!ThirdStratList.Contains(item.ThirdStratVar)))
                     {
                         itemListByThird = new List<Item>();
                         itemListByThirdList.Add(itemListByThird);
-                        ThirdStratList.Add(item2.ThirdStratVar);
-                        i = ThirdStratList.IndexOf(item2.ThirdStratVar);
-                        itemListByThirdList[i].Add(item2);
+                        ThirdStratList.Add(item.ThirdStratVar);
+                        i = ThirdStratList.IndexOf(item.ThirdStratVar);
+                        itemListByThirdList[i].Add(item);
                     }
                     else
                     {
-                        if (item2.ThirdStratVar != ThirdStratVar_ && ThirdStratList.Contains(item2.ThirdStratVar))
+                        if (item.ThirdStratVar != ThirdStratVar_ && ThirdStratList.Contains(item.ThirdStratVar))
                         {
-                            i = ThirdStratList.IndexOf(item2.ThirdStratVar);
-                            itemListByThirdList[i].Add(item2);
+                            i = ThirdStratList.IndexOf(item.ThirdStratVar);
+                            itemListByThirdList[i].Add(item);
                         }
                         else
                         {
-                            itemListByThirdList[0].Add(item2);
+                            itemListByThirdList[0].Add(item);
                         }
                     }
                 }
@@ -357,26 +357,26 @@ namespace GPlot
                     plot_IDList.Add(item_Plot_ID);
                     itemListListPlot_ID.Add(itemListByPlot_ID);
 
-                    foreach (Item item3 in itemLst)
+                    foreach (Item item in itemLst)
                     {
-                        if (item3.Plot_ID != item_Plot_ID && (!plot_IDList.Contains(item3.Plot_ID)))
+                        if (item.Plot_ID != item_Plot_ID && (!plot_IDList.Contains(item.Plot_ID)))
                         {
                             itemListByPlot_ID = new List<Item>();
                             itemListListPlot_ID.Add(itemListByPlot_ID);
-                            plot_IDList.Add(item3.Plot_ID);
-                            i = plot_IDList.IndexOf(item3.Plot_ID);
-                            itemListListPlot_ID[i].Add(item3);
+                            plot_IDList.Add(item.Plot_ID);
+                            i = plot_IDList.IndexOf(item.Plot_ID);
+                            itemListListPlot_ID[i].Add(item);
                         }
                         else
                         {
-                            if (item3.Plot_ID != item_Plot_ID && plot_IDList.Contains(item3.Plot_ID))
+                            if (item.Plot_ID != item_Plot_ID && plot_IDList.Contains(item.Plot_ID))
                             {
-                                i = plot_IDList.IndexOf(item3.Plot_ID);
-                                itemListListPlot_ID[i].Add(item3);
+                                i = plot_IDList.IndexOf(item.Plot_ID);
+                                itemListListPlot_ID[i].Add(item);
                             }
                             else
                             {
-                                itemListListPlot_ID[0].Add(item3);
+                                itemListListPlot_ID[0].Add(item);
                             }
                         }
                     }
@@ -404,16 +404,16 @@ namespace GPlot
                         string plot = itemLst2[0].plot;
                         plotList.Add(plot);
 
-                        foreach (Item item4 in itemLst2)
+                        foreach (Item item in itemLst2)
                         {
-                            if (item4.plot != plot)
+                            if (item.plot != plot)
                             {
                                 itemListByPlot = new List<Item>();
                                 itemListListPlot.Add(itemListByPlot);
-                                plot = item4.plot;
+                                plot = item.plot;
                                 plotList.Add(plot);
                             }
-                            itemListByPlot.Add(item4);
+                            itemListByPlot.Add(item);
                         }
 
                         itemListListListPlot_IDPlot.Add(itemListListPlot);
@@ -439,16 +439,16 @@ namespace GPlot
                             year = itemLst3[0].year;
                             yearList.Add(year);
 
-                            foreach (Item item5 in itemLst3)
+                            foreach (Item item in itemLst3)
                             {
-                                if (item5.year != year)
+                                if (item.year != year)
                                 {
                                     itemListByYear = new List<Item>();
                                     itemListListYear.Add(itemListByYear);
-                                    year = item5.year;
+                                    year = item.year;
                                     yearList.Add(year);
                                 }
-                                itemListByYear.Add(item5);
+                                itemListByYear.Add(item);
                             }
 
                             itemListListListPlotYear.Add(itemListListYear);
@@ -472,16 +472,16 @@ namespace GPlot
                                 species = itemLst4[0].species;
                                 speciesList.Add(species);
 
-                                foreach (Item item6 in itemLst4)
+                                foreach (Item item in itemLst4)
                                 {
-                                    if (item6.species != species)
+                                    if (item.species != species)
                                     {
                                         itemListBySpecies = new List<Item>();
                                         itemListListSpecies.Add(itemListBySpecies);
-                                        species = item6.species;
+                                        species = item.species;
                                         speciesList.Add(species);
                                     }
-                                    itemListBySpecies.Add(item6);
+                                    itemListBySpecies.Add(item);
                                 }
 
                                 itemListListListYearSpecies.Add(itemListListSpecies);
