@@ -265,18 +265,15 @@ namespace GPlot
             if (!SortFlag)
                 this.Sort();
 
-            Item i  = null;
-
             Trace.WriteLine("itemNumber = " + itemList.Count);
 
             foreach (Item item in itemList) 
             {
-                i = item;
-                Trace.WriteLine("I->plot = " + i.plot);
-                Trace.WriteLine("I->year = " + i.year);
-                Trace.WriteLine("I->species = " + i.species);
-                Trace.WriteLine("I->varName = " + i.varName);
-                Trace.WriteLine("I->var = " + i.var);
+                Trace.WriteLine("I->plot = " + item.plot);
+                Trace.WriteLine("I->year = " + item.year);
+                Trace.WriteLine("I->species = " + item.species);
+                Trace.WriteLine("I->varName = " + item.varName);
+                Trace.WriteLine("I->var = " + item.var);
             }
         }
 
@@ -314,29 +311,29 @@ namespace GPlot
                 ThirdStratList.Add(ThirdStratVar_);
                 itemListByThirdList.Add(itemListByThird);
 
-                foreach (Item item2 in itemList)
+                foreach (Item item in itemList)
                 {
                     // Grouping by stratum value keeps first-seen order. ThirdStratList[k] and
                     // itemListByThirdList[k] stay index-aligned, and every lookup method depends
                     // on that pairing. Bucket 0 belongs to the value of the first item.
-                    if (item2.ThirdStratVar != ThirdStratVar_ && (!ThirdStratList.Contains(item2.ThirdStratVar)))
+                    if (item.ThirdStratVar != ThirdStratVar_ && (!ThirdStratList.Contains(item.ThirdStratVar)))
                     {
                         itemListByThird = new List<Item>();
                         itemListByThirdList.Add(itemListByThird);
-                        ThirdStratList.Add(item2.ThirdStratVar);
-                        i = ThirdStratList.IndexOf(item2.ThirdStratVar);
-                        itemListByThirdList[i].Add(item2);
+                        ThirdStratList.Add(item.ThirdStratVar);
+                        i = ThirdStratList.IndexOf(item.ThirdStratVar);
+                        itemListByThirdList[i].Add(item);
                     }
                     else
                     {
-                        if (item2.ThirdStratVar != ThirdStratVar_ && ThirdStratList.Contains(item2.ThirdStratVar))
+                        if (item.ThirdStratVar != ThirdStratVar_ && ThirdStratList.Contains(item.ThirdStratVar))
                         {
-                            i = ThirdStratList.IndexOf(item2.ThirdStratVar);
-                            itemListByThirdList[i].Add(item2);
+                            i = ThirdStratList.IndexOf(item.ThirdStratVar);
+                            itemListByThirdList[i].Add(item);
                         }
                         else
                         {
-                            itemListByThirdList[0].Add(item2);
+                            itemListByThirdList[0].Add(item);
                         }
                     }
                 }
@@ -360,26 +357,26 @@ namespace GPlot
                     plot_IDList.Add(item_Plot_ID);
                     itemListListPlot_ID.Add(itemListByPlot_ID);
 
-                    foreach (Item item3 in itemLst)
+                    foreach (Item item in itemLst)
                     {
-                        if (item3.Plot_ID != item_Plot_ID && (!plot_IDList.Contains(item3.Plot_ID)))
+                        if (item.Plot_ID != item_Plot_ID && (!plot_IDList.Contains(item.Plot_ID)))
                         {
                             itemListByPlot_ID = new List<Item>();
                             itemListListPlot_ID.Add(itemListByPlot_ID);
-                            plot_IDList.Add(item3.Plot_ID);
-                            i = plot_IDList.IndexOf(item3.Plot_ID);
-                            itemListListPlot_ID[i].Add(item3);
+                            plot_IDList.Add(item.Plot_ID);
+                            i = plot_IDList.IndexOf(item.Plot_ID);
+                            itemListListPlot_ID[i].Add(item);
                         }
                         else
                         {
-                            if (item3.Plot_ID != item_Plot_ID && plot_IDList.Contains(item3.Plot_ID))
+                            if (item.Plot_ID != item_Plot_ID && plot_IDList.Contains(item.Plot_ID))
                             {
-                                i = plot_IDList.IndexOf(item3.Plot_ID);
-                                itemListListPlot_ID[i].Add(item3);
+                                i = plot_IDList.IndexOf(item.Plot_ID);
+                                itemListListPlot_ID[i].Add(item);
                             }
                             else
                             {
-                                itemListListPlot_ID[0].Add(item3);
+                                itemListListPlot_ID[0].Add(item);
                             }
                         }
                     }
@@ -407,16 +404,16 @@ namespace GPlot
                         string plot = itemLst2[0].plot;
                         plotList.Add(plot);
 
-                        foreach (Item item4 in itemLst2)
+                        foreach (Item item in itemLst2)
                         {
-                            if (item4.plot != plot)
+                            if (item.plot != plot)
                             {
                                 itemListByPlot = new List<Item>();
                                 itemListListPlot.Add(itemListByPlot);
-                                plot = item4.plot;
+                                plot = item.plot;
                                 plotList.Add(plot);
                             }
-                            itemListByPlot.Add(item4);
+                            itemListByPlot.Add(item);
                         }
 
                         itemListListListPlot_IDPlot.Add(itemListListPlot);
@@ -442,16 +439,16 @@ namespace GPlot
                             year = itemLst3[0].year;
                             yearList.Add(year);
 
-                            foreach (Item item5 in itemLst3)
+                            foreach (Item item in itemLst3)
                             {
-                                if (item5.year != year)
+                                if (item.year != year)
                                 {
                                     itemListByYear = new List<Item>();
                                     itemListListYear.Add(itemListByYear);
-                                    year = item5.year;
+                                    year = item.year;
                                     yearList.Add(year);
                                 }
-                                itemListByYear.Add(item5);
+                                itemListByYear.Add(item);
                             }
 
                             itemListListListPlotYear.Add(itemListListYear);
@@ -475,16 +472,16 @@ namespace GPlot
                                 species = itemLst4[0].species;
                                 speciesList.Add(species);
 
-                                foreach (Item item6 in itemLst4)
+                                foreach (Item item in itemLst4)
                                 {
-                                    if (item6.species != species)
+                                    if (item.species != species)
                                     {
                                         itemListBySpecies = new List<Item>();
                                         itemListListSpecies.Add(itemListBySpecies);
-                                        species = item6.species;
+                                        species = item.species;
                                         speciesList.Add(species);
                                     }
-                                    itemListBySpecies.Add(item6);
+                                    itemListBySpecies.Add(item);
                                 }
 
                                 itemListListListYearSpecies.Add(itemListListSpecies);
@@ -846,28 +843,28 @@ namespace GPlot
 
             values = new Dictionary<string, List<double>>();
 
-            foreach (Item i in this.itemList)
+            foreach (Item item in this.itemList)
             {
                 string key;
 
                 // The composite key joins the five grouping fields with '@'. It is split back
                 // apart below, so a field value that contains '@' shifts the tokens. A null field
                 // becomes an empty string, so null and "" fall into the same group.
-                key = i.ThirdStratVar + "@" + i.Plot_ID + "@" + i.plot + "@" + i.species + "@" + i.year;
+                key = item.ThirdStratVar + "@" + item.Plot_ID + "@" + item.plot + "@" + item.species + "@" + item.year;
 
                 if (values.ContainsKey(key))
                 {
-                    values[key].Add(i.var);
-                    groups[key].Add(i);
+                    values[key].Add(item.var);
+                    groups[key].Add(item);
                 }
                 else
                 {
                     List<double> newitems;
 
                     newitems = new List<double>();
-                    newitems.Add(i.var);
+                    newitems.Add(item.var);
                     values.Add(key, newitems);
-                    groups.Add(key, new List<Item> { i });
+                    groups.Add(key, new List<Item> { item });
                 }
             }
 
@@ -937,20 +934,20 @@ namespace GPlot
              
             values = new Dictionary<int, List<Item2>>();
 
-            foreach (Item2 i in this.item2List)
+            foreach (Item2 item in this.item2List)
             {
-                key = i.year;
+                key = item.year;
 
                 if (values.ContainsKey(key))
                 {
-                    values[key].Add(i);
+                    values[key].Add(item);
                 }
                 else
                 {
                     List<Item2> newitems;
 
                     newitems = new List<Item2>();
-                    newitems.Add(i);
+                    newitems.Add(item);
                     values.Add(key, newitems);
                 }
             }
@@ -961,7 +958,7 @@ namespace GPlot
             double avvar1_2, avvar2_2, avvar3_2, avvar4_2, avvar5_2;
             int n1, n2, n3, n4, n5;
 
-            foreach (int i in values.Keys)
+            foreach (int year in values.Keys)
             {
                 item2 = new Item2();
 
@@ -983,7 +980,7 @@ namespace GPlot
                 n4 = 0;
                 n5 = 0;
 
-                foreach (Item2 item in values[i])
+                foreach (Item2 item in values[year])
                 {
                     // int.MinValue marks an absent variable, and Item2 fields default to it. Each
                     // mean is taken over the records of the year that hold the variable.
@@ -1077,7 +1074,7 @@ namespace GPlot
                     avvar5 = int.MinValue;
                 }
 
-               item2.year = i;
+               item2.year = year;
                item2.var1 = avvar1;
                item2.var2 = avvar2;
                item2.var3 = avvar3;
@@ -1114,15 +1111,10 @@ namespace GPlot
             List<string> SpeciesSorted;
             Int32 data_index;
             double[,] Deviations = null;
-            string PlotNum;
-            string species;
             string graphData_PlotNum = null;
             string species_plot = "";
 
             SpeciesSorted = null;
-            Deviations = null;
-            species = null;
-            graphData = null;
 
             if (itemList.Count != 0)
             {
@@ -1135,17 +1127,14 @@ namespace GPlot
 
                 foreach (string plotnum in PlotNums)
                 {
-                    PlotNum = plotnum;
-
                     if (!String.IsNullOrEmpty(graphData_PlotNum))
                         graphData_PlotNum = graphData_PlotNum + ", ";
 
-                    graphData_PlotNum = graphData_PlotNum + PlotNum;
+                    graphData_PlotNum = graphData_PlotNum + plotnum;
 
                     foreach (string speciesEntity in SelectedSpeciesList)
                     {   
-                        species = speciesEntity;
-                        itemlist.AddRange(this.GetItemList(Third, Plot_ID, PlotNum, species));
+                        itemlist.AddRange(this.GetItemList(Third, Plot_ID, plotnum, speciesEntity));
                     }
                 }
                 SpeciesSorted = SelectedSpeciesList;
@@ -1168,13 +1157,13 @@ namespace GPlot
                 YearMin = int.MaxValue;
                 YearMax = int.MinValue;
 
-                foreach (Item i in itemlist)
+                foreach (Item item in itemlist)
                 {
 
-                    if (i.year > YearMax)
-                        YearMax = i.year;
-                    if (i.year < YearMin)
-                        YearMin = i.year;
+                    if (item.year > YearMax)
+                        YearMax = item.year;
+                    if (item.year < YearMin)
+                        YearMin = item.year;
                 }
 
                 graphData.YearMin = YearMin;
@@ -1232,46 +1221,44 @@ namespace GPlot
         /// </summary>
         public GraphData GetStratNoCategGraphData(string Third, string Second, List<string> First, GraphDetails.GraphTypeComputation TypeComputation)
         {
-            Int32 i = 0, color, index;
+            Int32 seriesCount = 0, varIndex, index;
             GraphData graphData = null;
 
 	        List<Item> itemlist = null;
 
             Int32 YearMin, YearMax;
             double[,] Deviations = null;
-            string Name;
 
             graphData = new GraphData();
 
             // One series a chosen variable, whatever the first item holds.
-            i = this.varNameList.Count;
+            seriesCount = this.varNameList.Count;
 
             itemlist = new List<Item>();
 
             foreach (string firstentity in First)
             {
-                Name = firstentity;
                 // An empty species string asks GetItemList for the items whose species equals "",
                 // so only records that carry an empty species name are charted.
-                itemlist.AddRange( this.GetItemList(Third, Second, Name, ""));
+                itemlist.AddRange( this.GetItemList(Third, Second, firstentity, ""));
             }
 
             YearMin = int.MaxValue;
             YearMax = int.MinValue;
 
-            foreach( Item j in itemlist)
+            foreach( Item item in itemlist)
             {
 
-                if (j.year > YearMax) 
-                   YearMax = j.year;
-                if (j.year < YearMin)
-                   YearMin = j.year;
+                if (item.year > YearMax) 
+                   YearMax = item.year;
+                if (item.year < YearMin)
+                   YearMin = item.year;
             }
 
             graphData.YearMin = YearMin;
             graphData.YearMax = YearMax;
 
-            graphData.AllocateDataLabels(i + 1);
+            graphData.AllocateDataLabels(seriesCount + 1);
 
             graphData.DataLabels[0] = this.TimeVariable;
             graphData.Details.Items[0].LabelName = graphData.DataLabels[0].ToString();
@@ -1285,7 +1272,7 @@ namespace GPlot
                 graphData.Details.Items[j].Selected = true;
             }
 
-            graphData.AllocateDataItems(YearMax - YearMin + 1, i + 1);
+            graphData.AllocateDataItems(YearMax - YearMin + 1, seriesCount + 1);
 
             for (int j = 0; j <= (YearMax - YearMin); j++)
                 graphData.DataItems[j, 0] = (YearMin + j);
@@ -1294,14 +1281,12 @@ namespace GPlot
 
                 while (index < itemlist.Count)
                 {
-                    for (int j = 0; j <= i; j++)
+                    for (int j = 0; j <= seriesCount; j++)
                     {
 
-                        color = j;
+                        varIndex = j - 1;
 
-                        color = color - 1;
-
-                        switch (color)
+                        switch (varIndex)
                         {
                             case 0:
                                 graphData.DataItems[itemlist[index].year - YearMin, j] = itemlist[index].var1;
@@ -1344,34 +1329,32 @@ namespace GPlot
         /// </summary>
         public GraphData GetSimpleGraphData(GraphDetails.GraphTypeComputation TypeComputation)
         {
-            Int32 i;
+            Int32 seriesCount;
             GraphData graphData;
             double[,] Deviations = null;
-            Int32 YearMin, YearMax, data_index, color;
+            Int32 YearMin, YearMax, data_index, varIndex;
 
             graphData = new GraphData();
 
-            Deviations = null;
-
             // One series a chosen variable; a missing value (***) in the first entry leaves its series in.
-            i = varNameList.Count;
+            seriesCount = varNameList.Count;
 
             YearMin = int.MaxValue;
             YearMax = int.MinValue;
 
-            foreach (Item2 j in this.item2List)
+            foreach (Item2 entry in this.item2List)
             {
 
-                if (j.year > YearMax)
-                    YearMax = j.year;
-                if (j.year < YearMin)
-                    YearMin = j.year;
+                if (entry.year > YearMax)
+                    YearMax = entry.year;
+                if (entry.year < YearMin)
+                    YearMin = entry.year;
             }
 
             graphData.YearMin = YearMin;
             graphData.YearMax = YearMax;
 
-            graphData.AllocateDataLabels(i + 1);
+            graphData.AllocateDataLabels(seriesCount + 1);
 
             graphData.DataLabels[0] = this.TimeVariable;
             graphData.Details.Items[0].LabelName = graphData.DataLabels[0].ToString();
@@ -1385,7 +1368,7 @@ namespace GPlot
                 graphData.Details.Items[j].Selected = true;
             }
 
-            graphData.AllocateDataItems(YearMax - YearMin + 1, i + 1);
+            graphData.AllocateDataItems(YearMax - YearMin + 1, seriesCount + 1);
 
             for (int j = 0; j <= (YearMax - YearMin); j++)
                   graphData.DataItems[j, 0] = (YearMin + j);
@@ -1394,15 +1377,13 @@ namespace GPlot
 
             while (data_index < item2List.Count)
             {
-                // Column j is filled from var(j). At j = 0, color is -1, no case matches, and the
+                // Column j is filled from var(j). At j = 0, varIndex is -1, no case matches, and the
                 // year column keeps its value.
-                for (int j = 0; j <= i; j++)
+                for (int j = 0; j <= seriesCount; j++)
                 {
-                    color = j;
+                    varIndex = j - 1;
 
-                    color = color - 1;
-
-                    switch (color)
+                    switch (varIndex)
                     {
                         case 0:
                             graphData.DataItems[item2List[data_index].year - YearMin, j] = item2List[data_index].var1;
@@ -1428,18 +1409,18 @@ namespace GPlot
             {
                 // The row is the entry's year minus YearMin, as for the data items above.
                 int j = item2List[k].year - YearMin;
-                if (i == 1)
+                if (seriesCount == 1)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                 }
-                if (i == 2)
+                if (seriesCount == 2)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
 
                 }
 
-                if (i == 3)
+                if (seriesCount == 3)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
@@ -1447,7 +1428,7 @@ namespace GPlot
 
                 }
 
-                if (i == 4)
+                if (seriesCount == 4)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
@@ -1456,7 +1437,7 @@ namespace GPlot
 
                 }
 
-                if (i == 5)
+                if (seriesCount == 5)
                 {
                     Deviations[j, 0] = item2List[k].stddev1;
                     Deviations[j, 1] = item2List[k].stddev2;
@@ -1522,14 +1503,14 @@ namespace GPlot
 
             speciesList = new List<Item>();
 
-            foreach (Int32 i in yearList)
+            foreach (Int32 year in yearList)
             {
-                int yearListIndex = yearListListListListThirdPlot_IDPlot[ThirdStratListIndex][Plot_IDListIndex][plotListIndex].IndexOf(i);
+                int yearListIndex = yearListListListListThirdPlot_IDPlot[ThirdStratListIndex][Plot_IDListIndex][plotListIndex].IndexOf(year);
 
-                foreach (Item j in itemListListListListListThirdPlot_IDPlotYear[ThirdStratListIndex][Plot_IDListIndex][plotListIndex][yearListIndex])
+                foreach (Item item in itemListListListListListThirdPlot_IDPlotYear[ThirdStratListIndex][Plot_IDListIndex][plotListIndex][yearListIndex])
                 {
-                    if (j.species == Species)
-                        speciesList.Add(j);
+                    if (item.species == Species)
+                        speciesList.Add(item);
                 }
             }
 
@@ -1597,48 +1578,43 @@ namespace GPlot
         /// Returns the distinct species of a plot across all of its years, in first-seen order.
         /// </summary>
         public List<string> GetSpeciesList(string Third, string Plot_ID, string plot) {
-          List<string> Plot_IDList = null;
-          string species;
+          List<string> speciesNames = null;
           List<int> yearList = null;      
-          int Plot_IDListIndex, plot_ListIndex;
+          int ThirdStratListIndex, plot_ListIndex;
           List<string> speciesList;
-          List<List<string>> speciesListListListListListThirdPlot_IDPlotYear2;
+          List<List<string>> speciesListsByYear;
 
             speciesList = null;
-
-            species =  null;
 
             if (!SortFlag)
                 this.Sort();
                 
-            Plot_IDList = new List<string>();
+            speciesNames = new List<string>();
 
             yearList = GetYearList(Third, Plot_ID, plot);
 
-             Plot_IDListIndex = ThirdStratList.IndexOf(Third);
+             ThirdStratListIndex = ThirdStratList.IndexOf(Third);
             // Plot_ID is reused to hold the Plot_ID index as text and is parsed back below.
-            // Plot_IDListIndex actually holds the stratum index.
+            // ThirdStratListIndex holds the stratum index.
             Plot_ID = plot_IDListListThird[ThirdStratList.IndexOf(Third)].IndexOf(Plot_ID).ToString();
          
-            plot_ListIndex = plotListListListThirdPlot_ID.ToArray()[Plot_IDListIndex][Convert.ToInt32(Plot_ID)].IndexOf(plot);
+            plot_ListIndex = plotListListListThirdPlot_ID.ToArray()[ThirdStratListIndex][Convert.ToInt32(Plot_ID)].IndexOf(plot);
 
 
-             speciesListListListListListThirdPlot_IDPlotYear2 = speciesListListListListListThirdPlot_IDPlotYear[Plot_IDListIndex].ToArray()[Convert.ToInt32(Plot_ID)][plot_ListIndex];
+             speciesListsByYear = speciesListListListListListThirdPlot_IDPlotYear[ThirdStratListIndex].ToArray()[Convert.ToInt32(Plot_ID)][plot_ListIndex];
    		
-   		                    foreach (int i in yearList )
+   		                    foreach (int year in yearList )
                     {
-                        speciesList  = speciesListListListListListThirdPlot_IDPlotYear2[yearList.IndexOf(i)];
+                        speciesList  = speciesListsByYear[yearList.IndexOf(year)];
 
-                        foreach (string j in speciesList) 
+                        foreach (string species in speciesList) 
                         {
-                           species = j;
-
-                           if (Plot_IDList.IndexOf(species) == -1)
-                            Plot_IDList.Add(species);
+                           if (speciesNames.IndexOf(species) == -1)
+                            speciesNames.Add(species);
                         }
                     }
 
-        return Plot_IDList;
+        return speciesNames;
         }
 
         public List<Item> ItemList
