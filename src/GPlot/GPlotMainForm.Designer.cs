@@ -721,7 +721,7 @@ namespace GPlot
 					break;
 			}
 
-			if (graphForm != null && graphForm.GraphDetails!=null && graphForm.DataLoadStatus==GraphForm.DataLoadStatusType.Ok) {
+			if (graphForm != null && graphForm.GraphData!=null && graphForm.DataLoadStatus==GraphForm.DataLoadStatusType.Ok) {
 				graphForm.Tag = filePath;
 				graphForm.Closed += new EventHandler(graphForm_Close);
 				graphFormList.Add(graphForm);

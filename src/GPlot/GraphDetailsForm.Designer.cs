@@ -133,7 +133,7 @@ namespace GPlot
                 //Se il grafico non e' a linee, si deve disabilitare l'opzione scala automatica asse x
 
 
-                itemsUIControls[i].chkScaleAuto.Enabled = (item.Selected && (this.graphData.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Line || i > 0));
+                itemsUIControls[i].chkScaleAuto.Enabled = (item.Selected && (this.graphData.Details.GraphType == GraphDetails.GraphTypeType.Line || i > 0));
                 itemsUIControls[i].tbItemDesc.Text = item.LabelName;
                 itemsUIControls[i].tbItemDesc.Enabled = item.Selected;
                 itemsUIControls[i].tbScaleMin.Text = (item.IsNullScaleMin) ? string.Empty : item.ScaleMin.ToString();
@@ -142,7 +142,7 @@ namespace GPlot
                 itemsUIControls[i].tbScaleMax.Enabled = (item.Selected && !item.AutoScaling);
                 itemsUIControls[i].numUD.Enabled = item.Selected;
 
-                if (this.graphData.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Line)
+                if (this.graphData.Details.GraphType == GraphDetails.GraphTypeType.Line)
                 {
                     this.graphdetSignDiglbl.Visible = true;
                     this.itemsUIControls[i].numUD.Visible = true;
@@ -159,7 +159,7 @@ namespace GPlot
             this.udIntervalsX.Value = (decimal)this.GraphData.Details.TicksX;
             this.udIntervalsY.Value = (decimal)this.GraphData.Details.TicksY;
 
-            if (this.graphData.Details.GraphType == GPlot.GraphDetails.GraphTypeType.Histogram)
+            if (this.graphData.Details.GraphType == GraphDetails.GraphTypeType.Histogram)
             {
                 this.udIntervalsX.Enabled = false;
             }

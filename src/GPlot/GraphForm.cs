@@ -24,7 +24,7 @@ namespace GPlot {
             public const int Ok = 1, Cancelled = 0, Error = -1;
         }
 
-        protected GraphData graphDetails;
+        protected GraphData graphData;
         protected int dataLoadStatus;
         protected bool showErrorBars;
 
@@ -90,12 +90,12 @@ namespace GPlot {
         }
 
 
-        public GraphData GraphDetails {
+        public GraphData GraphData {
             set {
-                graphDetails = value;
+                graphData = value;
             }
             get {
-                return graphDetails;
+                return graphData;
             }
         }
 
@@ -173,7 +173,7 @@ namespace GPlot {
             try {
                 fileStream = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
-                binaryFormatter.Serialize(fileStream, GraphDetails);
+                binaryFormatter.Serialize(fileStream, GraphData);
             }
             finally {
                 if ( fileStream != null ) {
@@ -189,7 +189,7 @@ namespace GPlot {
         {
 
             try {
-                GraphDetails = GraphDataFile.OpenGraphData(filePath);
+                GraphData = GraphDataFile.OpenGraphData(filePath);
             }
             catch ( FileNotFoundException ex ) {
                 AppGlobals.ShowErrorMessage(this,"The graphic file " + filePath +" cannot be found");
@@ -228,9 +228,9 @@ namespace GPlot {
         /// </summary>
         public void RefreshTitle()
         {
-            string title = this.GraphDetails != null ? this.GraphDetails.Details.TitleOfForm : null;
+            string title = this.GraphData != null ? this.GraphData.Details.TitleOfForm : null;
             if ( title != null && title.Contains( "_tempfile" ) ) title = title.Substring( 0, title.Length - 13 ) + ".txt";
-            this.Text = this.GraphDetails != null ? title : "No graph";
+            this.Text = this.GraphData != null ? title : "No graph";
         }
         /// <summary>
         /// Initialization of the Print Menu
@@ -271,7 +271,7 @@ namespace GPlot {
                 printDoc.PrintPage += new PrintPageEventHandler(this.PrintPage);
 
             }
-            printDoc.DocumentName = this.GraphDetails.Details.Title;
+            printDoc.DocumentName = this.GraphData.Details.Title;
             PrintDialog printDialog = new PrintDialog();
             printDialog.Document = printDoc;
 
@@ -292,9 +292,9 @@ namespace GPlot {
         protected void AddColorMenuItemForVariables() { 
             // line colors
             graphColorsTsItem.DropDownItems.Clear();
-            if ( graphDetails != null ) {
-                for ( int i = 1; i < graphDetails.Details.Items.Length; i++ ) {
-                    GraphItemDetails item = graphDetails.Details.Items[i];
+            if ( graphData != null ) {
+                for ( int i = 1; i < graphData.Details.Items.Length; i++ ) {
+                    GraphItemDetails item = graphData.Details.Items[i];
                     ToolStripMenuItem mi = new ToolStripMenuItem(item.LabelName, null, OnSelectLineColor);
                     mi.Tag = item;
                     if ( item.Selected )
@@ -359,10 +359,10 @@ namespace GPlot {
         public static GraphDetails.GraphTypeType GetGraphTypeFromFileName( string filename ) {
             string ext = System.IO.Path.GetExtension( filename ).ToLower();
             if ( ext == GraphDataFile.lineGraphExt ) {
-                return GPlot.GraphDetails.GraphTypeType.Line;
+                return GraphDetails.GraphTypeType.Line;
             }
             else {
-                return GPlot.GraphDetails.GraphTypeType.Histogram;
+                return GraphDetails.GraphTypeType.Histogram;
             }
         }
 
@@ -393,7 +393,7 @@ namespace GPlot {
 
         protected virtual void changeGraphParametersTsItem_Click(object sender, EventArgs e) {
             System.Diagnostics.Debug.WriteLine("Action:ChangeParameters called");
-            GraphDetailsForm detailsForm = new GraphDetailsForm(this.GraphDetails);
+            GraphDetailsForm detailsForm = new GraphDetailsForm(this.GraphData);
             detailsForm.ShowDialog();
             this.RefreshTitle();
             this.Refresh();
@@ -425,7 +425,7 @@ namespace GPlot {
 
         private void openTsItem_Click(object sender, EventArgs e) {
             System.Diagnostics.Debug.WriteLine("File:Open called");
-            OpenFileDialog openFileDialog = GraphDataFile.CreateOpenFileDialog(GPlot.GraphDetails.GraphTypeType.Unknown, "#");
+            OpenFileDialog openFileDialog = GraphDataFile.CreateOpenFileDialog(GraphDetails.GraphTypeType.Unknown, "#");
             if ( openFileDialog.ShowDialog(this) == DialogResult.OK ) {
                 try {
                     OpenGraphData(openFileDialog.FileName);
@@ -442,7 +442,7 @@ namespace GPlot {
         }
 
         private void saveTsItem_Click(object sender, EventArgs e) {
-            SaveFileDialog saveFileDialog = GraphDataFile.CreateSaveFileDialog(this.GraphDetails.Details.GraphType);
+            SaveFileDialog saveFileDialog = GraphDataFile.CreateSaveFileDialog(this.GraphData.Details.GraphType);
             if ( saveFileDialog.ShowDialog(this) == DialogResult.OK ) {
                 SaveGraphData(saveFileDialog.FileName);
             }
@@ -468,7 +468,7 @@ namespace GPlot {
                 printDoc.QueryPageSettings += new QueryPageSettingsEventHandler(this.QueryPrintSettings);
                 printDoc.PrintPage += new PrintPageEventHandler(this.PrintPage);
             }
-            printDoc.DocumentName = this.GraphDetails.Details.Title;
+            printDoc.DocumentName = this.GraphData.Details.Title;
             printPreviewDialog.Document = printDoc;
             printPreviewDialog.ShowDialog();
         }

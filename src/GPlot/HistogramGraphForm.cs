@@ -57,7 +57,7 @@ namespace GPlot {
 
                 InitializeGraph(listPath, speciesNameType);
 
-                if (this.GraphDetails == null) {
+                if (this.GraphData == null) {
                     return;
                 }
                 // Printing is set up only when the data loaded fully (status 1). With no details
@@ -92,7 +92,7 @@ namespace GPlot {
 
                 InitializeGraph(listPath, speciesNameType);
 
-                if (this.GraphDetails == null) {
+                if (this.GraphData == null) {
                     return;
                 }
                 if (DataLoadStatus != DataLoadStatusType.Ok) {
@@ -119,7 +119,7 @@ namespace GPlot {
                 AddComponentsToLanguageManager();
                 pencil = new Pen(Color.Black);
                 // The base constructor read the file before the menus and the panel existed.
-                if (this.GraphDetails is HistogramDisplayData) {
+                if (this.GraphData is HistogramDisplayData) {
                     RefreshMenus();
                     RefreshHistogramControl();
                 } else {
@@ -212,13 +212,13 @@ namespace GPlot {
                 year = dlg.Year;
                 species = dlg.Species;
                 dlg.Dispose();
-                this.GraphDetails = indata.GetGraphData(plotId, plotNums, year, species, this.typeComputation);
+                this.GraphData = indata.GetGraphData(plotId, plotNums, year, species, this.typeComputation);
             } else {
                 dlg.Dispose();
                 return -1;
             }
 
-            this.GraphDetails.Details.GraphType = GraphTypeType.Histogram;
+            this.GraphData.Details.GraphType = GraphTypeType.Histogram;
 
             return 1;
         }
@@ -265,7 +265,7 @@ namespace GPlot {
                 data.Details.GraphType = GraphTypeType.Histogram;
                 // The path comes last: RefreshTitle cuts a trailing "_tempfile.txt".
                 data.Details.TitleOfForm += " - " + InitFileText.Value + path;
-                this.GraphDetails = data;
+                this.GraphData = data;
                 InitializeGraph();
                 RefreshHistogramControl();
                 DataLoadStatus = DataLoadStatusType.Ok;
@@ -295,7 +295,7 @@ namespace GPlot {
             imageRectangle = this.AdjustRectangleForPrinting(imageRectangle);
             
             histGraph = new HistogramGraph();
-            histGraph.DrawGraphic(e.Graphics, imageRectangle, this.GraphDetails);
+            histGraph.DrawGraphic(e.Graphics, imageRectangle, this.GraphData);
             
             if (histGraph != null) {
                 histGraph.Dispose();
@@ -462,7 +462,7 @@ namespace GPlot {
             generatedHisto = null;
             histoPic = null;
 
-            data = this.GraphDetails as HistogramDisplayData;
+            data = this.GraphData as HistogramDisplayData;
             // A reopened file that did not load leaves the window with nothing to draw.
             if (data == null) {
                 return;
@@ -530,7 +530,7 @@ namespace GPlot {
         private void graphChangebarParametersTsItem_Click(object sender, EventArgs e) {
             BarGraphParametersForm barParmsDlg = null;
 
-            barParmsDlg = new BarGraphParametersForm(this.GraphDetails, this);
+            barParmsDlg = new BarGraphParametersForm(this.GraphData, this);
             if (barParmsDlg.ShowDialog() == DialogResult.OK) {
                 this.Refresh();
                 this.RefreshHistogramControl();

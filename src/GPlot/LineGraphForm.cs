@@ -13,7 +13,7 @@ namespace GPlot
     public class LineGraphForm : GraphForm
     {
         /***VARIABLES***/
-        private InputDataLine inputData = null;     //Class "InputDataLine" sends the required data to "GraphDetails" of "GraphForm
+        private InputDataLine inputData = null;     //Class "InputDataLine" sends the required data to "GraphData" of "GraphForm
 
         //Controls***
         private ToolStripMenuItem graphSelectvariablesTsItem;
@@ -30,16 +30,16 @@ namespace GPlot
 
             this.inputData = new InputDataLine();
             this.lipnForm = null;
-            if (_typeComputation == GPlot.GraphDetails.GraphTypeComputation.NoAverage)
+            if (_typeComputation == GraphDetails.GraphTypeComputation.NoAverage)
             {
                 InitializeGraph(listPath[0], speciesNameType);
             }
-            if (_typeComputation == GPlot.GraphDetails.GraphTypeComputation.Average)
+            if (_typeComputation == GraphDetails.GraphTypeComputation.Average)
             {
                 InitializeGraph(listPath, speciesNameType);
             }
 
-            if (this.GraphDetails != null)
+            if (this.GraphData != null)
             {
                 if (DataLoadStatus == 1)
                 {
@@ -73,7 +73,7 @@ namespace GPlot
             LineGraph graph = null;
             Control control = null;
 
-            if (this.GraphDetails == null)
+            if (this.GraphData == null)
             {
             }
             else
@@ -89,7 +89,7 @@ namespace GPlot
                     // A new LineGraph is built on each paint and disposed straight after, so no
                     // drawing state survives between repaints.
                     graph = new LineGraph(this);
-                    graph.DrawGraphic(e.Graphics, rect, this.GraphDetails);
+                    graph.DrawGraphic(e.Graphics, rect, this.GraphData);
 
                     if (graph != null) graph.Dispose();
                 }// End if
@@ -114,7 +114,7 @@ namespace GPlot
                 }
                 else
                 {
-                    SetSimpleGraphData(inputData, this.GraphDetails.Details.TitleOfForm);
+                    SetSimpleGraphData(inputData, this.GraphData.Details.TitleOfForm);
                 }
             }// End try
             catch (Exception ex)
@@ -128,17 +128,17 @@ namespace GPlot
         // window title.
         private void SetSimpleGraphData(InputDataLine inputData, string title)
         {
-            if (typeComputation == GPlot.GraphDetails.GraphTypeComputation.Average)
+            if (typeComputation == GraphDetails.GraphTypeComputation.Average)
             {
                 inputData.ComputeSimpleAverage();
             }
             this.inputData = inputData;
-            // The new GraphDetails replaces the old one only after a successful read. The
+            // The new GraphData replaces the old one only after a successful read. The
             // left margin must then be recomputed for the new labels.
-            this.GraphDetails = inputData.GetSimpleGraphData(typeComputation);
-            this.GraphDetails.AllocateLeftMarg();
-            this.GraphDetails.Details.TitleOfForm = title;
-            this.GraphDetails.Details.GraphType = GPlot.GraphDetails.GraphTypeType.Line;
+            this.GraphData = inputData.GetSimpleGraphData(typeComputation);
+            this.GraphData.AllocateLeftMarg();
+            this.GraphData.Details.TitleOfForm = title;
+            this.GraphData.Details.GraphType = GraphDetails.GraphTypeType.Line;
         }// End SetSimpleGraphData
 
         //**********
@@ -148,7 +148,7 @@ namespace GPlot
         {
             int errBarsIntrvls = 0;
 
-            if (typeComputation == GPlot.GraphDetails.GraphTypeComputation.Average)
+            if (typeComputation == GraphDetails.GraphTypeComputation.Average)
             {
                 inputData.ComputeStratifiedAverage();
             }
@@ -170,7 +170,7 @@ namespace GPlot
             string mergedFile;
             try
             {
-                if (graphParameter == GPlot.GraphDetails.GraphTypeParameter.tmpgraph)
+                if (graphParameter == GraphDetails.GraphTypeParameter.tmpgraph)
                 {
                     mergedFile = NeoFileMergerSimpleLineGraph(listPath);
                 }
@@ -199,9 +199,9 @@ namespace GPlot
             try
             {
                 _dataFilePath = filePath;
-                this.GraphDetails = new GraphData();
-                this.GraphDetails.Details.TitleOfForm = Path.GetFileName(_dataFilePath);
-                title = this.GraphDetails.Details.TitleOfForm;
+                this.GraphData = new GraphData();
+                this.GraphData.Details.TitleOfForm = Path.GetFileName(_dataFilePath);
+                title = this.GraphData.Details.TitleOfForm;
 
                 // A stratified graph goes back to the variable choice when LineInputParmsForm is
                 // left with Back.
@@ -220,7 +220,7 @@ namespace GPlot
                         return;
                     }
 
-                    if (graphParameter == GPlot.GraphDetails.GraphTypeParameter.tmpgraph)
+                    if (graphParameter == GraphDetails.GraphTypeParameter.tmpgraph)
                     {
                         SetSimpleGraphData(inputData, title);
                         returnVal = 1;
@@ -258,7 +258,7 @@ namespace GPlot
 
             try
             {
-                if (graphParameter == GPlot.GraphDetails.GraphTypeParameter.tmpgraph)
+                if (graphParameter == GraphDetails.GraphTypeParameter.tmpgraph)
                 {
                     OpenParmsDlg2(_dataFilePath);
                 }
@@ -319,22 +319,22 @@ namespace GPlot
                 PlotNums = this.lipnForm.PlotNums;
                 speciesList = this.lipnForm.SpeciesList;
 
-                // The Get...GraphData calls build a new GraphDetails and so lose the window title.
+                // The Get...GraphData calls build a new GraphData and so lose the window title.
                 // It is saved here and restored afterwards.
-                title = this.GraphDetails.Details.TitleOfForm; // Stored in order to be re-used ofter GetGraphData instruction
+                title = this.GraphData.Details.TitleOfForm; // Stored in order to be re-used ofter GetGraphData instruction
                 // The parameter decides the path. Stratified graphs without categories skip the
                 // species list, and every other type passes it in.
-                if (_graphParam == GPlot.GraphDetails.GraphTypeParameter.stratGraphNOcateg)
+                if (_graphParam == GraphDetails.GraphTypeParameter.stratGraphNOcateg)
                 {
-                    this.GraphDetails = inputData.GetStratNoCategGraphData(thirdStrat, Plot_ID, PlotNums, this.typeComputation);
+                    this.GraphData = inputData.GetStratNoCategGraphData(thirdStrat, Plot_ID, PlotNums, this.typeComputation);
                 }
                 else
                 {
-                    this.GraphDetails = this.inputData.GetGraphData(thirdStrat, Plot_ID, PlotNums, speciesList, this.typeComputation);
+                    this.GraphData = this.inputData.GetGraphData(thirdStrat, Plot_ID, PlotNums, speciesList, this.typeComputation);
                 }
-                this.GraphDetails.AllocateLeftMarg();
-                this.GraphDetails.YrsIntrvls = lipnForm.YrsIntrvl;
-                this.GraphDetails.Details.TitleOfForm = title;
+                this.GraphData.AllocateLeftMarg();
+                this.GraphData.YrsIntrvls = lipnForm.YrsIntrvl;
+                this.GraphData.Details.TitleOfForm = title;
                 lipnForm.Dispose();
             }// End if
             else
@@ -350,7 +350,7 @@ namespace GPlot
             }
             // This is reached only after new data was built. Each early return above leaves
             // GraphType untouched.
-            this.GraphDetails.Details.GraphType = GPlot.GraphDetails.GraphTypeType.Line;
+            this.GraphData.Details.GraphType = GraphDetails.GraphTypeType.Line;
             return 1;
         }// End OpenParmsDlg
 
@@ -370,12 +370,12 @@ namespace GPlot
             }
             graphLinePatternsTsItem.DropDownItems.Clear();
 
-            if (this.graphDetails != null)
+            if (this.graphData != null)
             {
                 // The loop starts at 1, so item 0 never gets a line-style menu entry.
-                for (int y = 1; y < this.graphDetails.Details.Items.Length; y++)
+                for (int y = 1; y < this.graphData.Details.Items.Length; y++)
                 {
-                    item = this.graphDetails.Details.Items[y];
+                    item = this.graphData.Details.Items[y];
                     // The Tag carries the GraphItemDetails so that OnSelectLineStyle can find
                     // which series to restyle.
                     menuItem = new ToolStripMenuItem(item.LabelName, null, OnSelectLineStyle);
@@ -396,7 +396,7 @@ namespace GPlot
             Rectangle rec = AdjustRectangleForPrinting(printableArea);
 
             graph = new LineGraph(this);
-            graph.DrawGraphic(e.Graphics, rec, this.GraphDetails);
+            graph.DrawGraphic(e.Graphics, rec, this.GraphData);
 
             if (graph != null) graph.Dispose();
 
@@ -710,9 +710,9 @@ namespace GPlot
         protected override void showErrorBarsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ErrorBarsForm ebrForm = null;
-            GraphData gd = this.GraphDetails;
+            GraphData gd = this.GraphData;
 
-            // The dialog receives the current GraphDetails. The title and the view are refreshed
+            // The dialog receives the current GraphData. The title and the view are refreshed
             // after it closes, whatever the user chose.
             ebrForm = new ErrorBarsForm(ref gd);
             ebrForm.ShowDialog();

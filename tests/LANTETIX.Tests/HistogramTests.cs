@@ -114,7 +114,7 @@ namespace LANTETIX.Tests
 		/// </summary>
 		static Dictionary<Point, string> Tiles(GraphForm form)
 		{
-			return ((HistogramDisplayData)form.GraphDetails).GetHistogramDetails().ToDictionary(t => t.Key, t =>
+			return ((HistogramDisplayData)form.GraphData).GetHistogramDetails().ToDictionary(t => t.Key, t =>
 			{
 				var d = t.Value;
 				string bars = string.Join(" ", Enumerable.Range(0, d.GetDataRowCount).Select(r => d.DataItems[r, 1]));
@@ -187,7 +187,7 @@ namespace LANTETIX.Tests
 			using (var user = new User(new string[0], SpeciesP1Times))
 			using (var form = new HistogramGraphForm(Sample("dist_single.txt")))
 			{
-				Assert.Null(form.GraphDetails);
+				Assert.Null(form.GraphData);
 				Assert.Contains(user.Messages, m => m.Contains("The file " + Sample("dist_single.txt") + " is not in a valid file format."));
 				// The main window still shows the empty window; its Refresh has nothing to draw.
 				form.MainMenuStrip.Items["graphUpdateNowTsItem"].PerformClick();
@@ -223,7 +223,7 @@ namespace LANTETIX.Tests
 					return count;
 				};
 				int wide = ink();
-				form.GraphDetails.Details.Factor = 0.35;
+				form.GraphData.Details.Factor = 0.35;
 				action.DropDownItems["graphChangebarParametersTsItem"].PerformClick();
 				Assert.True(ink() < wide);
 				Assert.Empty(user.Messages);

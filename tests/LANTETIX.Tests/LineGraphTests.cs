@@ -147,7 +147,7 @@ namespace LANTETIX.Tests
 			{
 				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
 				Assert.Equal("BasalArea,Density,Volume,MeanDBH |  | ", user.Offered.Single());
-				var d = form.GraphDetails;
+				var d = form.GraphData;
 				Assert.Equal("simple_run1.txt", form.Text);
 				Assert.Equal("My graph", d.Details.Title);
 				Assert.Equal(GraphDetails.GraphTypeType.Line, d.Details.GraphType);
@@ -174,8 +174,8 @@ namespace LANTETIX.Tests
 					Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
 					Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(files[0]), "simple_run1_average_tempfile.txt")));
 					Assert.Equal("simple_run1_average.txt", form.Text);
-					Assert.Equal("13 83", Row(form.GraphDetails, 2000));
-					Assert.Equal("0.816 2.449", Deviations(form.GraphDetails, 2000));
+					Assert.Equal("13 83", Row(form.GraphData, 2000));
+					Assert.Equal("0.816 2.449", Deviations(form.GraphData, 2000));
 
 					// Action > Manage error bars > Show error bars, preset "All"
 					Assert.Equal("Afficher les barres d'erreur", Menu(form, "aapd").Text);
@@ -185,8 +185,8 @@ namespace LANTETIX.Tests
 						Find<Button>(f, "btnOK").PerformClick();
 					};
 					Menu(form, "aapd").PerformClick();
-					Assert.True(form.GraphDetails.ShowErrorBars);
-					Assert.Equal(Enumerable.Range(2000, 11), form.GraphDetails.ErrorBarsYear);
+					Assert.True(form.GraphData.ShowErrorBars);
+					Assert.Equal(Enumerable.Range(2000, 11), form.GraphData.ErrorBarsYear);
 				}
 			}
 			finally
@@ -203,7 +203,7 @@ namespace LANTETIX.Tests
 			{
 				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
 				Assert.Equal("Scenario,Plot_ID,Plot_Nb | Species | BasalArea,Density", user.Offered.Single());
-				var d = form.GraphDetails;
+				var d = form.GraphData;
 				Assert.Equal("BasalArea", d.VarName);
 				Assert.Equal(5, d.YrsIntrvls);
 				Assert.Equal(new[] { "Year", "ABBA", "PIGL", "BEPA" }, d.Details.Items.Select(i => i.LabelName));
@@ -221,9 +221,9 @@ namespace LANTETIX.Tests
 			using (var form = Open(GraphDetails.GraphTypeParameter.stratifiedGraph, GraphDetails.GraphTypeComputation.Average, files))
 			{
 				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
-				Assert.Equal("2.3 3.3 4.3", Row(form.GraphDetails, 2000));
-				Assert.Equal("3.5 5.7 7.9", Row(form.GraphDetails, 2020));
-				Assert.Equal("0.2 0.2 0.2", Deviations(form.GraphDetails, 2010));
+				Assert.Equal("2.3 3.3 4.3", Row(form.GraphData, 2000));
+				Assert.Equal("3.5 5.7 7.9", Row(form.GraphData, 2020));
+				Assert.Equal("0.2 0.2 0.2", Deviations(form.GraphData, 2010));
 			}
 		}
 
@@ -236,17 +236,17 @@ namespace LANTETIX.Tests
 				{
 					Assert.Equal(GraphForm.DataLoadStatusType.Ok, single.DataLoadStatus);
 					Assert.Equal("Scenario,Plot_ID |  | BasalArea,Density,Volume", user.Offered.Single());
-					Assert.Equal(2000, single.GraphDetails.YearMin);
-					Assert.Equal(2020, single.GraphDetails.YearMax);
-					Assert.Equal("10 1200 60", Row(single.GraphDetails, 2000));
-					Assert.Equal("13.2 1040 84", Row(single.GraphDetails, 2020));
+					Assert.Equal(2000, single.GraphData.YearMin);
+					Assert.Equal(2020, single.GraphData.YearMax);
+					Assert.Equal("10 1200 60", Row(single.GraphData, 2000));
+					Assert.Equal("13.2 1040 84", Row(single.GraphData, 2020));
 				}
 				var files = TempCopy("stratnocat_run1.txt", "stratnocat_run2.txt");
 				using (var average = Open(GraphDetails.GraphTypeParameter.stratifiedGraph, GraphDetails.GraphTypeComputation.Average, files))
 				{
 					Assert.Equal(GraphForm.DataLoadStatusType.Ok, average.DataLoadStatus);
-					Assert.Equal("10.25 1190 61", Row(average.GraphDetails, 2000));
-					Assert.Equal("0.25 10 1", Deviations(average.GraphDetails, 2000));
+					Assert.Equal("10.25 1190 61", Row(average.GraphData, 2000));
+					Assert.Equal("0.25 10 1", Deviations(average.GraphData, 2000));
 				}
 			}
 		}
@@ -258,16 +258,16 @@ namespace LANTETIX.Tests
 			using (var user = new User(new[] { "BasalArea", "Density" }))
 			using (var form = Open(GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeComputation.Default, new List<string> { Sample("simple_run1.txt") }))
 			{
-				form.GraphDetails.Details.Items[2].LineStyle = 3;
-				form.GraphDetails.Details.Items[1].TraceColor = Color.Orange;
-				Assert.Equal("GPlot Line Graphs (*.gplotline)|*.gplotline", GraphDataFile.CreateSaveFileDialog(form.GraphDetails.Details.GraphType).Filter);
+				form.GraphData.Details.Items[2].LineStyle = 3;
+				form.GraphData.Details.Items[1].TraceColor = Color.Orange;
+				Assert.Equal("GPlot Line Graphs (*.gplotline)|*.gplotline", GraphDataFile.CreateSaveFileDialog(form.GraphData.Details.GraphType).Filter);
 				form.SaveGraphData(file);
 			}
 			Assert.Equal(GraphDetails.GraphTypeType.Line, GraphForm.GetGraphTypeFromFileName(file));
 			using (var user = new User(new string[0]))
 			using (var reopened = new LineGraphForm(file))
 			{
-				var d = reopened.GraphDetails;
+				var d = reopened.GraphData;
 				Assert.Equal("simple_run1.txt", reopened.Text);
 				Assert.Equal("My graph", d.Details.Title);
 				Assert.Equal("12 1500", Row(d, 2000));
@@ -320,15 +320,15 @@ namespace LANTETIX.Tests
 					Find<Button>(f, "graphdetBtnOK").PerformClick();
 				};
 				Menu(form, "graphChangeGraphParametersTsItem").PerformClick();
-				Assert.Equal("Other title", form.GraphDetails.Details.Title);
-				Assert.Equal(4, form.GraphDetails.Details.TicksY);
+				Assert.Equal("Other title", form.GraphData.Details.Title);
+				Assert.Equal(4, form.GraphData.Details.TicksY);
 
 				user.OtherDialog = null;
 				Menu(form, "graphSelectvariablesTsItem").PerformClick();
 				Assert.Equal(2, user.Offered.Count);
 				Assert.Equal("simple_run1.txt", form.Text);
-				Assert.Equal(GraphDetails.GraphTypeType.Line, form.GraphDetails.Details.GraphType);
-				Assert.Equal(new[] { "Year", "BasalArea", "Density" }, form.GraphDetails.Details.Items.Select(i => i.LabelName));
+				Assert.Equal(GraphDetails.GraphTypeType.Line, form.GraphData.Details.GraphType);
+				Assert.Equal(new[] { "Year", "BasalArea", "Density" }, form.GraphData.Details.Items.Select(i => i.LabelName));
 			}
 		}
 
@@ -448,14 +448,14 @@ namespace LANTETIX.Tests
 			using (var form = Open(GraphDetails.GraphTypeParameter.simpleGraph, GraphDetails.GraphTypeComputation.Default, new List<string> { simple }))
 			{
 				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
-				Assert.Equal("2 7", Row(form.GraphDetails, 2001));
+				Assert.Equal("2 7", Row(form.GraphData, 2001));
 				Assert.Empty(user.Messages);
 			}
 			using (var user = new User(new[] { "Scenario", "Plot_ID" }, new[] { "BasalArea", "Volume" }))
 			using (var form = Open(GraphDetails.GraphTypeParameter.stratifiedGraph, GraphDetails.GraphTypeComputation.Default, new List<string> { strat }))
 			{
 				Assert.Equal(GraphForm.DataLoadStatusType.Ok, form.DataLoadStatus);
-				Assert.Equal("2 7", Row(form.GraphDetails, 2001));
+				Assert.Equal("2 7", Row(form.GraphData, 2001));
 				Assert.Empty(user.Messages);
 			}
 		}
@@ -521,7 +521,7 @@ namespace LANTETIX.Tests
 				Menu(form, "graphChangeGraphParametersTsItem").PerformClick();
 				Assert.True(open);
 				Assert.Equal(new[] { "Please put only numbers" }, user.Messages);
-				Assert.True(form.GraphDetails.Details.Items[1].AutoScaling);
+				Assert.True(form.GraphData.Details.Items[1].AutoScaling);
 			}
 		}
 
