@@ -163,7 +163,7 @@ namespace GPlot {
         #endregion
         /// Pour corriger le warning du compilateur
         #pragma warning disable 169, 67
-        private void aaps(){}
+        private void DisposeManagedResources(){}
         /// Pour corriger le warning du compilateur
         #pragma warning restore 169, 67
         #region Public Methods
@@ -616,11 +616,11 @@ namespace GPlot {
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool disposing) {
-            // base.Dispose(true) runs in finally, so the base form is disposed even if aaps
-            // throws.
+            // base.Dispose(true) runs in finally, so the base form is disposed even if
+            // DisposeManagedResources throws.
             if (disposing) {
                 try {
-                    aaps();
+                    DisposeManagedResources();
                 }
                 finally {
                     base.Dispose(true);

@@ -17,7 +17,7 @@ namespace GPlot
 
         //Controls***
         private ToolStripMenuItem graphSelectvariablesTsItem;
-        private ToolStripMenuItem aapd;
+        private ToolStripMenuItem showErrorBarsToolStripMenuItem;
         protected LineInputParmsForm lipnForm;
         protected ToolStripMenuItem graphLinePatternsTsItem;
 
@@ -59,7 +59,7 @@ namespace GPlot
             if (Languages.getInitLng() == "Français")
             {
                 manageErrorBarsToolStripMenuItem.Text = "Gérer les barres d'erreur...";
-                aapd.Text = "Afficher les barres d'erreur";
+                showErrorBarsToolStripMenuItem.Text = "Afficher les barres d'erreur";
             }
 
             this.inputData = new InputDataLine();
@@ -290,7 +290,7 @@ namespace GPlot
         {
             Languages.AddComponent(this.graphSelectvariablesTsItem);
             Languages.AddComponent(this.graphLinePatternsTsItem);
-            Languages.AddComponent(this.aapd);
+            Languages.AddComponent(this.showErrorBarsToolStripMenuItem);
             base.AddComponentsToLanguageManager();
         }// End AddComponentsToLanguageManager
 
@@ -687,14 +687,14 @@ namespace GPlot
             this.graphActionTsItem.DropDownItems.Add(this.graphSelectvariablesTsItem);
 
             //Initialize item "Show Error Bars"
-            this.aapd = new ToolStripMenuItem();
-            this.aapd.Name = "showErrorBarsToolStripMenuItem";
+            this.showErrorBarsToolStripMenuItem = new ToolStripMenuItem();
+            this.showErrorBarsToolStripMenuItem.Name = "showErrorBarsToolStripMenuItem";
             Size size12 = new Size(156, 22);
-            this.aapd.Size = size12;
-            this.aapd.Text = "Show error bars";
-            this.aapd.Visible = true;
-            this.manageErrorBarsToolStripMenuItem.DropDownItems.Add(this.aapd);
-            this.aapd.Click += new System.EventHandler(showErrorBarsToolStripMenuItem_Click);
+            this.showErrorBarsToolStripMenuItem.Size = size12;
+            this.showErrorBarsToolStripMenuItem.Text = "Show error bars";
+            this.showErrorBarsToolStripMenuItem.Visible = true;
+            this.manageErrorBarsToolStripMenuItem.DropDownItems.Add(this.showErrorBarsToolStripMenuItem);
+            this.showErrorBarsToolStripMenuItem.Click += new System.EventHandler(showErrorBarsToolStripMenuItem_Click);
 
             //Add patterns
             this.graphLinePatternsTsItem = new ToolStripMenuItem();

@@ -43,8 +43,8 @@ namespace LANTETIX.Tests
 
 		static ToolStripMenuItem Menu(Form form, string name)
 		{
-			return (ToolStripMenuItem)form.GetType().BaseType.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form)
-				?? (ToolStripMenuItem)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			return (ToolStripMenuItem)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)?.GetValue(form)
+				?? (ToolStripMenuItem)form.GetType().BaseType.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
 		/// <summary>
@@ -178,13 +178,13 @@ namespace LANTETIX.Tests
 					Assert.Equal("0.816 2.449", Deviations(form.GraphData, 2000));
 
 					// Action > Manage error bars > Show error bars, preset "All"
-					Assert.Equal("Afficher les barres d'erreur", Menu(form, "aapd").Text);
+					Assert.Equal("Afficher les barres d'erreur", Menu(form, "showErrorBarsToolStripMenuItem").Text);
 					user.OtherDialog = f =>
 					{
 						Find<ComboBox>(f, "comboBox1").SelectedIndex = 1;
 						Find<Button>(f, "btnOK").PerformClick();
 					};
-					Menu(form, "aapd").PerformClick();
+					Menu(form, "showErrorBarsToolStripMenuItem").PerformClick();
 					Assert.True(form.GraphData.ShowErrorBars);
 					Assert.Equal(Enumerable.Range(2000, 11), form.GraphData.ErrorBarsYear);
 				}
