@@ -847,7 +847,7 @@ namespace GPlot
 
 				if(commentForm.Visible){
 					UpdateCommentsForm();
-					commentForm.LocalCommentListList = _viewCommmentListList;
+					commentForm.LocalCommentListList = _viewCommentListList;
 					commentForm.Reload(null,null);
 				}
 			 } catch (Exception ex) {

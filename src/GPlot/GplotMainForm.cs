@@ -14,7 +14,7 @@ namespace GPlot
 	{
 		#region User Interface attributes
 		List<List<Comment>> _commentListListMain;
-		List<List<Comment>> _viewCommmentListList;
+		List<List<Comment>> _viewCommentListList;
 		
 		List<string> simDataTempList;
 
@@ -129,7 +129,7 @@ namespace GPlot
 			launchParameter = name;
 			simDataTempList = new List<string>();
 			_commentListListMain = new List<List<Comment>>();
-			_viewCommmentListList = new List<List<Comment>>();
+			_viewCommentListList = new List<List<Comment>>();
 			listPath = new List<string>();
 			graphFormList = new List<Form>();
 			gplotExtensions_List = new List<string>();
@@ -417,7 +417,7 @@ namespace GPlot
 			try {
 				componentNumber=0;
 				_commentlist = new List<Comment>();
-				_viewCommmentListList.Clear();
+				_viewCommentListList.Clear();
 				foreach(string textLine in simDataTempList){
 					numberInComponent=0;
 					if(componentNumber==0)
@@ -441,7 +441,7 @@ namespace GPlot
 						if(componentNumber==5){
 							commentListListIndex++;
 							componentNumber=0;
-							_viewCommmentListList.Add(_commentlist);
+							_viewCommentListList.Add(_commentlist);
 							_commentlist = new List<Comment>();
 						}
 					}
@@ -1155,7 +1155,7 @@ namespace GPlot
 			simData.ShowDialog();
 			if(commentForm.Visible){
 				UpdateCommentsForm();
-				commentForm.LocalCommentListList = _viewCommmentListList;
+				commentForm.LocalCommentListList = _viewCommentListList;
 				commentForm.Reload(null,null);
 			}
 		}
@@ -1189,7 +1189,7 @@ namespace GPlot
 		{
 			try {
 				UpdateCommentsForm();
-				commentForm.LocalCommentListList = _viewCommmentListList;
+				commentForm.LocalCommentListList = _viewCommentListList;
 				commentForm.Editable = false;
 				if(!commentForm.Visible) {
 					commentForm.Reload(sender,e);

@@ -117,7 +117,7 @@ namespace LANTETIX.Tests
 					Field<List<string>>(form, "simDataTempList"));
 
 				form.UpdateCommentsForm();
-				var view = Field<List<List<Comment>>>(form, "_viewCommmentListList");
+				var view = Field<List<List<Comment>>>(form, "_viewCommentListList");
 				Assert.Equal(2, view.Count);
 				var written = view.SelectMany(list => list).Where(c => !string.IsNullOrEmpty(c.Text))
 					.Select(c => c.SimulationName + " " + c.Component_Text + " " + c.Text).ToArray();
