@@ -9,7 +9,7 @@ namespace GPlot
     {
         public static List<int> yearList;
         public static List<int> yearListToShow;
-        public static int plotSeleted;
+        public static int plotSelected;
         public static List<PlotArea> plotAreaList;
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace GPlot
                             {
                                 newSpp = NouveauPlotArea(str[3].Trim(), Double.Parse(str[4]));
                                 
-                                newPlotArea.AddNouedPlotArea(newSpp);
+                                newPlotArea.AddNoeudPlotArea(newSpp);
 
                                 strLine = file.ReadLine();
 
@@ -177,7 +177,7 @@ namespace GPlot
             /// Binary tree keyed on area: larger areas go left, equal or smaller go right. A walk
             /// left to right lists species from largest to smallest area.
             /// </summary>
-            public void AddNouedPlotArea(Noeud nouveau)
+            public void AddNoeudPlotArea(Noeud nouveau)
             {
                 Noeud parent = null;
                 Noeud enfant;
@@ -219,18 +219,18 @@ namespace GPlot
             /// <summary>
             /// Walks the tree left, node, right, so species come largest area first. Writes one
             /// line per species in the layout of the TotBa line and adds its area to TotbaPlotShow.
-            /// plotSeleted and showValueType are not used: the area is always written.
+            /// plotSelected and showValueType are not used: the area is always written.
             /// </summary>
-            public void printPoltArea(Noeud node, StreamWriter writerFile, int plotSeleted, ValueType showValueType)
+            public void printPlotArea(Noeud node, StreamWriter writerFile, int plotSelected, ValueType showValueType)
             {
                 if (node == null)
                 {
                     return;
                 }
-                printPoltArea(node.left, writerFile, plotSeleted, showValueType);
+                printPlotArea(node.left, writerFile, plotSelected, showValueType);
                 writerFile.WriteLine(plotID + "\t" + plotNo.ToString() + "\t" + year.ToString() + "\t" + node.spp + "\t" + node.area.ToString());
                 TotbaPlotShow = TotbaPlotShow + node.area;
-                printPoltArea(node.right, writerFile, plotSeleted, showValueType);
+                printPlotArea(node.right, writerFile, plotSelected, showValueType);
             }
         }
 
@@ -245,14 +245,14 @@ namespace GPlot
             writerFile.WriteLine("Plot ID " + "\t" + " Plot # " + "\t" + " Year " + "\t" + " Species " + "\t" + " Basal area (m**2/ha)");
             foreach (PlotArea plotAreaCur in plotAreaList)
             {
-                // Reset before printing so the total counts only what printPoltArea adds for this
+                // Reset before printing so the total counts only what printPlotArea adds for this
                 // entry.
                 plotAreaCur.TotbaPlotShow = 0;
                 int yearCur = plotAreaCur.year;
                 if (yearListToShow.Contains(yearCur))
                 {
                     showValueType = 1;
-                    plotAreaCur.printPoltArea(plotAreaCur.abrPlotArea, writerFile, plotSeleted, showValueType);
+                    plotAreaCur.printPlotArea(plotAreaCur.abrPlotArea, writerFile, plotSelected, showValueType);
                     double SumBA = plotAreaCur.TotbaPlotShow;
                     int yr = plotAreaCur.year;
                     int plNo = plotAreaCur.plotNo;
