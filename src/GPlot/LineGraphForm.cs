@@ -41,7 +41,7 @@ namespace GPlot
 
             if (this.GraphData != null)
             {
-                if (DataLoadStatus == 1)
+                if (DataLoadStatus == DataLoadStatusType.Ok)
                 {
                     InitializePrint();
                 }
